@@ -1,0 +1,299 @@
+using System;
+using System.Collections.Generic;
+using Analysis;
+
+namespace App
+{
+    public class LicenseGridModel : IValueSource
+    {
+        E analysis;
+
+        List<I> dtCompare = new List<I>();
+
+        public LicenseGridModel(E dg)
+        {
+            analysis = dg;
+            Initialise();
+        }
+
+        void Initialise()
+        {
+            dtCompare.Clear();
+
+            foreach (KeyValuePair<int, List<System.Data.DataRow>> pair in analysis.s())
+            {
+                Dictionary<System.Data.DataRow, bool> seen = new Dictionary<System.Data.DataRow, bool>();
+                for (int i = 0; i < pair.Value.Count; i++)
+                {
+                    System.Data.DataRow drA = pair.Value[i];
+                    System.Data.DataRow drB = analysis.ack.C()[(int)drA[4]].C();
+
+                    bool aQ = false;
+                    seen.TryGetValue(drA, out aQ);
+
+                    bool bQ = false;
+                    seen.TryGetValue(drB, out bQ);
+
+                    if ((!aQ) || (!bQ))
+                    {
+                        if (!aQ)
+                        {
+                            seen.Add(drA, true);                         
+                        }
+
+                        if (!bQ)
+                        {
+                            seen.Add(drB, true);
+                        }
+
+                        dtCompare.Add(new I(drA, drB));
+                    }
+                }
+            }
+        }
+
+        public int GetColumnKindCount()
+        {
+            return Enum.GetNames(typeof(FixedColumn)).Length;
+        }
+
+        public int GetRoleCount()
+        {
+            return Enum.GetNames(typeof(SelectionColumn)).Length;
+        }
+
+        public int GetTableRowCount()
+        {
+            return analysis.ack.B().Count;
+        }
+
+        public int GetSourceColumnCount()
+        {
+            return analysis.K();
+        }
+
+        public int GetFirstColumnIndex()
+        {
+            return GetColumnKindCount();
+        }
+
+        public int GetLastColumnIndex()
+        {
+            return GetColumnKindCount()+1;
+        }
+
+        public int GetTotalColumnCount()
+        {
+            return GetColumnKindCount() + GetRoleCount() + GetTableRowCount() + GetSourceColumnCount();
+        }
+
+        public int GetPairedColumnStart()
+        {
+            return GetColumnKindCount() + GetRoleCount() + GetTableRowCount() + GetSourceColumnCount()+1;
+        }
+
+        public int GetFirstSectionEnd()
+        {
+            return GetColumnKindCount() + GetRoleCount();
+        }
+
+        public int GetSecondSectionEnd()
+        {
+            return GetFirstSectionEnd() + GetTableRowCount();
+        }
+
+        public int GetThirdSectionEnd()
+        {            
+            return GetSecondSectionEnd() + GetSourceColumnCount() + GetRoleCount();
+        }
+
+        public int GetFourthSectionEnd()
+        {
+            return GetThirdSectionEnd() + GetTableRowCount();
+        }
+
+        public object ReadValue(int x, int y)
+        {
+            object retVal = null;
+            if (y == 0)
+            {
+                
+                retVal = dtCompare[x].A()[0];
+
+            }
+            else if (y == 1)
+            {
+                
+                retVal = dtCompare[x].A()[2];
+            }
+            else if (y == 2)
+            {
+                retVal = dtCompare[x].A()[3];
+            }
+            else if (y == 3)
+            {
+                retVal = dtCompare[x].A()[5];
+            }
+            else if (y == 4)
+            {                
+                retVal = dtCompare[x].a()[2];
+            }
+            else if (y == 5)
+            {
+                
+                retVal = dtCompare[x].a()[3];
+            }
+            else if (y == this.GetFirstColumnIndex())
+            {
+                retVal = dtCompare[x].A()[7];
+            }
+            else if (y == GetLastColumnIndex())
+            {
+                retVal = dtCompare[x].A()[6];
+            }
+            else if (y == this.GetTotalColumnCount())
+            {
+                retVal = dtCompare[x].a()[7];
+            }
+            else if (y == GetPairedColumnStart())
+            {
+                retVal = dtCompare[x].a()[6];
+            }
+            else if (y < this.GetSecondSectionEnd())
+            {
+                int colInt = analysis.N() + y - GetFirstSectionEnd();
+                retVal = dtCompare[x].A()[colInt];
+            }
+            else if (y < GetThirdSectionEnd())
+            {
+                int colInt = analysis.O() + y - GetSecondSectionEnd();
+                retVal = dtCompare[x].A()[colInt];
+            }
+            else if (y < GetFourthSectionEnd())
+            {
+                int colInt = analysis.N() + y - GetThirdSectionEnd();
+                retVal = dtCompare[x].a()[colInt];
+            }
+            else
+            {
+                int colInt = analysis.O() + y - GetFourthSectionEnd();
+                retVal = dtCompare[x].a()[colInt];
+            }
+            return retVal;            
+        }
+
+        public void WriteValue(object value, int x, int y)
+        {
+            if (y == this.GetFirstColumnIndex())
+            {                
+                dtCompare[x].A()[7] = Convert.ToBoolean(value);
+            }
+            else if (y == GetLastColumnIndex())
+            {                
+                dtCompare[x].A()[6] = Convert.ToBoolean(value);
+            }
+            else if (y == this.GetTotalColumnCount())
+            {
+                dtCompare[x].a()[7] = Convert.ToBoolean(value);
+            }
+            else if (y == GetPairedColumnStart())
+            {
+                dtCompare[x].a()[6] = Convert.ToBoolean(value);
+            }
+        }
+
+        public int RowCount()
+        {
+            return dtCompare.Count;
+        }
+
+        public int ColumnCount()
+        {
+            int count = this.GetColumnKindCount() + (2 * (GetRoleCount() + GetTableRowCount() + GetSourceColumnCount()));
+            return count;
+        }
+
+      
+        public string GetColumnName(int x)
+        {
+            string retVal = "x";
+            if (x == 0)
+            {
+                retVal = Resources2.C("01X01X");
+            }
+            else if (x == 1)
+            {
+                retVal = Resources2.C("11XX10") + " A";
+            }
+            else if (x == 2)
+            {
+                retVal = Resources2.C("001111") + " A";
+            }
+            else if (x == 3)
+            {
+                retVal = Resources2.C("1X00X0");
+            }
+            else if (x == 4)
+            {                
+                retVal = Resources2.C("11XX10") + " B";
+            }
+            else if (x == 5)
+            {                
+                retVal = Resources2.C("001111") + " B";
+            }
+            else if (x == this.GetFirstColumnIndex())
+            {
+                retVal = MatchField.Master.ToString()+" A";
+            }
+            else if (x == GetLastColumnIndex())
+            {
+                retVal = MatchField.Selected.ToString()+" A";
+            }
+            else if (x == this.GetTotalColumnCount())
+            {
+                retVal = MatchField.Master.ToString() + " B";
+            }
+            else if (x == GetPairedColumnStart())
+            {
+                retVal = MatchField.Selected.ToString() + " B";
+            }
+            else if (x < this.GetSecondSectionEnd())
+            {
+                int colInt = analysis.N() + x - GetFirstSectionEnd();
+                retVal = analysis.acl.Columns[colInt].ColumnName + " A";
+            }
+            else if (x < GetThirdSectionEnd())
+            {
+                int colInt = analysis.O() + x - GetSecondSectionEnd();
+                retVal = analysis.acl.Columns[colInt].ColumnName + " A";
+            }
+            else if (x < GetFourthSectionEnd())
+            {
+                int colInt = analysis.N() + x - GetThirdSectionEnd();
+                retVal = analysis.acl.Columns[colInt].ColumnName + " B";
+            }
+            else
+            {
+                int colInt = analysis.O() + x - GetFourthSectionEnd();
+                retVal = analysis.acl.Columns[colInt].ColumnName + " B";
+            }
+            return retVal;
+        }
+
+        public enum FixedColumn
+        {
+            First = 0,
+            Second = 1,
+            Third = 2,
+            Fourth = 3,
+            Fifth = 4,
+            Sixth = 5
+        }
+
+        enum SelectionColumn
+        {
+            Master = 0,
+            Selected = 1
+        }
+    }
+}

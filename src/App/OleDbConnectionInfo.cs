@@ -1,0 +1,56 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using System.Data.OleDb;
+using System.IO;
+
+namespace App
+{
+    internal class OleDbConnectionInfo : OleDbSource, IFileDataSource, IDataSource
+    {
+        public OleDbConnectionInfo()
+            : this("", "") { }
+
+        public OleDbConnectionInfo(string sURL, string sPassword) : base(sURL)
+        {
+            ((OleDbConnectionStringBuilder)(connectionStringBuilder)).Provider = Resources2.C("");
+            if (sPassword != string.Empty)
+            {
+                ((OleDbConnectionStringBuilder)(connectionStringBuilder)).PersistSecurityInfo = true;
+                connectionStringBuilder[Resources2.C("")] = sPassword;
+            }
+        }
+
+        protected override bool IsTableIncluded(string cs)
+        {
+            return !cs.StartsWith(Resources2.C(""));
+        }
+
+        public static void InstantiateEmptyDatabase(string FileName)
+        {
+            byte[] byEmptyDatabase = AppResources.GetBytes();
+            using (FileStream file = File.Open(FileName, FileMode.OpenOrCreate, FileAccess.Write))
+            {
+                file.Write(byEmptyDatabase, 0, byEmptyDatabase.Length);
+                file.Close();
+            }
+        }
+
+        public override string Format()
+        {
+            return App2.DataSourceType.Access.ToString();
+        }
+
+        public override string FilePath
+        {
+            get
+            {
+                return ((OleDbConnectionStringBuilder)(connectionStringBuilder)).DataSource;
+            }
+            set
+            {
+                ((OleDbConnectionStringBuilder)(connectionStringBuilder)).DataSource = value;
+            }
+        }
+    }
+}

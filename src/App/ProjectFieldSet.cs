@@ -1,0 +1,104 @@
+using System;
+using System.Data;
+
+using App2;
+using Analysis;
+
+namespace App
+{	
+	public class ProjectFieldSet:FieldSet
+	{
+        private TagEditor tags;
+        private Project project;
+
+        public ProjectFieldSet(Project project, Analysis.NodeCollection source)
+            : base(source)
+        {
+            this.project = project;
+            this.tags = new TagEditor(this.DocumentLength());
+            ColumnDescriptor vs = new ColumnDescriptor(((AliasTagEditor)this).Document(), this, 0);
+            this.items.Add(vs);
+        }
+
+
+        protected object ExtractMatchingToken(int row, int column, out bool found)
+        {
+            object cell = base.GetCellValue(row, column);
+            found = false;
+            if (cell is string)
+            {
+                string str = (string)cell;
+                string item = "";
+                string[] array = str.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < array.Length; i++)
+                {
+                    if (this.DocumentText().ContainsTag(array[i]))
+                    {
+                        item = array[i];
+                        found = true;
+                        break;
+                    }
+                }
+                cell = item;
+            }
+            return cell;
+        }
+
+        public override object GetValue(int row)
+        {
+            object result = null;
+            bool flag;
+            if (!((AliasTagEditor)this).HasItems())
+            {
+                ColumnDescriptor vs = items[0];
+                vs.SetValue(this.ExtractMatchingToken(row, ((AliasTagEditor)this).DocumentLength(), out flag));
+            }
+            else
+            {
+                this.IsVisible();
+                for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
+                {
+                    ColumnDescriptor vs = this.items[0];
+                    if (((AliasTagEditor)vs).Document() != null && ((AliasTagEditor)vs).Document().ColumnFilter().IsIncluded(i) && !vs.IsVisible())
+                    {
+                        object value = this.ExtractMatchingToken(row, i, out flag);
+                        if (flag)
+                        {
+                            vs.SetValue(value);
+                            vs.SetEnabled(true);
+                            break;
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        public override DataTable Source()
+        {
+            DataTable result = base.Source();
+            result.Rows[0][ColumnNames.DetailColumn()] = this.DocumentText().FilePath();
+            return result;
+        }
+
+        public Project DocumentLength()
+        {
+            return this.project;
+        }
+
+        public TagEditor DocumentText()
+        {
+            return this.tags;
+        }
+
+        public void Matcher(TagEditor tags)
+        {
+            this.tags = tags;
+        }
+
+        public override bool HasItems()
+        {
+            return this.Document().Trim() != "";
+        }
+	}
+}

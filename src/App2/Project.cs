@@ -1,0 +1,824 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Serialization;
+
+using App;
+using Analysis;
+using Import;
+
+using System.Reflection;
+
+namespace App2
+{		
+	/// <summary>
+	/// The match project has a collection of data sources.
+	/// </summary>
+    [System.Reflection.DefaultMember("Item")]
+    public class Project:App.IDataSource
+    {
+        bool findDuplicatesAcrossTables = false;
+
+        public const int SelectedValue = 0;
+        public const int UnselectedValue = -1;
+
+        public class ProjectKeys 
+        {
+            public static string ProjectKey()
+            {
+                return "project";
+            }
+            public static string DataSourceKey()
+            {
+                return "data source";
+            }
+        } 
+
+        public class DataSourceKeys
+        {
+            public static string DataSourceTypeKey()
+            {
+                return "DataSourceType";
+            }
+            public static string ColumnSettingsKey()
+            {
+                return "ColumnsSettings";
+            }
+            public static string SelectCommandKey()
+            {
+                return "SelectCmd";
+            }
+            public static string TableNameKey()
+            {
+                return "TableName";
+            }
+            public static string FileNameKey()
+            {
+                return "FileName";
+            }
+            public static string SchemaNameKey()
+            {
+                return "SchemaName";
+            }
+            public static string ConfigurationKey()
+            {
+                return "ConfigurationString";
+            }
+            public static string MasterDataSetKey()
+            {
+                return "MasterDataSet";
+            }
+            public static string FormatSettingsKey()
+            {
+                return "FormatSettings";
+            }
+            public static string CleaningSettingsKey()
+            {
+                return "CleaningSettings";
+            }
+            public static string FieldsCleaningKey()
+            {
+                return "FieldsCleaningSettings";
+            }
+            public static string BaseFieldsFormatKey()
+            {
+                return "BaseFieldsFormatSettings";
+            }
+            public static string OutputFieldsFormatKey()
+            {
+                return "OutputFieldsFormatSettings";
+            }
+            public static string ToMatchKey()
+            {
+                return "ToMatch";
+            }
+        }
+		
+		public class SettingKeys
+		{
+			public static string VersionKey()
+			{
+				return "Version";
+			}
+			public static string FormatSettingsKey()
+			{
+				return "FormatSettings";
+			}
+			public static string CleaningSettingsKey()
+			{
+				return "CleaningSettings";
+			}
+			public static string ProjectKey()
+			{
+				return "Project";
+			}
+			public static string FuzzyLevelKey()
+			{
+				return "FuzzyLevel";
+			}
+			public static string FastCandidateLevelKey()
+			{
+				return "FastCandidateLevel";
+			}
+			public static string ExcludeZeroScoresKey()
+			{
+				return "ExcludeRecordsWhereAnyFieldHasMatchScoreZero";
+			}
+			public static string FindDuplicatesKey()
+			{
+				return "FindDuplicatesWithinDifferentTablesOnly";
+			}
+		}
+
+		public static string FileFilter()
+		{
+			return "Data Match project files (*.dmproj)|*.dmproj";
+		}
+
+		private static string GetVersion() 
+		{ 
+			return "1.0";
+		}
+
+		public Project()
+		{
+			this.cleaningCollection = new App.NodeCollection(this);
+			this.cleaningCollection.AddNode (new App.TreeNode());
+			
+			//
+			// clean data
+			//
+			this.cleaningCollection.GetNode(0).Name("Clean All");
+			
+			NodeGroup baseGroup = new NodeGroup(this , new NodeGroup.FieldsProvider(this.ToFieldArray), null);
+			
+			this.formatTree = new NodeGroup(this, new NodeGroup.FieldsProvider(this.ToFieldArray), baseGroup);
+			
+			this.formatTree.AddCollection(new Analysis.NodeCollection(this, Project.ProjectKeys.ProjectKey(),true));
+			this.formatTree.GetCollection(0).SetRolledUp(false);
+			
+			//
+			// create a table for saving the project into
+			//
+			this.CreateProjectTable();
+
+			this.CurrentOptions(new MatchOptions(this));
+		}
+
+		public DataSourceManager GetItem(int index)
+		{
+			DataSourceManager result = null;
+			if (index >= 0 && index < this.ItemCount())
+			{
+				result = this.items[index];
+			}
+			return result;
+		}
+		
+		public DataTable GetProjectTable()
+		{
+			return this.projectTable;
+		}
+		
+		public DataTable GetMasterDataSet()
+		{
+			return this.GetProjectTable().Rows[0][Project.SettingKeys.ProjectKey()] as DataTable;
+		}
+
+		public int ItemCount()
+		{
+			return this.items.Count;
+		}
+
+		public App.NodeCollection CleaningCollection()
+		{
+			return this.cleaningCollection;
+		}
+
+		public void CleaningCollection(App.NodeCollection collection)
+		{
+			this.cleaningCollection = collection;
+		}
+
+		public NodeGroup FormatTree()
+		{
+			return this.formatTree;
+		}
+		
+		public bool MatchMode()
+		{
+			return this.matchMode;
+		}
+		
+		public void MatchMode(bool value)
+		{
+			this.matchMode = value;
+		}
+		
+		public int SelectedIndex()
+		{
+			return this.selectedIndex;
+		}
+
+		public void SelectedIndex(int index)
+		{
+			this.selectedIndex = index;
+			this.selectedItemIndex = -1;
+		}
+		
+		public MatchOptions CurrentOptions()
+		{
+			return this.currentOptions;
+		}
+		
+		public void CurrentOptions(MatchOptions options)
+		{
+			this.currentOptions = options;
+		}
+		
+        public float FuzzyLevel()
+        {
+            return this.fuzzyLevel;
+        }
+
+        public void FuzzyLevel(float value)
+        {
+            if (this.fuzzyLevel != value)
+            {
+                this.fuzzyLevel = value;
+                this.IsDirty(false);
+            }
+        }
+
+        public float FastCandidateLevel()
+        {
+            return this.fastCandidateLevel;
+        }
+		
+        public void FastCandidateLevel(float value)
+        {
+            if (this.fastCandidateLevel != value)
+            {
+                this.fastCandidateLevel = value;
+                this.IsDirty(false);
+            }
+        }
+        
+        public bool ExcludeZeroScores()
+        {
+            return this.excludeZeroScores;
+        }
+	
+        public void ExcludeZeroScores(bool value)
+        {
+            if (this.excludeZeroScores != value)
+            {
+                this.excludeZeroScores = value;
+                this.IsDirty(false);
+            }
+        }
+
+        public bool FindDuplicatesAcrossTables()
+        {
+            return this.findDuplicatesAcrossTables;
+        }
+	
+        public void FindDuplicatesAcrossTables(bool value)
+        {
+            if (this.findDuplicatesAcrossTables != value)
+            {
+                this.findDuplicatesAcrossTables = value;
+                this.IsDirty(false);
+            }
+        }
+
+        public delegate void FlagChangedHandler(bool value);
+        public FlagChangedHandler DirtyChanged;
+		
+        public bool IsDirty()
+        {
+            return this.isDirty;
+        }
+        private bool isDirty = true;
+
+        public void IsDirty(bool value)
+        {
+            this.isDirty = value;
+            if (this.DirtyChanged != null)
+            {
+                DirtyChanged(this.isDirty);
+            }
+        } 
+        
+        /// <summary>
+        /// Determines the total amount to process for the project.
+        /// Takes into account only the data sources that are marked to process
+        /// </summary>		
+        public int TotalWeight()
+        {
+            int result = 0;
+            for (int i = 0; i < this.ItemCount(); i++)
+            {
+                if (this.GetItem(i).IsVisible())
+                {
+                    result += this.GetItem(i).DataSet().RecordCount();
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Name of the project
+        /// </summary>
+		public string ProjectName()
+        {
+            return projectName;
+        }
+        private string projectName;
+
+        public void ProjectName(string name)
+        {
+            this.projectName = name;
+            if (ProjectNameChanged != null)
+            {
+                ProjectNameChanged();
+            }
+        }
+		public delegate void ChangedHandler();
+
+        public ChangedHandler ProjectNameChanged;
+    
+		/// <summary>
+		/// Gets the fields for the data sources
+		/// </summary>
+        public IValueSource[] ToFieldArray()
+        {
+            IValueSource[] result = new IValueSource[this.ItemCount()];
+            for (int i = 0; i < this.ItemCount(); i++)
+            {
+                result[i] = this.GetItem(i).View();
+            }
+            return result;
+        }
+
+        public static DataTable BuildDatasetSchema()
+        {
+            DataTable dataTable = new DataTable("datasets");
+            DataColumn column = new DataColumn(DataSourceKeys.DataSourceTypeKey(), typeof(string), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.ColumnSettingsKey(), typeof(DataTable), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.SelectCommandKey(), typeof(string), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.TableNameKey(), typeof(string), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.FileNameKey(), typeof(string), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.SchemaNameKey(), typeof(string), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.ConfigurationKey(), typeof(string), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.MasterDataSetKey(), typeof(bool), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.FormatSettingsKey(), typeof(DataTable), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.BaseFieldsFormatKey(), typeof(DataTable), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.OutputFieldsFormatKey(), typeof(DataTable), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.CleaningSettingsKey(), typeof(DataTable), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.FieldsCleaningKey(), typeof(DataTable), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            column = new DataColumn(DataSourceKeys.ToMatchKey(), typeof(bool), "", MappingType.Element);
+            dataTable.Columns.Add(column);
+            return dataTable;
+        }
+        
+		private void CreateProjectTable()
+        {
+            this.projectTable = new DataTable("project");
+            DataColumn column = new DataColumn(Project.SettingKeys.VersionKey(), typeof(string), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            column = new DataColumn(Project.SettingKeys.FormatSettingsKey(), typeof(DataTable), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            column = new DataColumn(Project.SettingKeys.CleaningSettingsKey(), typeof(DataTable), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            column = new DataColumn(Project.SettingKeys.ProjectKey(), typeof(DataTable), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            column = new DataColumn(Project.SettingKeys.FuzzyLevelKey(), typeof(float), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            column = new DataColumn(Project.SettingKeys.FastCandidateLevelKey(), typeof(float), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            column = new DataColumn(Project.SettingKeys.ExcludeZeroScoresKey(), typeof(bool), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            column = new DataColumn(Project.SettingKeys.FindDuplicatesKey(), typeof(bool), "", MappingType.Element);
+            this.projectTable.Columns.Add(column);
+            DataRow row = this.GetProjectTable().NewRow();
+            row[Project.SettingKeys.VersionKey()] = GetVersion();
+            this.GetProjectTable().Rows.Add(row);
+            DataTable dt = BuildDatasetSchema();
+            row[Project.SettingKeys.ProjectKey()] = dt;
+        }
+        
+		public DataSourceManager GetSelectedItem()
+        {
+            DataSourceManager result = null;
+            for (int i = 0; i < this.ItemCount(); i++)
+            {
+                if ((bool)this.GetMasterDataSet().Rows[i][Project.DataSourceKeys.MasterDataSetKey()])
+                {
+                    result = this.GetItem(i);
+                }
+            }
+            return result;
+        }
+		
+		public void SetSelectedItem(DataSourceManager item)
+        {
+            for (int i = 0; i < this.ItemCount(); i++)
+            {
+				this.GetMasterDataSet().Rows[i][Project.DataSourceKeys.MasterDataSetKey()] = (this.items[i] == item);
+            }
+        }
+
+		public void RebuildItems()
+        {
+            for (int i = 0; i < this.ItemCount(); i++)
+            {
+                this.GetItem(i).SetFormatter (new DataFormatter (this.GetItem(i).DataSet()));
+                this.GetItem(i).Formatter().Apply();
+            }
+        }
+
+		private void SetNameFromPath(string fileName)
+        {
+            this.ProjectName(Path.GetFileName(fileName));
+        }
+
+        public void SaveProject(string fileName)
+        {
+            this.SetNameFromPath(fileName);
+            this.GetProjectTable().Rows[0][Project.SettingKeys.FuzzyLevelKey()] = this.FuzzyLevel();
+            this.GetProjectTable().Rows[0][Project.SettingKeys.FastCandidateLevelKey()] = this.FastCandidateLevel();
+            this.GetProjectTable().Rows[0][Project.SettingKeys.ExcludeZeroScoresKey()] = this.ExcludeZeroScores();
+            this.GetProjectTable().Rows[0][Project.SettingKeys.FindDuplicatesKey()] = this.FindDuplicatesAcrossTables();
+            this.GetProjectTable().WriteXml(fileName, XmlWriteMode.WriteSchema);
+            this.IsDirty(true);
+        }
+		
+		public bool LoadProject(string fileName)
+        {
+            bool bLoadOK = false;
+            try
+            {
+                this.items.Clear();
+                this.GetProjectTable().Clear();
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                readerSettings.XmlResolver = null;
+                using (XmlReader reader = XmlReader.Create(fileName, readerSettings))
+                {
+                    this.GetProjectTable().ReadXml(reader);
+                }
+                this.FuzzyLevel((float)this.GetProjectTable().Rows[0][Project.SettingKeys.FuzzyLevelKey()]);
+                this.FastCandidateLevel((float)this.GetProjectTable().Rows[0][Project.SettingKeys.FastCandidateLevelKey()]);
+                this.ExcludeZeroScores((bool)this.GetProjectTable().Rows[0][Project.SettingKeys.ExcludeZeroScoresKey()]);
+                this.FindDuplicatesAcrossTables((bool)this.GetProjectTable().Rows[0][Project.SettingKeys.FindDuplicatesKey()]);
+                foreach (DataRow rowItem in this.GetMasterDataSet().Rows)
+                {
+                    DataSourceManager source = new DataSourceManager(this);
+                    source.LoadSettings(rowItem);
+					source.SetVisible((bool)rowItem[Project.DataSourceKeys.ToMatchKey()]);
+                    this.items.Add(source);
+                    if (!source.HasDataSet())
+                    {
+                        source.ReloadDataSet(); // create a new one
+                    }
+					
+                    source.ExportOptions().BaseFieldsFormat().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.BaseFieldsFormatKey()]);
+                    source.Groups().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.FormatSettingsKey()]);
+                    source.Mappings().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.CleaningSettingsKey()]);
+                    source.DataSet().FieldsCleaning().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.FieldsCleaningKey()]);
+				}
+                FormatTree().FromDataTable ((DataTable)this.GetProjectTable().Rows[0][Project.SettingKeys.FormatSettingsKey()]);
+                this.CleaningCollection().FromDataTable((DataTable)this.GetProjectTable().Rows[0][Project.SettingKeys.CleaningSettingsKey()]);
+                this.CurrentOptions().Refresh();
+                for (int i = 0; i < this.ItemCount(); i++)
+                {
+                    this.GetItem(i).ExportOptions().Initialize();
+                    this.GetItem(i).ExportOptions().OutputMapping().MergeFromTable((DataTable)this.GetMasterDataSet().Rows[i][Project.DataSourceKeys.OutputFieldsFormatKey()]);
+                }
+                this.CurrentOptions().Refresh();
+                this.SetNameFromPath(fileName);
+                this.IsDirty(true);
+                bLoadOK = true;
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show("Problem: " + er.Message);
+            }
+            return bLoadOK;
+        }
+		
+		
+		public void ResetItems()
+        {
+            for (int i = 0; i < this.ItemCount(); i++)
+            {
+				DataSourceManager source = this.GetItem(i);
+                source.ReloadDataSet();
+            }            
+        }
+		
+        public void AddItem(DataSourceManager item)
+        {
+            if (!item.HasDataSet())
+            {
+                // create a new one
+                item.ReloadDataSet ();
+            }
+            this.items.Add(item);
+            this.RebuildRows();
+            this.CurrentOptions().Refresh();
+            this.IsDirty(false);
+        }
+
+        public void RemoveItem(DataSourceManager item)
+        {
+            if (item != null)
+            {
+                this.items.Remove(item);
+                this.RebuildRows();
+            }
+            this.CurrentOptions().Refresh();
+            this.IsDirty(false);
+        }
+		
+		public void SyncRowSelections()
+        {
+            if (this.ItemCount() == this.GetMasterDataSet().Rows.Count)
+            {
+                for (int i = 0; i < this.GetMasterDataSet().Rows.Count; i++)
+                {
+                    DataRow row = this.GetMasterDataSet().Rows[i];
+                    DataSourceManager source = this.GetItem(i);
+                    ProjectDescriptor settings = source.Provider().ToSettings();					
+					settings.SetSelection((bool)row[Project.DataSourceKeys.MasterDataSetKey()] ? 0 : -1);
+					source.Provider().ApplySettings (settings);
+                }
+            }
+        }
+
+		public void RebuildRows()
+        {
+            this.GetMasterDataSet().Rows.Clear();
+            this.GetProjectTable().Rows[0][Project.SettingKeys.FormatSettingsKey()] = this.FormatTree().ToDataTable();
+            this.GetProjectTable().Rows[0][Project.SettingKeys.CleaningSettingsKey()] = this.CleaningCollection().ToDataTable();
+            foreach (DataSourceManager item in this.items)
+            {
+                DataRow dr = this.GetMasterDataSet().NewRow();
+                item.SaveSettings(dr);
+                this.GetMasterDataSet().Rows.Add(dr);
+            }
+        }
+
+        private void BeginSource(DataSourceManager source)
+        {
+            source.ExportOptions().Open ("", false);
+            this.BuildFieldMap(source);
+            this.startRow = this.SelectedIndex();
+        }
+         	
+		private void BuildFieldMap(DataSourceManager source)
+        {
+            source.ExportOptions().Close();
+            MappingSet master = this.GetSelectedItem().ExportOptions().OutputMapping();
+            this.fieldMap = new int[master.RowCount()];
+            int index = this.items.IndexOf(source);
+            if ((bool)this.GetMasterDataSet().Rows[index][Project.DataSourceKeys.MasterDataSetKey()])
+            {
+                for (int j = 0; j < this.fieldMap.Length; j++)
+                {
+					this.fieldMap[j] = j;
+                }
+                return;
+            }
+            this.fieldMap = source.ExportOptions().OutputMapping().MapOrdinals(master);
+        }
+	
+		/// <summary>
+		/// Creates the merged mapping from the fields of the master data set
+		/// </summary>
+		private void BuildMergedMapping()
+        {
+            DataSourceManager master = this.GetSelectedItem();
+            this.mergedMapping = new MappingSet();
+            if (master != null)
+            {
+                this.fuzzyItemCount = master.ExportOptions().OutputMapping().FuzzyItems().Count;
+                for (int i = 0; i < this.fuzzyItemCount; i++)
+                {
+                    ItemState item = master.ExportOptions().OutputMapping().FuzzyItems()[i];
+					this.mergedMapping.AddItem (item);
+                }
+                this.selectedItemCount = master.ExportOptions().OutputMapping().SelectedItems().Count;
+                selectedOrdinals = new int[this.selectedItemCount];
+                for (int i = 0; i < master.ExportOptions().OutputMapping().SelectedItems().Count; i++)
+                {
+                    ItemState item = master.ExportOptions().OutputMapping().SelectedItems()[i];
+                    selectedOrdinals[i] = item.Document();
+                }
+                ItemState originalName = new ItemState();
+                originalName.Text("Original Field Name");
+                originalName.SetFuzzy(false);
+                originalName.SetOriginal(true);
+                originalName.GetValue (mergedMapping.RowCount());
+                originalName.SetDataType(typeof(string));
+                originalName.SetGenerated(true);
+                this.mergedMapping.AddItem (originalName);
+                ItemState commonMatch = new ItemState();
+                commonMatch.Text("Common Match");
+                commonMatch.SetFuzzy(true);
+                commonMatch.GetValue (mergedMapping.RowCount());
+                commonMatch.SetDataType(typeof(string));
+                commonMatch.SetGenerated(true);
+                this.mergedMapping.AddItem (commonMatch);
+                this.mergedMapping.Reclassify ();
+            }
+        }
+
+		public void Open(string fileName, bool exclusive)
+        {
+            this.SelectedIndex(0);
+            for (int i = 0; i < this.ItemCount(); i++)
+            {
+                if (this.GetItem(i).IsVisible())
+                {
+                    this.BeginSource(this.GetItem(i));
+                    this.SelectedIndex(i);
+                    break;
+                }
+            }
+            this.BuildMergedMapping();
+        }
+		
+		public void Close()
+        {
+            foreach (DataSourceManager item in this.items)
+            {
+                item.ExportOptions().Close();
+            }
+        }
+
+		public bool MoveNext()
+        {
+            bool result;
+            if (this.SelectedIndex() == 2147483647)
+            {
+                result = false;
+            }
+            else
+            {
+                result = true;
+                if (this.MatchMode())
+                {
+                    if (this.selectedItemIndex < this.selectedItemCount - 1)
+                    {
+                        this.selectedItemIndex++;
+                        if (this.selectedItemIndex == 0)
+                        {
+                            result = this.ReadNext();
+                        }
+                        return result;
+                    }
+                    else
+                    {
+                        this.selectedItemIndex = 0;
+                    }
+                }
+                result = this.ReadNext();
+            }
+            return result;
+		}
+        private int startRow;
+        private int[] fieldMap;
+        private int fuzzyItemCount;
+        private MappingSet mergedMapping;
+        private int selectedItemCount;
+        private int selectedItemIndex;
+        private int[] selectedOrdinals;
+        private MappingSet outputMapping;
+        private DataTable projectTable;
+
+		private bool ReadNext()
+        {
+            bool hasRow = this.items[this.SelectedIndex()].ExportOptions().MoveNext();
+            if (!hasRow)
+            {
+                bool found = false;
+                for (int i = this.SelectedIndex() + 1; i < this.items.Count; i++)
+                {
+                    if (this.GetItem(i).IsVisible())
+                    {
+                        this.SelectedIndex(i);
+                        found = true;
+                        break;
+                    }
+                }
+                if (found)
+                {
+                    this.BeginSource(this.items[this.SelectedIndex()]);
+                    hasRow = this.MoveNext();
+                }
+            }
+            return hasRow;
+        }
+        private App.NodeCollection cleaningCollection;
+        private NodeGroup formatTree;
+        private bool matchMode;
+        private int selectedIndex;
+        private MatchOptions currentOptions;
+
+		public object ReadField(int index)
+        {
+            object result = null;
+            if (this.MatchMode())
+            {
+                if (index < this.mergedMapping.RowCount() - 2)
+                {
+                    ItemState field = this.mergedMapping.GetItem(index);
+                    int ordinal = field.Document();
+                    result = this.items[this.SelectedIndex()].ExportOptions().ReadField(this.fieldMap[ordinal]);
+                }
+                else if (index == this.mergedMapping.RowCount() - 2)
+                {
+                    int ordinal = this.selectedOrdinals[this.selectedItemIndex];
+                    result = this.items[this.SelectedIndex()].ExportOptions().GetSourceFieldName(this.fieldMap[ordinal]);
+                }
+                else
+                {
+                    int ordinal = this.selectedOrdinals[this.selectedItemIndex];
+                    result = this.items[this.SelectedIndex()].ExportOptions().ReadField(this.fieldMap[ordinal]);
+                }
+            }
+            else
+            {
+                result = this.items[this.SelectedIndex()].ExportOptions().ReadField(this.fieldMap[index]);
+            }
+            return result;
+        }
+		
+		public int FieldCount()
+        {
+            if (this.MatchMode())
+            {
+                return this.mergedMapping.RowCount();
+            }
+            return this.fieldMap.Length;
+        }
+		
+		public MappingSet Mapping()
+        {
+            MappingSet result = null;
+            if (this.MatchMode())
+            {
+                result = this.mergedMapping;
+            }
+            else if (this.outputMapping == null)
+            {
+                result = this.GetSelectedItem().ExportOptions().OutputMapping();
+            }
+            return result;
+        }
+
+		public string Description()
+        {
+            return "Project reader";
+        }
+		
+		public int StartRow()
+        {
+            return this.startRow;
+        }
+		
+		public void StartRow(int row)
+        {
+        }
+		
+		public string GetFieldName(int index)
+        {
+            return this.GetItem(index).DisplayName();
+        }
+
+        private float fuzzyLevel = 0.6f;
+        private float fastCandidateLevel = 0.7f;
+     
+
+        private bool excludeZeroScores = true;
+        private System.Collections.Generic.List<DataSourceManager> items = new System.Collections.Generic.List<DataSourceManager>();
+    }
+}

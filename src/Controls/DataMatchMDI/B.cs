@@ -1,0 +1,605 @@
+namespace Import
+{
+    using App;
+    using App2;
+    using System;
+    using System.Collections.Generic;
+    using System.Text;
+    using System.Threading;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0"), System.Diagnostics.DebuggerNonUserCodeAttribute]
+    internal class ExceptionMessages
+    {
+
+        private static System.Resources.ResourceManager resourceManager;
+
+        private static System.Globalization.CultureInfo culture;
+
+        internal ExceptionMessages()
+        {
+            return;
+        }
+
+        internal static System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceManager, null))
+                {
+                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("LumenWorks.Framework.IO.Csv.Resources.ExceptionMessage", typeof(ExceptionMessages).Assembly);
+                    resourceManager = manager;
+                }
+                return resourceManager;
+            }
+        }
+
+        internal static System.Globalization.CultureInfo Culture
+        {
+            get
+            {
+                return culture;
+            }
+            set
+            {
+                culture = value;
+            }
+        }
+
+        internal static string Message01
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("6~7#6)E"), culture);
+            }
+        }
+
+        internal static string Message02
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C(">%71"), culture);
+            }
+        }
+
+        internal static string Message03
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("6 * * y\u0003")[8] + Resources2.C("6 * * y\u0003"), culture);
+            }
+        }
+
+        internal static string Message04
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("\f~\u000726"), culture);
+            }
+        }
+
+        internal static string Message05
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C(">'% 53") + '5' + (char)(63 ^ 6), culture);
+            }
+        }
+
+        internal static string Message06
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C(">'% 53") + '5' + (char)(63 ^ 6), culture);
+            }
+        }
+
+        internal static string Message07
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("\"7#! 1G\a"), culture);
+            }
+        }
+
+        internal static string Message08
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("6~7#6)E"), culture);
+            }
+        }
+
+        internal static string Message09
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("'73>") + (char)(103 ^ 5) + (char)(104 ^ 28) + (char)(101 ^ 15) + '/' + '(' + 's' + ';' + (char)(50 ^ 90) + (char)(126 ^ 99) + (char)(98 ^ 96) + (char)(104 ^ 30) + (char)(97 ^ 22) + (char)(48 ^ 118) + 't' + (char)(49 ^ 80) + (char)(120 ^ 125) + (char)(116 ^ 3) + (char)(100 ^ 27) + (char)(117 ^ 13) + (char)(15 ^ 77) + (char)(56 ^ 104) + (char)(74 ^ 26) + (char)(117 ^ 30) + (char)(66 ^ 85) + (char)(33 ^ 121) + (char)(53 ^ 86) + (char)(113 ^ 8) + (char)(24 ^ 76) + (char)(127 ^ 24) + (char)(25 ^ 64) + (char)(105 ^ 13) + (char)(50 ^ 84) + (char)(114 ^ 101) + (char)(20 ^ 117) + (char)(45 ^ 13) + (char)(117 ^ 21) + (char)(13 ^ 77) + (char)(16 ^ 124) + (char)(93 ^ 31) + (char)(119 ^ 16) + (char)(121 ^ 30) + (char)(42 ^ 7) + (char)(22 ^ 85) + (char)(119 ^ 15) + (char)(21 ^ 77) + (char)(9 ^ 120) + (char)(86 ^ 23) + (char)(53 ^ 24) + (char)(10 ^ 76) + (char)(5 ^ 108) + (char)(35 ^ 95) + (char)(114 ^ 21) + (char)(125 ^ 27) + (char)(111 ^ 25) + (char)(119 ^ 6) + (char)(104 ^ 21) + (char)(118 ^ 24) + (char)(124 ^ 1) + (char)(38 ^ 20), culture);
+            }
+        }
+
+        internal static string Message10
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("\"7#! 1G\a"), culture);
+            }
+        }
+
+        internal static string Message11
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("'73>") + (char)(103 ^ 5) + (char)(104 ^ 28) + (char)(101 ^ 15) + '/' + '(' + 's' + ';' + (char)(50 ^ 90) + (char)(126 ^ 99) + (char)(98 ^ 96) + (char)(104 ^ 30) + (char)(97 ^ 22) + (char)(48 ^ 118) + 't' + (char)(49 ^ 80) + (char)(120 ^ 125) + (char)(116 ^ 3) + (char)(100 ^ 27) + (char)(117 ^ 13) + (char)(15 ^ 77) + (char)(56 ^ 104) + (char)(74 ^ 26) + (char)(117 ^ 30) + (char)(66 ^ 85) + (char)(33 ^ 121) + (char)(53 ^ 86) + (char)(113 ^ 8) + (char)(24 ^ 76) + (char)(127 ^ 24) + (char)(25 ^ 64) + (char)(105 ^ 13) + (char)(50 ^ 84) + (char)(14 ^ 103) + (char)(20 ^ 120) + (char)(116 ^ 16) + (char)(126 ^ 30) + (char)(112 ^ 18) + (char)(41 ^ 64) + (char)(125 ^ 13) + (char)(51 ^ 22) + (char)(105 ^ 31) + (char)(104 ^ 26) + (char)(125 ^ 31) + (char)(87 ^ 22) + (char)(1 ^ 97) + (char)(97 ^ 9) + (char)(61 ^ 95) + (char)(104 ^ 26) + (char)(9 ^ 69) + (char)(122 ^ 27) + (char)(120 ^ 24) + (char)(120 ^ 25) + (char)(100 ^ 13) + (char)(124 ^ 20) + (char)(30 ^ 86) + (char)(116 ^ 7) + (char)(86 ^ 16) + (char)(20 ^ 93) + (char)(96 ^ 9) + (char)(8 ^ 124) + (char)(40 ^ 13) + (char)(53 ^ 7) + (char)(98 ^ 72) + (char)(104 ^ 30) + (char)(57 ^ 76) + (char)(83 ^ 16), culture);
+            }
+        }
+
+        internal static string Message12
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("< 02%\"B2"), culture);
+            }
+        }
+
+        internal static string Message13
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C(">%71"), culture);
+            }
+        }
+
+        internal static string Message14
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C(">%71"), culture);
+            }
+        }
+
+        internal static string Message15
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("< 02%\"B2"), culture);
+            }
+        }
+
+        internal static string Message16
+        {
+            get
+            {
+                return ResourceManager.GetString(Resources2.C("< 02%\"B2"), culture);
+            }
+        }
+
+    }
+}
+
+namespace Analysis
+{
+    using App;
+    using App2;
+    using System;
+    using System.Collections.Generic;
+    using System.Reflection;
+    using System.Text;
+
+    internal class ScoreVector
+    {
+
+        private float[] scores;
+
+        private bool zeroFails;
+
+        public ScoreVector(int count, bool zeroFails)
+        {
+            this.zeroFails = zeroFails;
+            this.scores = new float[count];
+            return;
+        }
+
+        public float this[int index]
+        {
+            get
+            {
+                return this.scores[index];
+            }
+            set
+            {
+                this.scores[index] = value;
+            }
+        }
+
+        public float Average()
+        {
+            float total = 0;
+            foreach (float score in this.scores)
+            {
+                if (this.zeroFails && score == 0)
+                {
+                    total = 0;
+                    break;
+                }
+                total += score;
+            }
+            if (this.scores.Length != 0)
+            {
+                total /= this.scores.Length;
+            }
+            return total;
+        }
+
+    }
+
+    internal class FieldMatcher
+    {
+        private E engine;
+        private System.Collections.Generic.List<E.au> groups;
+        private Localizer record;
+        private static int[] counts;
+        private static System.Collections.Generic.Dictionary<int, int> columnMap = new System.Collections.Generic.Dictionary<int, int>();
+
+        public FieldMatcher(E engine, System.Collections.Generic.List<E.au> groups, Localizer record)
+        {
+            this.engine = engine;
+            this.groups = groups;
+            this.record = record;
+            int fieldCount = engine.ack.C().Count;
+            FieldMatcher.CountOccurrences(groups, fieldCount);
+            return;
+        }
+
+        public int[] Counts
+        {
+            get
+            {
+                return FieldMatcher.counts;
+            }
+        }
+
+        public System.Collections.Generic.Dictionary<int, int> ColumnMap
+        {
+            get
+            {
+                return FieldMatcher.columnMap;
+            }
+            set
+            {
+                FieldMatcher.columnMap = value;
+            }
+        }
+
+        private static void CountOccurrences(System.Collections.Generic.List<E.au> groups, int fieldCount)
+        {
+            if (FieldMatcher.counts == null)
+            {
+                FieldMatcher.counts = new int[fieldCount];
+            }
+            else if (FieldMatcher.counts.Length != fieldCount)
+            {
+                FieldMatcher.counts = new int[fieldCount];
+            }
+            System.Array.Clear(FieldMatcher.counts, 0, FieldMatcher.counts.Length);
+            for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++)
+            {
+                E.au group = groups[groupIndex];
+                System.Collections.Generic.List<int> indexes = group.adt;
+                for (int position = 0; position < indexes.Count; position++)
+                {
+                    FieldMatcher.counts[indexes[position]]++;
+                }
+            }
+            return;
+        }
+
+        public ScoreVector Compare(Localizer left, Localizer right, E context)
+        {
+            ScoreVector scores = new ScoreVector(left.A(), this.engine.o());
+            for (int field = 0; field < left.A(); field++)
+            {
+                string leftText = left.A(field).ToString().ToLower();
+                string rightText = right.A(field).ToString().ToLower();
+                double similarity;
+                if ((context.ack.B()[field].c()) || ((leftText.Length == 1) && (rightText.Length == 1)))
+                {
+                    similarity = (leftText == rightText) ? 1 : 0;
+                }
+                else
+                {
+                    similarity = App.K.B(leftText, rightText);
+                }
+                scores[field] = (float)Math.Pow(similarity, 7);
+                if (scores[field] < context.M())
+                {
+                    break;
+                }
+            }
+            return scores;
+        }
+    }
+}
+
+namespace Import
+{
+
+    using App;
+    using App2;
+    using Analysis;
+    using System;
+    using System.Collections.Generic;
+    using System.Text;
+    using System.Threading;
+
+    public class ImportWorker
+    {
+        private System.Threading.Thread thread;
+        private RecordCollection log;
+        private ImportWorker.WorkerOptions options;
+        private Project output;
+
+        public ImportWorker(ImportWorker.WorkerOptions options)
+        {
+            this.options = options;
+            this.options.Worker = this;
+            return;
+        }
+
+        public RecordCollection Log
+        {
+            get
+            {
+                return this.log;
+            }
+            set
+            {
+                this.log = value;
+            }
+        }
+
+        public ImportWorker.WorkerOptions Options
+        {
+            get
+            {
+                return this.options;
+            }
+        }
+
+        public Project Output
+        {
+            get
+            {
+                return this.output;
+            }
+            set
+            {
+                this.output = value;
+            }
+        }
+
+        public bool HasExpired
+        {
+            get
+            {
+                return this.Options.Deadline < System.DateTime.Now;
+            }
+        }
+
+        public void Start()
+        {
+            this.thread = null;
+            this.thread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(Analysis.WorkerRunner.RunWorker));
+            this.thread.IsBackground = true;
+            this.thread.Priority = ThreadPriority.Normal;
+            this.thread.Start(this);
+            return;
+        }
+
+        public void Run()
+        {
+            if (this.Options.HeaderColumn != null)
+            {
+                this.Output = new Project();
+                this.Output.LoadProject(this.Options.FilePath);
+                this.Output.Open(string.Empty, true);
+                this.Output.Close();
+                if (this.Options.HasHeader)
+                {
+                    this.ExportViews();
+                }
+                if (this.Options.TrimValues)
+                {
+                    this.ExportOptionViews();
+                }
+                if (this.Options.AutoDetect)
+                {
+                    this.ExportMatches();
+                }
+            }
+            return;
+        }
+
+        private void ExportViews()
+        {
+            for (int index = 0; index < this.Output.ItemCount; index++)
+            {
+                Analysis.DataSourceManager source = this.Output.GetItem(index);
+                ProjectDescriptor sourceDescriptor = source.Provider.c();
+                string originalName = this.Options.HeaderColumn.c();
+                ProjectDescriptor target = this.Options.HeaderColumn;
+                target.D(target.c() + " " + sourceDescriptor.c() + (char)(76 ^ 32) + (char)(105 ^ 124) + (char)(127 ^ 16) + (char)(110 ^ 67) + (char)(106 ^ 6) + (char)(118 ^ 21) + (char)(47 ^ 103) + (char)(20 ^ 83) + ' ' + (char)(45 ^ 99) + (char)(43 ^ 37) + (char)(110 ^ 55) + (char)(107 ^ 119) + (char)(117 ^ 68) + (char)(67 ^ 47) + (char)(85 ^ 85) + (char)(119 ^ 50) + (char)(63 ^ 113) + (char)(111 ^ 69) + (char)(51 ^ 83) + (char)(55 ^ 76) + (char)(34 ^ 107) + (char)(62 ^ 13) + (char)(39 ^ 117) + (char)(25 ^ 73) + (char)(19 ^ 88) + (char)(62 ^ 29) + (char)(21 ^ 76) + (char)(8 ^ 110) + (char)(107 ^ 7) + (char)(9 ^ 126) + (char)(41 ^ 81) + ' ' + (char)(90 ^ 32) + (char)(55 ^ 84) + 'u' + (char)(38 ^ 82) + (char)(7 ^ 109) + (char)(19 ^ 88) + (char)(125 ^ 35) + (char)(4 ^ 70) + (char)(41 ^ 93) + (char)(55 ^ 91) + (char)(106 ^ 18) + 'r' + (char)(43 ^ 82) + (char)(57 ^ 93) + 't' + (char)(57 ^ 85) + (char)(55 ^ 101) + (char)(112 ^ 0) + (char)(116 ^ 15) + (char)(124 ^ 31) + (char)(49 ^ 68) + (char)(60 ^ 59) + (char)(113 ^ 4) + (char)(123 ^ 15) + (char)(29 ^ 105) + (char)(47 ^ 82) + (char)(108 ^ 29) + (char)(20 ^ 91) + (char)(21 ^ 72) + (char)(37 ^ 23) + (char)(120 ^ 11) + (char)(38 ^ 82) + (char)(36 ^ 67) + 'n' + (char)(124 ^ 5) + 'c' + (char)(108 ^ 9) + (char)(17 ^ 97) + (char)(119 ^ 27) + (char)(49 ^ 120) + (char)(3 ^ 68) + (char)(22 ^ 83) + (char)(5 ^ 115) + (char)(61 ^ 108) + (char)(36 ^ 66) + 'e');
+                AppSettings.A((IValueSource)source.View, this.Options.HeaderColumn);
+                this.Options.HeaderColumn.D(originalName);
+            }
+            return;
+        }
+
+        private void ExportOptionViews()
+        {
+            for (int index = 0; index < this.Output.ItemCount; index++)
+            {
+                Analysis.DataSourceManager source = this.Output.GetItem(index);
+                ProjectDescriptor sourceDescriptor = source.Provider.c();
+                string originalName = this.Options.HeaderColumn.c();
+                ProjectDescriptor target = this.Options.HeaderColumn;
+                target.D(target.c() + " " + sourceDescriptor.c() + (char)(78 ^ 39) + (char)(107 ^ 118) + (char)(125 ^ 5) + (char)(116 ^ 93) + (char)(104 ^ 4) + (char)(114 ^ 16) + (char)(45 ^ 100) + '2' + (char)(98 ^ 86) + (char)(62 ^ 38) + (char)(100 ^ 21) + (char)(109 ^ 98) + (char)(115 ^ 75) + (char)(65 ^ 62) + (char)(93 ^ 89) + (char)(117 ^ 56) + (char)(57 ^ 87) + (char)(113 ^ 66) + (char)(49 ^ 94) + '9' + (char)(53 ^ 74) + (char)(32 ^ 100) + (char)(60 ^ 87) + (char)(23 ^ 74) + (char)(17 ^ 102));
+                AppSettings.A((IValueSource)source.ExportOptions, this.Options.HeaderColumn);
+                this.Options.HeaderColumn.D(originalName);
+            }
+            return;
+        }
+
+        private void ExportMatches()
+        {
+            Analysis.E matcher = new Analysis.E(this.Output, this.Output.TotalWeight, this.Output.FuzzyLevel, this.Output.FastCandidateLevel);
+            matcher.B();
+            matcher.c();
+            matcher.adp();
+            string originalName = this.Options.HeaderColumn.c();
+            ProjectDescriptor target = this.Options.HeaderColumn;
+            target.D(target.c() + (char)(78 ^ 39) + (char)(106 ^ 73) + (char)(99 ^ 3) + (char)(114 ^ 3) + (char)(105 ^ 0) + (char)(99 ^ 4) + (char)(50 ^ 64) + (char)(127 ^ 17) + (char)(17 ^ 96) + (char)(67 ^ 9) + (char)(51 ^ 17) + '?' + (char)(47 ^ 75) + '5' + (char)(20 ^ 71) + (char)(119 ^ 45) + (char)(55 ^ 29) + (char)(109 ^ 5) + (char)(98 ^ 84) + (char)(116 ^ 76) + (char)(64 ^ 34) + (char)(100 ^ 88) + (char)(60 ^ 4) + (char)(48 ^ 61) + (char)(21 ^ 117) + '!' + (char)(117 ^ 2) + 't' + '$' + (char)(58 ^ 79) + (char)(115 ^ 33) + 'u' + (char)(125 ^ 31) + (char)(48 ^ 64) + (char)(29 ^ 85) + (char)(116 ^ 127) + (char)(46 ^ 33) + (char)(44 ^ 45) + (char)(37 ^ 113) + (char)(88 ^ 38) + (char)(100 ^ 0) + (char)(19 ^ 126) + (char)(63 ^ 47) + '!' + (char)(33 ^ 101) + 'x' + ']' + (char)(62 ^ 26) + (char)(112 ^ 21) + 'e');
+            AppSettings.A((IValueSource)matcher.acl, this.Options.HeaderColumn);
+            this.Options.HeaderColumn.D(originalName);
+            return;
+        }
+
+        public class WorkerOptions
+        {
+            private System.DateTime deadline;
+
+            private string filePath;
+
+            private bool hasHeader;
+
+            private bool trimValues;
+
+            private bool autoDetect;
+
+            private ProjectDescriptor headerColumn;
+
+            private WorkerState parser;
+
+            private ImportWorker worker;
+
+            public WorkerOptions()
+            {
+                this.deadline = System.DateTime.MaxValue;
+                return;
+            }
+
+            public string FilePath
+            {
+                get
+                {
+                    return this.filePath;
+                }
+                set
+                {
+                    this.filePath = value;
+                }
+            }
+
+            public System.DateTime Deadline
+            {
+                get
+                {
+                    return this.deadline;
+                }
+                set
+                {
+                    this.deadline = value;
+                }
+            }
+
+            public bool HasHeader
+            {
+                get
+                {
+                    return this.hasHeader;
+                }
+                set
+                {
+                    this.hasHeader = value;
+                }
+            }
+
+            public bool TrimValues
+            {
+                get
+                {
+                    return this.trimValues;
+                }
+                set
+                {
+                    this.trimValues = value;
+                }
+            }
+
+            public bool AutoDetect
+            {
+                get
+                {
+                    return this.autoDetect;
+                }
+                set
+                {
+                    this.autoDetect = value;
+                }
+            }
+
+            public ProjectDescriptor HeaderColumn
+            {
+                get
+                {
+                    return this.headerColumn;
+                }
+                set
+                {
+                    this.headerColumn = value;
+                }
+            }
+
+            public WorkerState Parser
+            {
+                get
+                {
+                    return this.parser;
+                }
+                set
+                {
+                    this.parser = value;
+                    if ((this.Worker != null) && (this.Worker.Log.Callback != null))
+                    {
+                        this.Worker.Log.Callback(this.parser);
+                    }
+                }
+            }
+
+            public ImportWorker Worker
+            {
+                get
+                {
+                    return this.worker;
+                }
+                set
+                {
+                    this.worker = value;
+                }
+            }
+
+            public enum ImportStep
+            {
+                Idle = 0,
+                Connecting = 1,
+                Loading = 2,
+                Loaded = 3,
+                Parsing = 4,
+                Parsed = 5,
+                Saving = 6,
+                Saved = 7
+            }
+
+        }
+
+    }
+}

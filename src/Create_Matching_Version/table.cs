@@ -1,0 +1,147 @@
+using System;
+
+namespace App
+{
+	public class ItemState
+	{
+		public const int Unset = -1;
+
+		private String name = Resources2.C("");
+		private int column;				// column in the origional file
+		private int indirElement = Unset;
+		private bool visible;
+		private bool filterOn;
+		private bool matchOn;
+		private bool scanOn;
+		private bool displayOn;
+		private Type type;
+		private int width;
+
+		public ItemState()
+		{
+		}
+
+		public String HasItems()
+		{
+			return this.name;
+		}
+
+		public void Text(String value)
+		{
+			this.name = value;
+		}
+
+		public int Document()
+		{
+			return this.column;
+		}
+
+		public void GetValue(int value)
+		{
+			this.column = value;
+			if (this.Source() == Unset) {
+				setIndirection(value);
+			}
+		}
+
+		public int Source()
+		{
+			return this.indirElement;
+		}
+
+		public void setIndirection(int value)
+		{
+			this.indirElement = value;
+		}
+
+		public bool DocumentLength()
+		{
+			return this.visible;
+		}
+
+		public void SetEnabled(bool value)
+		{
+			this.visible = value;
+			if (this.visible) {
+				this.filterOn = false;
+				this.matchOn = false;
+			}
+		}
+
+		public bool DocumentText()
+		{
+			return this.filterOn;
+		}
+
+		public void setFilterOn(bool value)
+		{
+			this.filterOn = !this.IsVisible() && !this.DocumentLength() ?
+				value : false;
+		}
+
+		public bool IsVisible()
+		{
+			return this.matchOn;
+		}
+
+		public void setMatchOn(bool value)
+		{
+			if (!this.visible) {
+				this.matchOn = value;
+				if (!this.matchOn) {
+					this.displayOn = false;
+					this.scanOn = false;
+				} else {
+					this.filterOn = false;
+				}
+			}
+		}
+
+		public bool IsExpanded()
+		{
+			return this.displayOn;
+		}
+
+		public void setDisplayOn(bool value)
+		{
+			this.displayOn = this.IsVisible() ?
+				value : false;
+		}
+
+		public bool IsChecked()
+		{
+			return this.scanOn;
+		}
+
+		public void setScanOn(bool value)
+		{
+			this.scanOn = this.IsVisible() ?
+				value : false;
+		}
+
+		public bool HasAnyState()
+		{
+			return this.DocumentLength() || this.IsVisible() || this.DocumentText();
+		}
+
+		public Type ItemType()
+		{
+			return type;
+		}
+
+		public void setType(Type value)
+		{
+			this.type = value;
+		}
+
+		public int Priority()
+		{
+			return width;
+		}
+
+		public void setWidth(int value)
+		{
+			this.width = value;
+		}
+	}
+}

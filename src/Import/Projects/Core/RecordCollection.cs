@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using App;
+using App2;
+
+namespace Import
+{
+    public class RecordCollection : IValueSource
+    {
+        public delegate void ItemAction(WorkerState state);
+
+        private class ColumnNames
+        {
+            public static string Title()
+            {
+                return Resources2.GetString("");
+            }
+
+            public static string Date()
+            {
+                return Resources2.GetString("");
+            }
+
+            public static string IsActive()
+            {
+                return Resources2.GetString("");
+            }
+
+            public static string IsHidden()
+            {
+                return Resources2.GetString("");
+            }
+
+            public static string IsLocked()
+            {
+                return Resources2.GetString("");
+            }
+
+            public static string Details()
+            {
+                return Resources2.GetString("");
+            }
+
+            public static string Order()
+            {
+                return Resources2.GetString("");
+            }
+        }
+
+        private List<ImportWorker> workers = new List<ImportWorker>();
+
+        public ItemAction Callback;
+
+        public static string FileName()
+        {
+            return Resources2.GetString("");
+        }
+
+        public ImportWorker this[int index]
+        {
+            get
+            {
+                ImportWorker result = null;
+                if (index >= 0 && index < RowCount())
+                {
+                    result = workers[index];
+                }
+                return result;
+            }
+        }
+
+        public void AddRecord(ImportWorker worker)
+        {
+            workers.Add(worker);
+            worker.Start();
+            worker.Log(this);
+        }
+
+        public void RemoveRecord(ImportWorker worker)
+        {
+            workers.Remove(worker);
+        }
+
+        private DateTime ToDateTime(object value)
+        {
+            if (value is DateTime)
+            {
+                return (DateTime)value;
+            }
+            DateTime result = default(DateTime);
+            DateTime.TryParse(Convert.ToString(value), out result);
+            return result;
+        }
+
+        private DataTable CreateSchema()
+        {
+            DataTable dataTable = new DataTable("Record");
+            DataColumn dataColumn = new DataColumn(ColumnNames.Title(), Type.GetType("System.String"), "", MappingType.Element);
+            dataTable.Columns.Add(dataColumn);
+            dataColumn = new DataColumn(ColumnNames.Date(), Type.GetType("System.DateTime"), "", MappingType.Element);
+            dataTable.Columns.Add(dataColumn);
+            dataColumn = new DataColumn(ColumnNames.IsActive(), Type.GetType("System.Boolean"), "", MappingType.Element);
+            dataTable.Columns.Add(dataColumn);
+            dataColumn = new DataColumn(ColumnNames.IsHidden(), Type.GetType("System.Boolean"), "", MappingType.Element);
+            dataTable.Columns.Add(dataColumn);
+            dataColumn = new DataColumn(ColumnNames.IsLocked(), Type.GetType("System.Boolean"), "", MappingType.Element);
+            dataTable.Columns.Add(dataColumn);
+            dataColumn = new DataColumn(ColumnNames.Details(), Type.GetType("System.Data.DataTable"), "", MappingType.Element);
+            dataTable.Columns.Add(dataColumn);
+            dataColumn = new DataColumn(ColumnNames.Order(), Type.GetType("System.Int32"), "", MappingType.Element);
+            dataTable.Columns.Add(dataColumn);
+            return dataTable;
+        }
+
+        private string DefaultFilePath()
+        {
+            return Path.Combine(PathHelper.DataFolder(), FileName());
+        }
+
+        public void Save()
+        {
+            WriteToFile(DefaultFilePath());
+        }
+
+        public void WriteToFile(string fileName)
+        {
+            DataTable dataTable = CreateSchema();
+            for (int index = 0; index < workers.Count; index++)
+            {
+                ImportWorker worker = this[index];
+                DataRow dataRow = dataTable.NewRow();
+                dataRow[ColumnNames.Title()] = worker.Options().FilePath();
+                dataRow[ColumnNames.Date()] = worker.Options().Deadline();
+                dataRow[ColumnNames.IsActive()] = worker.Options().HasHeader();
+                dataRow[ColumnNames.IsHidden()] = worker.Options().TrimValues();
+                dataRow[ColumnNames.IsLocked()] = worker.Options().AutoDetect();
+                DataTable detailTable = Project.BuildDatasetSchema();
+                DataRow detailRow = detailTable.NewRow();
+                if (worker.Options().HeaderColumn() != null)
+                {
+                    worker.Options().HeaderColumn().WriteTo(detailRow);
+                }
+                detailTable.Rows.Add(detailRow);
+                dataRow[ColumnNames.Details()] = detailTable;
+                dataRow[ColumnNames.Order()] = (int)worker.Options().Parser();
+                dataTable.Rows.Add(dataRow);
+            }
+            dataTable.WriteXml(fileName);
+        }
+
+        public void Load()
+        {
+            ReadFromFile(DefaultFilePath());
+        }
+
+        public void ReadFromFile(string fileName)
+        {
+            DataTable dataTable = CreateSchema();
+            if (!File.Exists(fileName))
+            {
+                return;
+            }
+            try
+            {
+                dataTable.ReadXml(fileName);
+                for (int index = 0; index < dataTable.Rows.Count; index++)
+                {
+                    DataRow dataRow = dataTable.Rows[index];
+                    ImportWorker.WorkerOptions options = new ImportWorker.WorkerOptions();
+                    ImportWorker worker = new ImportWorker(options);
+                    AddRecord(worker);
+                    if (dataRow[ColumnNames.Title()] != DBNull.Value)
+                    {
+                        worker.Options().FilePath((string)dataRow[ColumnNames.Title()]);
+                    }
+                    if (dataRow[ColumnNames.Date()] != DBNull.Value)
+                    {
+                        worker.Options().Deadline((DateTime)dataRow[ColumnNames.Date()]);
+                    }
+                    if (dataRow[ColumnNames.IsActive()] != DBNull.Value)
+                    {
+                        worker.Options().HasHeader((bool)dataRow[ColumnNames.IsActive()]);
+                    }
+                    if (dataRow[ColumnNames.IsHidden()] != DBNull.Value)
+                    {
+                        worker.Options().TrimValues((bool)dataRow[ColumnNames.IsHidden()]);
+                    }
+                    if (dataRow[ColumnNames.IsLocked()] != DBNull.Value)
+                    {
+                        worker.Options().AutoDetect((bool)dataRow[ColumnNames.IsLocked()]);
+                    }
+                    if (dataRow[ColumnNames.Details()] != DBNull.Value)
+                    {
+                        DataTable detailTable = (DataTable)dataRow[ColumnNames.Details()];
+                        DataRow detailRow = detailTable.Rows[0];
+                        if (detailRow[Project.DataSourceKeys.DataSourceTypeKey()] != DBNull.Value)
+                        {
+                            IFileDataSource source = DataSourceFactory.CreateForPath((string)detailRow[Project.DataSourceKeys.DataSourceTypeKey()]);
+                            worker.Options().HeaderColumn(source.ToSettings());
+                            worker.Options().HeaderColumn().ReadFrom(detailRow);
+                        }
+                    }
+                    if (dataRow[ColumnNames.Order()] != DBNull.Value)
+                    {
+                        worker.Options().Parser((WorkerState)dataRow[ColumnNames.Order()]);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(Resources2.GetString("") + ex.Message);
+            }
+        }
+
+        public object ReadValue(int row, int column)
+        {
+            object result;
+            switch ((ImportWorker.WorkerOptions.ImportStep)column)
+            {
+                default:
+                    result = null;
+                    break;
+                case ImportWorker.WorkerOptions.ImportStep.Pending:
+                    result = this[row].Options().FilePath();
+                    break;
+                case ImportWorker.WorkerOptions.ImportStep.Connecting:
+                {
+                    DateTime deadline = this[row].Options().Deadline();
+                    result = deadline.Date;
+                    break;
+                }
+                case ImportWorker.WorkerOptions.ImportStep.Loading:
+                {
+                    DateTime deadline = this[row].Options().Deadline();
+                    result = deadline.Subtract(this[row].Options().Deadline().Date);
+                    break;
+                }
+                case ImportWorker.WorkerOptions.ImportStep.Loaded:
+                    result = this[row].Options().HasHeader();
+                    break;
+                case ImportWorker.WorkerOptions.ImportStep.Parsing:
+                    result = this[row].Options().TrimValues();
+                    break;
+                case ImportWorker.WorkerOptions.ImportStep.Parsed:
+                    result = this[row].Options().AutoDetect();
+                    break;
+                case ImportWorker.WorkerOptions.ImportStep.Saving:
+                    result = ((this[row].Options().HeaderColumn() == null) ? "" : (this[row].Options().HeaderColumn().SourceType() + ": " + this[row].Options().HeaderColumn().Description()));
+                    break;
+                case ImportWorker.WorkerOptions.ImportStep.Saved:
+                    result = this[row].Options().Parser().ToString();
+                    break;
+            }
+            return result;
+        }
+
+        public void WriteValue(object value, int row, int column)
+        {
+            switch ((ImportWorker.WorkerOptions.ImportStep)column)
+            {
+                default:
+                    return;
+                case ImportWorker.WorkerOptions.ImportStep.Pending:
+                    this[row].Options().FilePath(Convert.ToString(value));
+                    return;
+                case ImportWorker.WorkerOptions.ImportStep.Connecting:
+                {
+                    DateTime dateTime = ToDateTime(value);
+                    TimeSpan time = TimeConverter.ToTimeSpan(this[row].Options().Deadline());
+                    this[row].Options().Deadline(dateTime.Date.Add(time));
+                    return;
+                }
+                case ImportWorker.WorkerOptions.ImportStep.Loading:
+                {
+                    DateTime dateTime = ToDateTime(value);
+                    TimeSpan time = TimeConverter.ToTimeSpan(dateTime);
+                    this[row].Options().Deadline(this[row].Options().Deadline().Date.Add(time));
+                    return;
+                }
+                case ImportWorker.WorkerOptions.ImportStep.Loaded:
+                    this[row].Options().HasHeader(Convert.ToBoolean(value));
+                    return;
+                case ImportWorker.WorkerOptions.ImportStep.Parsing:
+                    this[row].Options().TrimValues(Convert.ToBoolean(value));
+                    return;
+                case ImportWorker.WorkerOptions.ImportStep.Parsed:
+                    this[row].Options().AutoDetect(Convert.ToBoolean(value));
+                    return;
+                case ImportWorker.WorkerOptions.ImportStep.Saving:
+                    this[row].Options().HeaderColumn().Description(Convert.ToString(value));
+                    return;
+            }
+        }
+
+        public int RowCount()
+        {
+            return workers.Count;
+        }
+
+        public int ColumnCount()
+        {
+            return Enum.GetValues(typeof(ImportWorker.WorkerOptions.ImportStep)).Length;
+        }
+
+        public string GetColumnName(int column)
+        {
+            switch ((ImportWorker.WorkerOptions.ImportStep)column)
+            {
+                default:
+                    return null;
+                case ImportWorker.WorkerOptions.ImportStep.Pending:
+                    return ColumnNames.Title();
+                case ImportWorker.WorkerOptions.ImportStep.Connecting:
+                    return Resources2.GetString("");
+                case ImportWorker.WorkerOptions.ImportStep.Loading:
+                    return Resources2.GetString("");
+                case ImportWorker.WorkerOptions.ImportStep.Loaded:
+                    return ColumnNames.IsActive();
+                case ImportWorker.WorkerOptions.ImportStep.Parsing:
+                    return ColumnNames.IsHidden();
+                case ImportWorker.WorkerOptions.ImportStep.Parsed:
+                    return ColumnNames.IsLocked();
+                case ImportWorker.WorkerOptions.ImportStep.Saving:
+                    return ColumnNames.Details();
+                case ImportWorker.WorkerOptions.ImportStep.Saved:
+                    return ColumnNames.Order();
+            }
+        }
+    }
+}

@@ -1,0 +1,364 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using App;
+
+namespace Import
+{
+    public class MappingSet : IValueSource
+    {
+        private List<ItemState> items = new List<ItemState>();
+
+        private List<ItemState> selectedItems = new List<ItemState>();
+
+        private List<ItemState> crossColumnItems = new List<ItemState>();
+
+        private List<ItemState> fuzzyItems = new List<ItemState>();
+
+        private List<ItemState> primaryKeyItems = new List<ItemState>();
+
+        public ItemState this[int index] => items[index];
+
+        public ItemState this[string name]
+        {
+            get
+            {
+                ItemState found = null;
+                for (int i = 0; i < items.Count; i++)
+                {
+                    ItemState candidate = items[i];
+                    if (candidate.HasItems().ToLower() == name.ToLower())
+                    {
+                        found = candidate;
+                        break;
+                    }
+                }
+                return found;
+            }
+        }
+
+        public List<ItemState> SelectedItems() => selectedItems;
+
+        public List<ItemState> CrossColumnItems() => crossColumnItems;
+
+        public List<ItemState> FuzzyItems() => fuzzyItems;
+
+        public List<ItemState> PrimaryKeyItems() => primaryKeyItems;
+
+        public void PrimaryKeyItems(List<ItemState> value)
+        {
+            primaryKeyItems = value;
+        }
+
+        public int ActiveCount()
+        {
+            int count = 0;
+            foreach (ItemState item in items)
+            {
+                if (item.HasAnyState())
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        public int MappedCount()
+        {
+            int count = 0;
+            foreach (ItemState item in items)
+            {
+                if (item.Source() != -1)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        public void Reclassify()
+        {
+            selectedItems.Clear();
+            crossColumnItems.Clear();
+            fuzzyItems.Clear();
+            primaryKeyItems.Clear();
+            for (int index = 0; index < items.Count; index++)
+            {
+                ItemState state = items[index];
+                if (state.Document() != index)
+                {
+                    state.GetValue(index);
+                }
+                if (state.IsVisible())
+                {
+                    selectedItems.Add(state);
+                    if (state.IsChecked())
+                    {
+                        PrimaryKeyItems().Add(state);
+                    }
+                }
+                else if (state.DocumentLength())
+                {
+                    fuzzyItems.Add(state);
+                }
+                else if (state.DocumentText())
+                {
+                    crossColumnItems.Add(state);
+                }
+            }
+        }
+
+        public void AddItem(ItemState item)
+        {
+            items.Add(item);
+            item.GetValue(items.Count - 1);
+        }
+
+        public void ClearItems()
+        {
+            items.Clear();
+        }
+
+        public ItemState FindByOrdinal(int ordinal)
+        {
+            ItemState found = null;
+            for (int index = 0; index < items.Count; index++)
+            {
+                ItemState candidate = items[index];
+                if (candidate.Source() == ordinal)
+                {
+                    found = candidate;
+                    break;
+                }
+            }
+            return found;
+        }
+
+        public int[] MapOrdinals(MappingSet other)
+        {
+            int[] array = new int[other.RowCount()];
+            for (int index = 0; index < other.RowCount(); index++)
+            {
+                ItemState state = other[index];
+                if (state.HasAnyState())
+                {
+                    ItemState target = FindByOrdinal(state.Document());
+                    if (target == null)
+                    {
+                        target = this[state.HasItems()];
+                        if (target == null)
+                        {
+                            throw new StoreException(Resources2.GetString(""));
+                        }
+                        if (!(target is FieldSet))
+                        {
+                            throw new StoreException(Resources2.GetString(""));
+                        }
+                    }
+                    array[index] = target.Document();
+                }
+                else
+                {
+                    array[index] = -1;
+                }
+            }
+            return array;
+        }
+
+        public bool CanResolveAll(MappingSet other)
+        {
+            bool result = true;
+            for (int index = 0; index < other.RowCount(); index++)
+            {
+                ItemState state = other[index];
+                if (!(state is FieldSet) && state.HasAnyState() && FindByOrdinal(state.Document()) == null)
+                {
+                    result = false;
+                    break;
+                }
+            }
+            return result;
+        }
+
+        public void AssignOrdinal(ItemState state, int ordinal)
+        {
+            foreach (ItemState item in items)
+            {
+                if (item == state)
+                {
+                    item.SetSource(ordinal);
+                }
+                else if (item.Source() == ordinal)
+                {
+                    item.SetSource(-1);
+                }
+            }
+        }
+
+        private DataTable CreateSchema()
+        {
+            DataTable dataTable = new DataTable("Mapping");
+            dataTable.Columns.Add(new DataColumn(MappingOption.Name.ToString(), Type.GetType("System.String"), "", MappingType.Element));
+            dataTable.Columns.Add(new DataColumn(MappingOption.PrimaryKey.ToString(), Type.GetType("System.Boolean"), "", MappingType.Element));
+            dataTable.Columns.Add(new DataColumn(MappingOption.Selected.ToString(), Type.GetType("System.Boolean"), "", MappingType.Element));
+            dataTable.Columns.Add(new DataColumn(MappingOption.Fuzzy.ToString(), Type.GetType("System.Boolean"), "", MappingType.Element));
+            dataTable.Columns.Add(new DataColumn(MappingOption.CrossColumn.ToString(), Type.GetType("System.Boolean"), "", MappingType.Element));
+            dataTable.Columns.Add(new DataColumn(MappingOption.Transfer.ToString(), Type.GetType("System.Boolean"), "", MappingType.Element));
+            dataTable.Columns.Add(new DataColumn(MappingOption.MappedOrdinal.ToString(), Type.GetType("System.Int32"), "", MappingType.Element));
+            return dataTable;
+        }
+
+        public DataTable ToDataTable()
+        {
+            DataTable dataTable = CreateSchema();
+            for (int index = 0; index < items.Count; index++)
+            {
+                ItemState state = items[index];
+                DataRow dataRow = dataTable.NewRow();
+                dataRow[0] = state.HasItems();
+                dataRow[1] = state.DocumentLength();
+                dataRow[2] = state.IsVisible();
+                dataRow[3] = state.IsExpanded();
+                dataRow[4] = state.IsChecked();
+                dataRow[5] = state.DocumentText();
+                dataRow[6] = state.Source();
+                dataTable.Rows.Add(dataRow);
+            }
+            return dataTable;
+        }
+
+        private ItemState FindByName(string name)
+        {
+            ItemState found = null;
+            for (int index = 0; index < items.Count; index++)
+            {
+                ItemState candidate = items[index];
+                if (candidate.HasItems() == name)
+                {
+                    found = candidate;
+                    break;
+                }
+            }
+            return found;
+        }
+
+        public void LoadFromXml(string xml)
+        {
+            DataTable dataTable = CreateSchema();
+            System.IO.StringReader stringReader = new System.IO.StringReader(xml);
+            dataTable.ReadXml(stringReader);
+            MergeFromTable(dataTable);
+        }
+
+        public void MergeFromTable(DataTable table)
+        {
+            foreach (DataRow row in table.Rows)
+            {
+                string name = (string)row[0];
+                ItemState state = FindByName(name);
+                if (state != null)
+                {
+                    ApplyRow(row, state);
+                }
+            }
+        }
+
+        public void ReplaceFromTable(DataTable table)
+        {
+            items.Clear();
+            foreach (DataRow row in table.Rows)
+            {
+                ItemState state = new ItemState();
+                ApplyRow(row, state);
+                AddItem(state);
+            }
+        }
+
+        private static void ApplyRow(DataRow row, ItemState state)
+        {
+            state.SetSource((int)row[6]);
+            state.SetEnabled((bool)row[1]);
+            state.SetIsVisible((bool)row[2]);
+            state.SetIsExpanded((bool)row[3]);
+            state.SetIsChecked((bool)row[4]);
+            state.SetDocumentText((bool)row[5]);
+            state.Text((string)row[0]);
+        }
+
+        public object ReadValue(int row, int column)
+        {
+            ItemState state = items[row];
+            object result;
+            switch (column)
+            {
+                case 0:
+                    result = state.HasItems();
+                    break;
+                case 1:
+                    result = state.DocumentLength();
+                    break;
+                case 5:
+                    result = state.DocumentText();
+                    break;
+                case 2:
+                    result = state.IsVisible();
+                    break;
+                case 3:
+                    result = state.IsExpanded();
+                    break;
+                case 4:
+                    result = state.IsChecked();
+                    break;
+                default:
+                    result = null;
+                    break;
+            }
+            return result;
+        }
+
+        public void WriteValue(object value, int row, int column)
+        {
+            ItemState state = items[row];
+            bool result;
+            bool.TryParse((string)value, out result);
+            switch (column)
+            {
+                default:
+                    return;
+                case 0:
+                    state.Text((string)value);
+                    return;
+                case 1:
+                    state.SetEnabled(result);
+                    return;
+                case 5:
+                    state.SetDocumentText(result);
+                    return;
+                case 2:
+                    state.SetIsVisible(result);
+                    return;
+                case 3:
+                    state.SetIsExpanded(result);
+                    return;
+                case 4:
+                    state.SetIsChecked(result);
+                    return;
+            }
+        }
+
+        public int RowCount()
+        {
+            return items.Count;
+        }
+
+        public int ColumnCount()
+        {
+            return Enum.GetValues(typeof(MappingOption)).Length;
+        }
+
+        public string GetColumnName(int column)
+        {
+            return ((MappingOption)column).ToString();
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using App;
+
+namespace App2
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            LicenseManager.ExpectedMinor = 1;
+            LicenseManager.ExpectedMajor = 1;
+
+            LicenseManager rh = new LicenseManager();
+            if (!rh.CheckTraces())
+            {
+                rh.Activate();
+            }
+
+            SplashForm ei = new SplashForm();
+            ei.ShowDialog();
+
+            PathHelper.Initialize();
+
+            MainForm frm = new MainForm();
+
+            if (args.Length > 0)
+            {
+                string dmDFN = args[0];
+                frm.OpenFile(dmDFN);
+            }
+
+            rh = new LicenseManager();
+            if (!rh.IsExpired() || rh.Validate())
+            {
+                Application.Run(frm);
+            }
+            else
+            {
+                Application.Exit();
+            }
+        }
+    }
+}
