@@ -168,20 +168,14 @@ namespace Analysis
 		{
 		}
 
-		public int RowCount
+		public int RowCount()
 		{
-			get
-			{
-				return inner.RowCount;
-			}
+			return inner.RowCount();
 		}
 
-		public int ColumnCount
+		public int ColumnCount()
 		{
-			get
-			{
-				return inner.ColumnCount;
-			}
+			return inner.ColumnCount();
 		}
 
 		public string GetColumnName(int index)
@@ -1025,9 +1019,9 @@ namespace App
 
 		void WriteValue(object value, int row, int column);
 
-		int RowCount { get; }
+		int RowCount();
 
-		int ColumnCount { get; }
+		int ColumnCount();
 
 		string GetColumnName(int index);
 	}
