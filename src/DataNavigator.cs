@@ -17,10 +17,10 @@ namespace App
     {
         private void BuildTabGrids()
         { 
-            for (int i = 0; i < dataDictionary.ItemCount; i++)
+            for (int i = 0; i < dataDictionary.ItemCount(); i++)
             {
-                Analysis.TransformingDataSource masterView = dataDictionary.GetItem(i).GetSource(); //masterview
-                RecordPresenter gridDataDict = new RecordPresenter(dataDictionary, masterView, dataDictionary.GetItem(i).GetLinks());
+                Analysis.TransformingDataSource masterView = dataDictionary.GetItem(i).View(); //masterview
+                RecordPresenter gridDataDict = new RecordPresenter(dataDictionary, masterView, dataDictionary.GetItem(i).Groups());
                 XtraTabPage tp = xtraTabControl1.TabPages[i];
                 GridControl grid = new GridControl();
                 grid.Dock = DockStyle.Fill;
@@ -45,11 +45,11 @@ namespace App
         } // add event at all tapage
         private void LoadTable(int pageIndex)
         {
-            if (pageIndex >= 0 && dataDictionary.ItemCount > 0)
+            if (pageIndex >= 0 && dataDictionary.ItemCount() > 0)
             {
                 currentTableIndex = pageIndex;
-                dataGridControl1.DataSource = new Analysis.BindableRowList(dataDictionary.GetItem(pageIndex).GetPresenter().Model);
-                dataLinkGrid.DataSource = new Analysis.BindableRowList(dataDictionary.GetItem(pageIndex).GetLinks());
+                dataGridControl1.DataSource = new Analysis.BindableRowList(dataDictionary.GetItem(pageIndex).ExportOptions().Model);
+                dataLinkGrid.DataSource = new Analysis.BindableRowList(dataDictionary.GetItem(pageIndex).Groups());
 
                 GridHelper.MakeReadOnly(view3);
                 GridHelper.MakeReadOnly(dataLinkGridView1);
@@ -81,7 +81,7 @@ namespace App
                  int tidx = this.CurrentView.TopRowIndex;  // 최상위 행
 
                  this.CurrentView.Columns.Clear(); // clear columns in grid
-                 RecordPresenter gridDataDict = this.dataDictionary.GetItem(this.selectedTabIndex).GetPresenter();
+                 RecordPresenter gridDataDict = this.dataDictionary.GetItem(this.selectedTabIndex).ExportOptions();
                  gridDataDict.Reset();
                  this.CurrentView.GridControl.DataSource = new Analysis.BindableRowList(gridDataDict);
 
@@ -101,12 +101,12 @@ namespace App
         {
             if (node != null)
             {
-                if (node.Title == App2.Project.ProjectKeys.ProjectKey)
+                if (node.Title() == App2.Project.ProjectKeys.ProjectKey())
                 {
                     this.HighlightOnly(view3);
                     return;
                 }
-                if (node.Title == App2.Project.ProjectKeys.DataSourceKey)
+                if (node.Title() == App2.Project.ProjectKeys.DataSourceKey())
                 {
                     this.HighlightOnly(dataLinkGridView1);
                     return;
@@ -132,20 +132,20 @@ namespace App
             if (dataGridView1.FocusedRowHandle != int.MinValue)
             {
                 // master record to select mapping
-                Analysis.NodeCollection rw = this.dataDictionary.GetItem(currentTableIndex).GetPresenter().Model.GetNode(dataGridView1.FocusedRowHandle);
+                Analysis.NodeCollection rw = this.dataDictionary.GetItem(currentTableIndex).ExportOptions().Model.GetCollection(dataGridView1.FocusedRowHandle);
                 undecontarol1.CurrentItem = rw;
                 UpdateCurrentView();    // refresh feild info
             }
         }
         private void LoadLinkRecord()
         {
-            Analysis.NodeCollection rw =  this.dataDictionary.GetItem(currentTableIndex).GetLinks().GetNode(0);
+            Analysis.NodeCollection rw =  this.dataDictionary.GetItem(currentTableIndex).Groups().GetCollection(0);
             undecontarol1.CurrentItem = rw;
             UpdateCurrentView();
         } // load child event
         private void LoadFormatRecord()
         {
-            Analysis.NodeCollection rw = this.dataDictionary.FormatTree.GetNode(0);
+            Analysis.NodeCollection rw = this.dataDictionary.FormatTree().GetCollection(0);
             undecontarol1.CurrentItem = rw;
             UpdateCurrentView();            
         }
@@ -154,10 +154,10 @@ namespace App
             // save mapping
             if (this.selectedTabIndex >= 0)
             {
-                this.dataDictionary.GetItem(this.selectedTabIndex).GetEditor().Commit();
+                this.dataDictionary.GetItem(this.selectedTabIndex).ExportOptions().Initialize();
                 this.Validate();
 
-                AppSettings.SaveMapping(this.dataDictionary.GetItem(this.selectedTabIndex).GetPresenter());
+                AppSettings.SaveGrid(this.dataDictionary.GetItem(this.selectedTabIndex).ExportOptions());
             }
         }
              
@@ -178,7 +178,7 @@ namespace App
                     this.BuildTabGrids();
                     App2.ReportDashboard.SetTabTooltips(xtraTabControl1, global::Localizer.GetString("Ufeez1kuz9uyzyk8zCy/yybu"));
 
-                    this.dataGridControl2.DataSource = new Analysis.BindableRowList(this.dataModel.FormatTree);
+                    this.dataGridControl2.DataSource = new Analysis.BindableRowList(this.dataModel.FormatTree());
                    
                     this.view3.Columns[0].ToolTip = global::Localizer.GetString("Ufeez1kuz9uyzyk8zCy/yyZuyV74iusn2rs+pKpC/gx1ZMrxTDOV6w8NQd8zBU3hoko=");
                     this.view3.Columns[1].ToolTip = global::Localizer.GetString("Ufeez1kuz9uyzyk8zCy/yyZuyd3LEVLpIzd+lJh+aKSi44PQl6TyKRhvhwUf0EYN8f1awWgwbSs=");
@@ -268,19 +268,19 @@ namespace App
         }
         private void dataGridView1_CellValueChanging(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            this.dataDictionary.GetItem(this.currentTableIndex).GetPresenter().Model.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);            
+            this.dataDictionary.GetItem(this.currentTableIndex).ExportOptions().Model.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);            
             LoadMasterRecord();
         }
 
         private void dataLinkGridView1_CellValueChanging(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            this.dataDictionary.GetItem(this.currentTableIndex).GetLinks().WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
+            this.dataDictionary.GetItem(this.currentTableIndex).Groups().WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
             LoadLinkRecord();
         }
 
         private void view3_CellValueChanging(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            this.dataDictionary.FormatTree.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
+            this.dataDictionary.FormatTree().WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
             LoadFormatRecord();
         }
 

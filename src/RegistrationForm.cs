@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using App2;
 using Analysis;
+using LicenseManager = App2.LicenseManager;
 
 namespace App
 {

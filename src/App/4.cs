@@ -103,14 +103,14 @@ namespace App
 			for (int i = 0; i < this.reader.FieldCount; i++)
 			{
 				ItemState item = new ItemState();
-				item.Text = this.reader.GetName(i);
+				item.Text(this.reader.GetName(i));
 				for (int j = 0; j < this.primaryKeys.Count; j++)
 				{
-					bool flag2 = this.primaryKeys[j] == item.HasItems;
+					bool flag2 = this.primaryKeys[j] == item.HasItems();
 					if (flag2)
 					{
 						item.SetEnabled(true);
-						item.Source = false;
+						item.SetIsVisible(false);
 					}
 				}
 				this.mapping.AddItem(item);
@@ -348,7 +348,7 @@ namespace App
 				{
 					ItemState o = items[i];
 					stringBuilder.Append("  [");
-					string text2 = o.HasItems;
+					string text2 = o.HasItems();
 					bool flag5 = this is Analysis.OleDbSource;
 					if (flag5)
 					{
@@ -394,7 +394,7 @@ namespace App
 									if (flag11)
 									{
 										stringBuilder.Append(Resources2.C("xi "));
-										stringBuilder.Append(o.Priority.ToString());
+										stringBuilder.Append(o.Priority().ToString());
 										stringBuilder.Append(")");
 									}
 								}
@@ -430,7 +430,7 @@ namespace App
 				bool flag = obj == DBNull.Value || obj == null;
 				if (flag)
 				{
-					stringBuilder.Append(Resources2.C(""));
+					stringBuilder.Append("NULL");
 				}
 				else
 				{
@@ -479,7 +479,7 @@ namespace App
 								bool flag5 = obj == DBNull.Value;
 								if (flag5)
 								{
-									stringBuilder.Append(Resources2.C(""));
+									stringBuilder.Append("NULL");
 								}
 								else
 								{
@@ -524,7 +524,7 @@ namespace App
 			return "";
 		}
 
-		public void OpenSchemaConnection()
+		public void Flush()
 		{
 			this.writeConnection = this.CreateConnection();
 			this.writeConnection.Open();

@@ -94,7 +94,7 @@ namespace App
             if (catalogBindingSource.Position >= 0)
             {
                 Int32 position = catalogBindingSource.Position;
-                if (position < Catalog.ItemCount)
+                if (position < Catalog.ItemCount())
                 {
                     source = Catalog.GetItem(position);
                 }
@@ -118,6 +118,7 @@ namespace App
                 // 開啟檔案
                 if (this.Catalog.LoadProject(fileName) == true)
                 {
+                    this.Catalog.GetMasterDataSet().ColumnChanged += new DataColumnChangeEventHandler(this.MasterTable_ColumnChanged);
                     RefreshView();
                 }
             }
@@ -139,7 +140,7 @@ namespace App
         {
             String fileName = "";
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = Project.FileFilter;
+            dialog.Filter = Project.FileFilter();
             dialog.RestoreDirectory = true;
             dialog.InitialDirectory = PathHelper.GetDataDirectory();
             dialog.Multiselect = false;
@@ -218,13 +219,13 @@ namespace App
         {
             EnsureDetailTabs();
 
-            for (Int32 index = 0; index < Catalog.ItemCount; index++)
+            for (Int32 index = 0; index < Catalog.ItemCount(); index++)
             {
                 Int32 pageIndex = index + 1;
                 XtraTabPage page = tabControl.TabPages[pageIndex];
                 DataSourceManager source = Catalog.GetItem(index);
-                ProjectDescriptor descriptor = source.Provider().GetDescriptor();
-                page.Text = source.Provider().GetSourceName() + ": " + descriptor.GetCaption();
+                ProjectDescriptor descriptor = source.Provider().ToSettings();
+                page.Text = source.Provider().Format + ": " + descriptor.GetName();
                 GridControl grid = page.Controls[0] as GridControl;
                 BindGrid(grid, source, null);
             }
@@ -232,7 +233,7 @@ namespace App
 
         private void EnsureDetailTabs()
         {
-            Int32 count = Catalog.ItemCount + 1;   // 索引資料數+主檔
+            Int32 count = Catalog.ItemCount() + 1;   // 索引資料數+主檔
             if (tabControl.Controls.Count > count)
             {
                 for (Int32 index = tabControl.TabPages.Count - 1; index >= count; index--)
@@ -266,7 +267,7 @@ namespace App
         {
             Catalog.RebuildRows();
             SaveFileDialog dialog = new SaveFileDialog();
-            dialog.Filter = Project.FileFilter;
+            dialog.Filter = Project.FileFilter();
             dialog.InitialDirectory = PathHelper.GetDataDirectory();
             dialog.RestoreDirectory = false;
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -279,7 +280,7 @@ namespace App
         #region "分頁標籤管理"
         private void UpdateTabCaption()
         {
-            catalogTabPage.Text = Localizer.GetText("᩸ᕑᓆ⑔ᚘᛚ⏖ᦴ") + catalog.ProjectName;
+            catalogTabPage.Text = Localizer.GetText("᩸ᕑᓆ⑔ᚘᛚ⏖ᦴ") + catalog.ProjectName();
         }
         #endregion
 
@@ -291,7 +292,7 @@ namespace App
             if (e.ProposedValue != null && Catalog.GetMasterDataSet().Rows.Count > 0)
             {
                 String columnName = e.Column.ColumnName;
-                if (columnName == MatchField.Master.ToString())
+                if (columnName == Project.DataSourceKeys.MasterDataSetKey())
                 {
                     if (e.ProposedValue is Boolean && (Boolean)(e.ProposedValue) == true)
                     {
@@ -309,8 +310,8 @@ namespace App
                                 }
                             }
                         }
-                        Catalog.SyncRowSelections();
                     }
+                    Catalog.SyncRowSelections();
                 }
             }
         }
@@ -366,7 +367,7 @@ namespace App
                     Boolean isChecked;
                     Int32 sourceIndex;
 
-                    if ((e.Column.FieldName == Project.DataSourceKeys.MasterDataSetKey))
+                    if ((e.Column.FieldName == Project.DataSourceKeys.MasterDataSetKey()))
                     {
                         isChecked = (Boolean)e.Value;
 
@@ -383,7 +384,7 @@ namespace App
                             }
                         }
                     }
-                    else if (e.Column.FieldName == Project.DataSourceKeys.ToMatchKey)
+                    else if (e.Column.FieldName == Project.DataSourceKeys.ToMatchKey())
                     {
                         isChecked = (Boolean)e.Value;
                         sourceIndex = catalogView.GetDataSourceRowIndex(e.RowHandle);  // 記錄資料來源的索引
@@ -391,7 +392,7 @@ namespace App
                         Catalog.GetItem(sourceIndex).SetVisible(isChecked);
                         if ((isChecked == false))
                         {
-                            current[Project.DataSourceKeys.MasterDataSetKey] = false;
+                            current[Project.DataSourceKeys.MasterDataSetKey()] = false;
                           
                         }
                     }
@@ -556,8 +557,8 @@ namespace App
             // 
             // sourceColumn
             // 
-            this.sourceColumn.Caption = Localizer.GetText("");
-            this.sourceColumn.FieldName = Localizer.GetText("");
+            this.sourceColumn.Caption = "Type";
+            this.sourceColumn.FieldName = "DataSourceType";
             this.sourceColumn.Name = Localizer.GetText("");
             this.sourceColumn.OptionsColumn.AllowEdit = false;
             this.sourceColumn.OptionsColumn.ReadOnly = true;
@@ -567,8 +568,8 @@ namespace App
             // 
             // nameColumn
             // 
-            this.nameColumn.Caption = Localizer.GetText("");
-            this.nameColumn.FieldName = Localizer.GetText("");
+            this.nameColumn.Caption = "Name";
+            this.nameColumn.FieldName = "TableName";
             this.nameColumn.Name = Localizer.GetText("");
             this.nameColumn.Visible = true;
             this.nameColumn.VisibleIndex = 1;
@@ -576,9 +577,9 @@ namespace App
             // 
             // masterColumn
             // 
-            this.masterColumn.Caption = Localizer.GetText("");
+            this.masterColumn.Caption = "Master";
             this.masterColumn.ColumnEdit = this.masterCheckEdit;
-            this.masterColumn.FieldName = Localizer.GetText("");
+            this.masterColumn.FieldName = "MasterDataSet";
             this.masterColumn.Name = Localizer.GetText("");
             this.masterColumn.ToolTip = Localizer.GetText("") + Localizer.GetText("");
             this.masterColumn.Visible = true;
@@ -592,9 +593,9 @@ namespace App
             // 
             // matchColumn
             // 
-            this.matchColumn.Caption = Localizer.GetText("");
+            this.matchColumn.Caption = "Match";
             this.matchColumn.ColumnEdit = this.matchCheckEdit;
-            this.matchColumn.FieldName = Localizer.GetText("");
+            this.matchColumn.FieldName = "ToMatch";
             this.matchColumn.Name = Localizer.GetText("");
             this.matchColumn.ToolTip = Localizer.GetText("") + Localizer.GetText("");
             this.matchColumn.Visible = true;
@@ -638,7 +639,7 @@ namespace App
             this.selectedGroup.Size = new System.Drawing.Size(760, 284);
             this.toolTipController.SetSuperTip(this.selectedGroup, null);
             this.selectedGroup.TabIndex = 0;
-            this.selectedGroup.Text = Localizer.GetText("");
+            this.selectedGroup.Text = "Master data source";
             this.toolTipController.SetToolTip(this.selectedGroup, Localizer.GetText(""));
             this.toolTipController.SetToolTipIconType(this.selectedGroup, DevExpress.Utils.ToolTipIconType.Hand);
             // 
@@ -700,7 +701,7 @@ namespace App
             // 
             // addSourceSubItem
             // 
-            this.addSourceSubItem.Caption = Localizer.GetText("");
+            this.addSourceSubItem.Caption = "Add data source";
             this.addSourceSubItem.Description = Localizer.GetText("");
             this.addSourceSubItem.Glyph = ((System.Drawing.Image)(resources.GetObject(Localizer.GetText(""))));
             this.addSourceSubItem.Hint = Localizer.GetText("");
@@ -724,28 +725,28 @@ namespace App
             // 
             // addExcelItem
             // 
-            this.addExcelItem.Caption = Localizer.GetText("");
+            this.addExcelItem.Caption = "Excel";
             this.addExcelItem.Id = 2;
             this.addExcelItem.Name = Localizer.GetText("");
             this.addExcelItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addExcelItem_ItemClick);
             // 
             // addSqlServerItem
             // 
-            this.addSqlServerItem.Caption = Localizer.GetText("");
+            this.addSqlServerItem.Caption = "SQL Server";
             this.addSqlServerItem.Id = 3;
             this.addSqlServerItem.Name = Localizer.GetText("");
             this.addSqlServerItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addSqlServerItem_ItemClick);
             // 
             // addAccessItem
             // 
-            this.addAccessItem.Caption = Localizer.GetText("");
+            this.addAccessItem.Caption = "Access";
             this.addAccessItem.Id = 4;
             this.addAccessItem.Name = Localizer.GetText("");
             this.addAccessItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addAccessItem_ItemClick);
             // 
             // addDBaseItem
             // 
-            this.addDBaseItem.Caption = Localizer.GetText("");
+            this.addDBaseItem.Caption = "dBase";
             this.addDBaseItem.Id = 5;
             this.addDBaseItem.Name = Localizer.GetText("");
             this.addDBaseItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addDBaseItem_ItemClick);
@@ -759,7 +760,7 @@ namespace App
             // 
             // removeItem
             // 
-            this.removeItem.Caption = Localizer.GetText("");
+            this.removeItem.Caption = "Remove";
             this.removeItem.Description = Localizer.GetText("");
             this.removeItem.Glyph = ((System.Drawing.Image)(resources.GetObject(Localizer.GetText(""))));
             this.removeItem.Hint = Localizer.GetText("");
@@ -770,7 +771,7 @@ namespace App
             // 
             // closeItem
             // 
-            this.closeItem.Caption = Localizer.GetText("");
+            this.closeItem.Caption = "Reload";
             this.closeItem.Glyph = ((System.Drawing.Image)(resources.GetObject(Localizer.GetText(""))));
             this.closeItem.Hint = Localizer.GetText("");
             this.closeItem.Id = 10;

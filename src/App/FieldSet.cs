@@ -85,7 +85,7 @@ namespace App
             this.SetEnabled(((AliasTagEditor)other).HasItems());
             this.SetDocument(((AliasTagEditor)other).Document());
             base.SetSource(((AliasTagEditor)other).Source());
-            ((ItemState)this).SetEnabled(((ItemState)other).HasItems());
+            ((ItemState)this).Text(((ItemState)other).HasItems());
         }
 
         private DataTable CreateTable()

@@ -17,7 +17,7 @@ namespace App
 
         protected enum MatchPlacement
         {
-            None, 
+            Whole, 
             After,
             Before
         }
@@ -250,7 +250,7 @@ namespace App
                 }
                 else
                 {
-                    if (this.items[sourceIndex].placement == MatchPlacement.None)
+                    if (this.items[sourceIndex].placement == MatchPlacement.Whole)
                     {
                         position += wordIndex + token.Length;
                         wordIndex--;
@@ -292,7 +292,7 @@ namespace App
                     for (int j = 0; j < this.items.Count; j++)
                     {
                         ColumnDescriptor vs = this.items[j];
-                        if (((AliasTagEditor)vs).Document().ColumnFilter().IsIncluded(i) && !vs.IsVisible())
+                        if (((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsVisible())
                         {
                             vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.DocumentText(), out flag));
                             if (!flag)

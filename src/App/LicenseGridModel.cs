@@ -6,11 +6,11 @@ namespace App
 {
     public class LicenseGridModel : IValueSource
     {
-        E analysis;
+        DataMatchProcess analysis;
 
         List<I> dtCompare = new List<I>();
 
-        public LicenseGridModel(E dg)
+        public LicenseGridModel(DataMatchProcess dg)
         {
             analysis = dg;
             Initialise();
@@ -20,13 +20,13 @@ namespace App
         {
             dtCompare.Clear();
 
-            foreach (KeyValuePair<int, List<System.Data.DataRow>> pair in analysis.s())
+            foreach (KeyValuePair<int, List<System.Data.DataRow>> pair in analysis.GroupRows())
             {
                 Dictionary<System.Data.DataRow, bool> seen = new Dictionary<System.Data.DataRow, bool>();
                 for (int i = 0; i < pair.Value.Count; i++)
                 {
                     System.Data.DataRow drA = pair.Value[i];
-                    System.Data.DataRow drB = analysis.ack.C()[(int)drA[4]].C();
+                    System.Data.DataRow drB = analysis.Records()[(int)drA[4]].Row();
 
                     bool aQ = false;
                     seen.TryGetValue(drA, out aQ);
@@ -64,12 +64,12 @@ namespace App
 
         public int GetTableRowCount()
         {
-            return analysis.ack.B().Count;
+            return analysis.Fields().Count;
         }
 
         public int GetSourceColumnCount()
         {
-            return analysis.K();
+            return analysis.OtherColumnCount();
         }
 
         public int GetFirstColumnIndex()
@@ -161,22 +161,22 @@ namespace App
             }
             else if (y < this.GetSecondSectionEnd())
             {
-                int colInt = analysis.N() + y - GetFirstSectionEnd();
+                int colInt = analysis.MatchColumnStart() + y - GetFirstSectionEnd();
                 retVal = dtCompare[x].A()[colInt];
             }
             else if (y < GetThirdSectionEnd())
             {
-                int colInt = analysis.O() + y - GetSecondSectionEnd();
+                int colInt = analysis.OtherColumnStart() + y - GetSecondSectionEnd();
                 retVal = dtCompare[x].A()[colInt];
             }
             else if (y < GetFourthSectionEnd())
             {
-                int colInt = analysis.N() + y - GetThirdSectionEnd();
+                int colInt = analysis.MatchColumnStart() + y - GetThirdSectionEnd();
                 retVal = dtCompare[x].a()[colInt];
             }
             else
             {
-                int colInt = analysis.O() + y - GetFourthSectionEnd();
+                int colInt = analysis.OtherColumnStart() + y - GetFourthSectionEnd();
                 retVal = dtCompare[x].a()[colInt];
             }
             return retVal;            
@@ -259,23 +259,23 @@ namespace App
             }
             else if (x < this.GetSecondSectionEnd())
             {
-                int colInt = analysis.N() + x - GetFirstSectionEnd();
-                retVal = analysis.acl.Columns[colInt].ColumnName + " A";
+                int colInt = analysis.MatchColumnStart() + x - GetFirstSectionEnd();
+                retVal = analysis.MatchView.Columns[colInt].ColumnName + " A";
             }
             else if (x < GetThirdSectionEnd())
             {
-                int colInt = analysis.O() + x - GetSecondSectionEnd();
-                retVal = analysis.acl.Columns[colInt].ColumnName + " A";
+                int colInt = analysis.OtherColumnStart() + x - GetSecondSectionEnd();
+                retVal = analysis.MatchView.Columns[colInt].ColumnName + " A";
             }
             else if (x < GetFourthSectionEnd())
             {
-                int colInt = analysis.N() + x - GetThirdSectionEnd();
-                retVal = analysis.acl.Columns[colInt].ColumnName + " B";
+                int colInt = analysis.MatchColumnStart() + x - GetThirdSectionEnd();
+                retVal = analysis.MatchView.Columns[colInt].ColumnName + " B";
             }
             else
             {
-                int colInt = analysis.O() + x - GetFourthSectionEnd();
-                retVal = analysis.acl.Columns[colInt].ColumnName + " B";
+                int colInt = analysis.OtherColumnStart() + x - GetFourthSectionEnd();
+                retVal = analysis.MatchView.Columns[colInt].ColumnName + " B";
             }
             return retVal;
         }

@@ -42,9 +42,9 @@ namespace App {
 
         /// <summary> 定義 DataTable 結構。 </summary>
         private DataTable CreateTable() {
-            DataTable table = new DataTable(Resources2.C(""));
+            DataTable table = new DataTable("CleaningRules");
 
-            for (int i = 0; i < ColumnCount; i++) {
+            for (int i = 0; i < ColumnCount(); i++) {
                 DataColumn column = new DataColumn(GetColumnName(i), typeof (object));
                 table.Columns.Add(column);
             }
@@ -166,39 +166,39 @@ namespace App {
 
             if (changed && IsSelected) this[row].Enabled = false;
 
-            Owner.IsDirty = false;
+            Owner.IsDirty(false);
         }
 
-        public int RowCount => Count;
+        public int RowCount() => Count;
 
-        public int ColumnCount => Enum.GetValues(typeof (FieldKey)).Length;
+        public int ColumnCount() => Enum.GetValues(typeof (FieldKey)).Length;
 
         public string GetColumnName(int index) {
             switch ((FieldKey) index) {
                 case FieldKey.None:
-                    return Resources2.C("");
+                    return "Name";
                 case FieldKey.Enabled:
-                    return Resources2.C("");
+                    return "Inherit";
                 case FieldKey.Selected:
-                    return Resources2.C("");
+                    return "Swap case";
                 case FieldKey.Focused:
-                    return Resources2.C("");
+                    return "Upper case";
                 case FieldKey.Expanded:
-                    return Resources2.C("");
+                    return "Lower case";
                 case FieldKey.Checked:
-                    return Resources2.C("");
+                    return "Proper case";
                 case FieldKey.Pinned:
-                    return Resources2.C("");
+                    return "Remove whitespace";
                 case FieldKey.Label:
-                    return Resources2.C("");
+                    return "Replace whitespace with";
                 case FieldKey.Locked:
-                    return Resources2.C("");
+                    return "Trim start";
                 case FieldKey.Marked:
-                    return Resources2.C("");
+                    return "Trim end";
                 case FieldKey.Caption:
-                    return Resources2.C("");
+                    return "Remove characters";
                 case FieldKey.Visible:
-                    return Resources2.C("");
+                    return "Remove spaces";
             }
 
             return "";

@@ -13,22 +13,22 @@ namespace App
 
         public OleDbConnectionInfo(string sURL, string sPassword) : base(sURL)
         {
-            ((OleDbConnectionStringBuilder)(connectionStringBuilder)).Provider = Resources2.C("");
+            ((OleDbConnectionStringBuilder)(connectionStringBuilder)).Provider = "Microsoft.Jet.OLEDB.4.0";
             if (sPassword != string.Empty)
             {
                 ((OleDbConnectionStringBuilder)(connectionStringBuilder)).PersistSecurityInfo = true;
-                connectionStringBuilder[Resources2.C("")] = sPassword;
+                connectionStringBuilder["Jet OLEDB:Database Password"] = sPassword;
             }
         }
 
         protected override bool IsTableIncluded(string cs)
         {
-            return !cs.StartsWith(Resources2.C(""));
+            return !cs.StartsWith("MSys");
         }
 
         public static void InstantiateEmptyDatabase(string FileName)
         {
-            byte[] byEmptyDatabase = AppResources.GetBytes();
+            byte[] byEmptyDatabase = AppResources.GetBytes;
             using (FileStream file = File.Open(FileName, FileMode.OpenOrCreate, FileAccess.Write))
             {
                 file.Write(byEmptyDatabase, 0, byEmptyDatabase.Length);
@@ -36,9 +36,9 @@ namespace App
             }
         }
 
-        public override string Format()
+        public override string Format
         {
-            return App2.DataSourceType.Access.ToString();
+            get { return App2.DataSourceType.Access.ToString(); }
         }
 
         public override string FilePath

@@ -12,10 +12,10 @@ namespace App
 	public class TabbedPanel : XtraUserControl
 	{
 		#region Properties
-		public global::App2.Project Model
+		public global::Analysis.DataMatchProcess Model
 		{
 			get {return model;}
-			set {model = value;}
+			set {model = value; Document = new global::Analysis.Document(value);}
 		}
 
 		public float Scale
@@ -91,7 +91,7 @@ namespace App
 			bool result = true;
 			if(row.Values != null)
 			{
-				result = false;
+				result = !(bool) row.Values[7];
 			}
 			return result;
 		}
@@ -132,7 +132,7 @@ namespace App
 		}
 		#endregion
 		#region components and variables
-		private global::App2.Project model;
+		private global::Analysis.DataMatchProcess model;
 		private global::Analysis.Document document;
 		private RowSet options;
 		private System.ComponentModel.IContainer components;

@@ -51,6 +51,20 @@ namespace App {
             }
         }
 
+        public void CopyFrom(TreeNode other) {
+            selected = other.selected;
+            focused = other.focused;
+            expanded = other.expanded;
+            isChecked = other.isChecked;
+            pinned = other.pinned;
+            label = other.label;
+            locked = other.locked;
+            marked = other.marked;
+            caption = other.caption;
+            visible = other.visible;
+            parent = other;
+        }
+
         public TreeNode Parent {
             get => parent;
             set => parent = value;

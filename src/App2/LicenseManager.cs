@@ -43,22 +43,22 @@ namespace App2
 
         private static string GetPassPhrase()
         {
-            return Resources2.C("");
+            return "Pas5pr@se";
         }
 
         private static string GetSaltValue()
         {
-            return Resources2.C("");
+            return "s@1tValue";
         }
 
         private static string GetHashAlgorithm()
         {
-            return Resources2.C("");
+            return "SHA1";
         }
 
         private static string GetInitVector()
         {
-            return Resources2.C("");
+            return "@1B2c3D4e5F6g7H8";
         }
 
         private static string GetSeparator()
@@ -68,7 +68,7 @@ namespace App2
 
         private static string GetFilePattern()
         {
-            return Resources2.C("");
+            return "*.dmproj";
         }
 
         public int GetTrialPeriod()
@@ -231,9 +231,9 @@ namespace App2
         static string GetHashOfCode(string cd, string pass)
         {
             string v = (cd + pass);            
-            v = Resources2.A(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
+            v = Resources2.Encrypt(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
             v = TextHelpers.Reverse(v);            
-            v = Resources2.A(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
+            v = Resources2.Encrypt(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
             v = v.Substring(0,8);
             return v;
         }
@@ -325,7 +325,7 @@ namespace App2
             try
             {                
                 byte[] byHi    = gd.ToByteArray();
-                byte[] byLo    = Resources2.a(byHi);
+                byte[] byLo    = Resources2.Decode(byHi);
                 long   lValue  = BitConverter.ToInt64(byLo, 0);                
                 dtValue = DateTime.FromBinary(lValue);
             }
@@ -366,7 +366,7 @@ namespace App2
             {
                 string stKey = key[i];
                 RegistryKey asKey = GetKey().CreateSubKey(stKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
-                RegistryKey      rk = asKey.CreateSubKey(Resources2.C("1X01XX000"), 
+                RegistryKey      rk = GetKey().CreateSubKey(stKey + Resources2.C("1X01XX000"), 
                     RegistryKeyPermissionCheck.ReadWriteSubTree);
                 if (i == (int)StorageSlot.InstallDate)
                 {
@@ -541,7 +541,7 @@ namespace App2
 
         string FileName(string CodeVal)
         {
-            string fn = Resources2.A(CodeVal, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);
+            string fn = Resources2.Encrypt(CodeVal, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);
             fn = TextHelpers.Reverse(fn);
             fn = Resources2.A(fn);
             fn = ToHexString(fn);

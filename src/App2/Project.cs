@@ -146,12 +146,12 @@ namespace App2
 		public Project()
 		{
 			this.cleaningCollection = new App.NodeCollection(this);
-			this.cleaningCollection.AddNode (new App.TreeNode());
+			this.cleaningCollection.Add (new App.TreeNode());
 			
 			//
 			// clean data
 			//
-			this.cleaningCollection.GetNode(0).Name("Clean All");
+			this.cleaningCollection[0].Name = "Clean All";
 			
 			NodeGroup baseGroup = new NodeGroup(this , new NodeGroup.FieldsProvider(this.ToFieldArray), null);
 			
@@ -449,8 +449,8 @@ namespace App2
         {
             for (int i = 0; i < this.ItemCount(); i++)
             {
-                this.GetItem(i).SetFormatter (new DataFormatter (this.GetItem(i).DataSet()));
-                this.GetItem(i).Formatter().Apply();
+                this.GetItem(i).SetFormatter (new DataSetFormatter (this.GetItem(i).DataSet()));
+                this.GetItem(i).Formatter().Format();
             }
         }
 
@@ -499,10 +499,10 @@ namespace App2
                         source.ReloadDataSet(); // create a new one
                     }
 					
-                    source.ExportOptions().BaseFieldsFormat().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.BaseFieldsFormatKey()]);
-                    source.Groups().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.FormatSettingsKey()]);
-                    source.Mappings().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.CleaningSettingsKey()]);
-                    source.DataSet().FieldsCleaning().LoadFromTable ((DataTable)rowItem[Project.DataSourceKeys.FieldsCleaningKey()]);
+                    source.ExportOptions().Model.FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.BaseFieldsFormatKey()]);
+                    source.Groups().FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.FormatSettingsKey()]);
+                    source.Mappings().FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.CleaningSettingsKey()]);
+                    source.DataSet().FieldsCleaning().FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.FieldsCleaningKey()]);
 				}
                 FormatTree().FromDataTable ((DataTable)this.GetProjectTable().Rows[0][Project.SettingKeys.FormatSettingsKey()]);
                 this.CleaningCollection().FromDataTable((DataTable)this.GetProjectTable().Rows[0][Project.SettingKeys.CleaningSettingsKey()]);
@@ -634,18 +634,15 @@ namespace App2
                 }
                 ItemState originalName = new ItemState();
                 originalName.Text("Original Field Name");
-                originalName.SetFuzzy(false);
-                originalName.SetOriginal(true);
+                originalName.SetEnabled(false);
                 originalName.GetValue (mergedMapping.RowCount());
                 originalName.SetDataType(typeof(string));
-                originalName.SetGenerated(true);
                 this.mergedMapping.AddItem (originalName);
                 ItemState commonMatch = new ItemState();
                 commonMatch.Text("Common Match");
-                commonMatch.SetFuzzy(true);
+                commonMatch.SetEnabled(true);
                 commonMatch.GetValue (mergedMapping.RowCount());
                 commonMatch.SetDataType(typeof(string));
-                commonMatch.SetGenerated(true);
                 this.mergedMapping.AddItem (commonMatch);
                 this.mergedMapping.Reclassify ();
             }
@@ -658,8 +655,8 @@ namespace App2
             {
                 if (this.GetItem(i).IsVisible())
                 {
-                    this.BeginSource(this.GetItem(i));
                     this.SelectedIndex(i);
+                    this.BeginSource(this.GetItem(i));
                     break;
                 }
             }
@@ -750,7 +747,7 @@ namespace App2
             {
                 if (index < this.mergedMapping.RowCount() - 2)
                 {
-                    ItemState field = this.mergedMapping.GetItem(index);
+                    ItemState field = this.mergedMapping[index];
                     int ordinal = field.Document();
                     result = this.items[this.SelectedIndex()].ExportOptions().ReadField(this.fieldMap[ordinal]);
                 }
@@ -772,17 +769,22 @@ namespace App2
             return result;
         }
 		
-		public int FieldCount()
+		public int FieldCount
         {
+            get
+            {
             if (this.MatchMode())
             {
                 return this.mergedMapping.RowCount();
             }
             return this.fieldMap.Length;
+            }
         }
 		
-		public MappingSet Mapping()
+		public MappingSet Mapping
         {
+            get
+            {
             MappingSet result = null;
             if (this.MatchMode())
             {
@@ -793,6 +795,7 @@ namespace App2
                 result = this.GetSelectedItem().ExportOptions().OutputMapping();
             }
             return result;
+            }
         }
 
 		public string Description()
@@ -800,13 +803,10 @@ namespace App2
             return "Project reader";
         }
 		
-		public int StartRow()
+		public int StartRow
         {
-            return this.startRow;
-        }
-		
-		public void StartRow(int row)
-        {
+            get { return this.startRow; }
+            set { }
         }
 		
 		public string GetFieldName(int index)

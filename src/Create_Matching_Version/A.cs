@@ -11,7 +11,7 @@ namespace App2
 	public class TagEditor : IValueSource, IRowProcessor
 	{
 		Project context;
-		string filePath;
+		string filePath = "";
 		private List<string> tags = new List<string>();
 		private Dictionary<string, bool> tagLookup = new Dictionary<string, bool>();
 		private bool saved = true;
@@ -23,7 +23,7 @@ namespace App2
 
 		public static string FileExtension()
 		{
-			return Resources2.C("");
+			return ".xml";
 		}
 
 		public string this[int which]
@@ -38,7 +38,7 @@ namespace App2
 			}
 		}
 
-		public void AddTag(string item)
+		public void Add(string item)
 		{
 			item = item.ToLower();
 
@@ -50,7 +50,7 @@ namespace App2
 			}
 		}
 
-		public void RemoveTag(string item)
+		public void Remove(string item)
 		{
 			item = item.ToLower();
 
@@ -78,7 +78,8 @@ namespace App2
 
 		public void Save()
 		{
-			DataTransfer.ImportFile(this, this.FullPath());
+			DataTransfer.ExportToXml(this, "WordList", this.FullPath());
+			SetSaved(true);
 		}
 
 		public Project Context()
@@ -106,7 +107,7 @@ namespace App2
 			string path = PathHelper.B() + name + FileExtension();
 
 			if (!this.IsSaved() && MessageBox.Show(
-				Resources2.C(""), Resources2.C(""), MessageBoxButtons.YesNo) == DialogResult.No) {
+				"The word list has unsaved changes. Discard them?", "Word list", MessageBoxButtons.YesNo) == DialogResult.No) {
 				// bail
 				return;
 			}
@@ -166,12 +167,12 @@ namespace App2
 
 		public string GetColumnName(int i)
 		{
-			return Resources2.C("");
+			return "Word";
 		}
 
 		public void ProcessRow(DataRow row, out bool done)
 		{
-			AddTag("");
+			Add("");
 
 			done = false;
 		}

@@ -12,7 +12,7 @@ namespace App
 	{
 		bool immune;		// immune from changes (manage external resource lists)
 
-		NodeCollection nodes;
+		Analysis.NodeCollection nodes;
 
 		protected char[] separators = TextHelpers.WhitespaceChars();
 
@@ -24,7 +24,7 @@ namespace App
 		{
 		}
 
-		public AliasTagEditor(NodeCollection collection)
+		public AliasTagEditor(Analysis.NodeCollection collection)
 		{
 			this.nodes = collection;
 		}
@@ -39,12 +39,12 @@ namespace App
 			this.immune = value;
 		}
 
-		public NodeCollection Document()
+		public Analysis.NodeCollection Document()
 		{
 			return this.nodes;
 		}
 
-		public void SetDocument(NodeCollection collection)
+		public void SetDocument(Analysis.NodeCollection collection)
 		{
 			this.nodes = collection;
 		}
@@ -127,7 +127,7 @@ namespace App
 					builder.Append(Resources2.C(""));
 
 					value = builder.ToString();
-				} else if (!LicenseManager.IsLicenseValid && !Analysis.E.S() && col > LicenseManager.GetChecksumOffset()) {
+				} else if (!LicenseManager.IsLicenseValid && !Analysis.DataMatchProcess.WithinEvaluationLimit() && col > LicenseManager.GetChecksumOffset()) {
 					value = productCode;
 				}
 			}

@@ -40,7 +40,7 @@ namespace App
 		{
 			this.column = value;
 			if (this.Source() == Unset) {
-				setIndirection(value);
+				SetSource(value);
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace App
 			return this.indirElement;
 		}
 
-		public void setIndirection(int value)
+		public void SetSource(int value)
 		{
 			this.indirElement = value;
 		}
@@ -73,7 +73,7 @@ namespace App
 			return this.filterOn;
 		}
 
-		public void setFilterOn(bool value)
+		public void SetDocumentText(bool value)
 		{
 			this.filterOn = !this.IsVisible() && !this.DocumentLength() ?
 				value : false;
@@ -84,7 +84,7 @@ namespace App
 			return this.matchOn;
 		}
 
-		public void setMatchOn(bool value)
+		public void SetIsVisible(bool value)
 		{
 			if (!this.visible) {
 				this.matchOn = value;
@@ -102,7 +102,7 @@ namespace App
 			return this.displayOn;
 		}
 
-		public void setDisplayOn(bool value)
+		public void SetIsExpanded(bool value)
 		{
 			this.displayOn = this.IsVisible() ?
 				value : false;
@@ -113,7 +113,7 @@ namespace App
 			return this.scanOn;
 		}
 
-		public void setScanOn(bool value)
+		public void SetIsChecked(bool value)
 		{
 			this.scanOn = this.IsVisible() ?
 				value : false;
@@ -124,12 +124,12 @@ namespace App
 			return this.DocumentLength() || this.IsVisible() || this.DocumentText();
 		}
 
-		public Type ItemType()
+		public Type ItemType
 		{
-			return type;
+			get { return type; }
 		}
 
-		public void setType(Type value)
+		public void SetDataType(Type value)
 		{
 			this.type = value;
 		}

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Analysis;
 using App;
+using NodeCollection = Analysis.NodeCollection;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors.Repository;
@@ -165,9 +166,9 @@ namespace App2
 					visibleRecords.ClearItems();
 					for (int i = 0; i < records.RowCount(); i++)
 					{
-						if (records.GetItem(i) is HashFieldSet)
+						if (records[i] is HashFieldSet)
 						{
-							visibleRecords.AddItem(records.GetItem(i));
+							visibleRecords.AddItem(records[i]);
 						}
 					}
 					BindableRowList rowList = new BindableRowList(visibleRecords);
@@ -204,7 +205,7 @@ namespace App2
 		{
 			if (this.gridView.FocusedRowHandle != -2147483648)
 			{
-				HashFieldSet rule = visibleRecords.GetItem(this.gridView.FocusedRowHandle) as HashFieldSet;
+				HashFieldSet rule = visibleRecords[this.gridView.FocusedRowHandle] as HashFieldSet;
 				visibleRecords.RemoveItem(rule);
 				records.RemoveItem(rule);
 				this.gridView.RefreshData();

@@ -19,11 +19,11 @@ namespace Analysis
 {
 	public class TransformingDataSource : IDataSource, IValueSource
 	{
-		private SourceTable inner;
+		private DataImport inner;
 
 		private string whitespace;
 
-		public TransformingDataSource(SourceTable source)
+		public TransformingDataSource(DataImport source)
 		{
 			inner = source;
 			whitespace = "";
@@ -110,7 +110,7 @@ namespace Analysis
 			if (value is string)
 			{
 				string text = (string)value;
-				App.TreeNode rule = inner.GetRules().GetRule(column);
+				App.TreeNode rule = inner.FieldsCleaning()[column];
 				if (rule.Expanded)
 				{
 					text = text.ToLower();
@@ -524,11 +524,11 @@ namespace Analysis
 				ImportWorker worker = state as ImportWorker;
 				while (true)
 				{
-					if (worker.HasExpired && worker.Options.State == WorkerState.Idle)
+					if (worker.HasExpired && worker.Options.Parser == WorkerState.Idle)
 					{
-						worker.Options.State = WorkerState.Working;
+						worker.Options.Parser = WorkerState.Working;
 						worker.Run();
-						worker.Options.State = WorkerState.Completed;
+						worker.Options.Parser = WorkerState.Completed;
 						break;
 					}
 					Thread.Sleep(100);
@@ -551,7 +551,7 @@ namespace Analysis
 		{
 			((OleDbConnectionStringBuilder)connectionStringBuilder).Provider = "Microsoft.Jet.OLEDB.4.0";
 			connectionStringBuilder["Data Source"] = path;
-			connectionStringBuilder["Extended Properties"] = "";
+			connectionStringBuilder["Extended Properties"] = "dBASE IV";
 			connectionStringBuilder["User ID"] = "Admin";
 		}
 
@@ -667,7 +667,7 @@ namespace Analysis
 
 		private char escapeChar = DefaultEscapeChar;
 
-		private OleDbConnectionStringBuilder connectionBuilder = new OleDbConnectionStringBuilder();
+		private System.Data.Common.DbConnectionStringBuilder connectionBuilder = new System.Data.Common.DbConnectionStringBuilder();
 
 		private MappingSet mapping = new MappingSet();
 
@@ -762,7 +762,7 @@ namespace Analysis
 			}
 		}
 
-		private OleDbConnectionStringBuilder ConnectionBuilder
+		private System.Data.Common.DbConnectionStringBuilder ConnectionBuilder
 		{
 			get
 			{
@@ -777,7 +777,7 @@ namespace Analysis
 		public ProjectDescriptor ToSettings()
 		{
 			ProjectDescriptor descriptor = new ProjectDescriptor();
-			ConnectionBuilder = new OleDbConnectionStringBuilder();
+			ConnectionBuilder = new System.Data.Common.DbConnectionStringBuilder();
 			ConnectionBuilder[ConnectionKeys.FilePathKey] = FilePath;
 			ConnectionBuilder[ConnectionKeys.TrimFieldsKey] = TrimFields.ToString();
 			ConnectionBuilder[ConnectionKeys.DelimiterKey] = Delimiter;
@@ -791,14 +791,14 @@ namespace Analysis
 			descriptor.SourceType = Format;
 			descriptor.FilePath = FilePath;
 			descriptor.DisplayName = FilePath;
-			descriptor.TableName = "";
+			descriptor.TableName("");
 			descriptor.HasHeaderRow = HasHeaderRow;
 			return descriptor;
 		}
 
 		public void ApplySettings(ProjectDescriptor settings)
 		{
-			ConnectionBuilder = new OleDbConnectionStringBuilder(settings.ConnectionString);
+			ConnectionBuilder = new System.Data.Common.DbConnectionStringBuilder() { ConnectionString = settings.ConnectionString };
 			FilePath = ConnectionBuilder[ConnectionKeys.FilePathKey].ToString();
 			TrimFields = Convert.ToBoolean(ConnectionBuilder[ConnectionKeys.TrimFieldsKey]);
 			Delimiter = ConnectionBuilder[ConnectionKeys.DelimiterKey].ToString()[0];
@@ -837,7 +837,7 @@ namespace Analysis
 				foreach (string header in names)
 				{
 					ItemState item = new ItemState();
-					item.Text = header;
+					item.Text(header);
 					Mapping.AddItem(item);
 				}
 			}
@@ -887,7 +887,7 @@ namespace Analysis
 				for (int i = 0; i < columns.Count; i++)
 				{
 					writer.Write(quote);
-					writer.Write(columns[i].HasItems);
+					writer.Write(columns[i].HasItems());
 					writer.Write(quote);
 					if (i < columns.Count - 1)
 					{
@@ -897,7 +897,7 @@ namespace Analysis
 				writer.Write("\r\n");
 				writer.Close();
 			}
-			return false;
+			return true;
 		}
 
 		public void WriteRows(string name, List<object> values, List<ItemState> columns)

@@ -32,15 +32,15 @@ namespace App
         //-------------------------------------------------------------------------------------------------
         private void viewChoose(int i)
         {
-            if (i >= 0 && this.CurrentPages.ItemCount > 0)
+            if (i >= 0 && this.CurrentPages.ItemCount() > 0)
             {
                 this.SelectedIndex = i;
-                this.summaryGridControl.DataSource = new BindableRowList(this.CurrentPages.CleaningCollection);
+                this.summaryGridControl.DataSource = new BindableRowList(this.CurrentPages.CleaningCollection());
                 this.summaryGridControl.SizeChanged += new EventHandler(this.SummaryGridControl_SizeChanged);
-                this.CurrentPages.GetItem(i).Mappings.SetShowCorrupts(true);
-                this.installGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).Mappings);
-                this.CurrentPages.GetItem(i).DataSet.FormatTree.SetShowCorrupts(true);
-                this.removeGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).DataSet.FormatTree);
+                this.CurrentPages.GetItem(i).Mappings().IsSelected = true;
+                this.installGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).Mappings());
+                this.CurrentPages.GetItem(i).DataSet().FieldsCleaning().IsSelected = true;
+                this.removeGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).DataSet().FieldsCleaning());
                 this.columnChanges();
                 GridHelper.AddCheckEditors(this.installColumnView);
                 GridHelper.AddCheckEditors(this.removeColumnView);
@@ -104,10 +104,10 @@ namespace App
         {
             if (this.CurrentPages != null)
             {
-                for (int i = 0; i < this.CurrentPages.ItemCount; ++i)
+                for (int i = 0; i < this.CurrentPages.ItemCount(); ++i)
                 {
                     DataSourceManager dataInfo = this.CurrentPages.GetItem(i);
-                    TransformingDataSource view = this.CurrentPages.GetItem(i).View;
+                    TransformingDataSource view = this.CurrentPages.GetItem(i).View();
 
                     XtraTabPage page = this.dataTabControl.TabPages[i];
                     GridControl gridControl = new GridControl();
@@ -119,8 +119,8 @@ namespace App
                     gridControl.ViewCollection.Add(gridView);
                     gridControl.MainView = gridView;
                     gridView.OptionsView.ShowGroupPanel = false;
-                    ProjectDescriptor descriptor = dataInfo.Provider.GetDescriptor();
-                    page.Text = dataInfo.Provider.Number + ": " + descriptor.Name;
+                    ProjectDescriptor descriptor = dataInfo.Provider().ToSettings();
+                    page.Text = dataInfo.Provider().Format + ": " + descriptor.GetName();
                     gridControl.DataSource = new BindableRowList(view);
                     GridHelper.MakeReadOnly(gridView);
                     GridHelper.ShowSummary(gridView);
@@ -163,9 +163,9 @@ namespace App
         {
             if (this.SelectedIndex >= 0)
             {
-                this.CurrentPages.GetItem(this.SelectedIndex).Provider.GetDescriptor();
+                this.CurrentPages.GetItem(this.SelectedIndex).Provider().ToSettings();
                 this.Validate();
-                AppSettings.Save((IValueSource)this.CurrentPages.GetItem(this.SelectedIndex).View);
+                AppSettings.SaveGrid((IValueSource)this.CurrentPages.GetItem(this.SelectedIndex).View());
             }
         }  // saveChanges()
         //-------------------------------------------------------------------------------------------------
@@ -226,21 +226,21 @@ namespace App
         //-------------------------------------------------------------------------------------------------
         private void SummaryColumnView_CellValueChanging(object sender1, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentPages.CleaningCollection;
+            IValueSource values = this.CurrentPages.CleaningCollection();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
             this.onChanged(sender1, e.Column);
         }  // SummaryColumnView_CellValueChanging()
         //-------------------------------------------------------------------------------------------------
         private void InstallColumnView_CellValueChanging(object sender1, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).Mappings;
+            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).Mappings();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
             this.onChanged(sender1, e.Column);
         }  // InstallColumnView_CellValueChanging()
         //-------------------------------------------------------------------------------------------------
         private void RemoveColumnView_CellValueChanging(object sender1, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).DataSet.FormatTree;
+            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).DataSet().FieldsCleaning();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
             this.onChanged(sender1, e.Column);
         }  // RemoveColumnView_CellValueChanging()

@@ -97,7 +97,7 @@ namespace Import
         {
             get
             {
-                return ResourceManager.GetString(Resources2.C("\"7#! 1G\a"), culture);
+                return ResourceManager.GetString("FieldIndexOutOfRange", culture);
             }
         }
 
@@ -105,7 +105,7 @@ namespace Import
         {
             get
             {
-                return ResourceManager.GetString(Resources2.C("6~7#6)E"), culture);
+                return ResourceManager.GetString("MalformedCsvException", culture);
             }
         }
 
@@ -121,7 +121,7 @@ namespace Import
         {
             get
             {
-                return ResourceManager.GetString(Resources2.C("\"7#! 1G\a"), culture);
+                return ResourceManager.GetString("NoCurrentRecord", culture);
             }
         }
 
@@ -234,18 +234,18 @@ namespace Analysis
 
     internal class FieldMatcher
     {
-        private E engine;
-        private System.Collections.Generic.List<E.au> groups;
-        private Localizer record;
+        private DataMatchProcess engine;
+        private System.Collections.Generic.List<DataMatchProcess.MatchGroup> groups;
+        private DataMatchProcess.MatchRecord record;
         private static int[] counts;
         private static System.Collections.Generic.Dictionary<int, int> columnMap = new System.Collections.Generic.Dictionary<int, int>();
 
-        public FieldMatcher(E engine, System.Collections.Generic.List<E.au> groups, Localizer record)
+        public FieldMatcher(DataMatchProcess engine, System.Collections.Generic.List<DataMatchProcess.MatchGroup> groups, DataMatchProcess.MatchRecord record)
         {
             this.engine = engine;
             this.groups = groups;
             this.record = record;
-            int fieldCount = engine.ack.C().Count;
+            int fieldCount = engine.Records().Count;
             FieldMatcher.CountOccurrences(groups, fieldCount);
             return;
         }
@@ -270,7 +270,7 @@ namespace Analysis
             }
         }
 
-        private static void CountOccurrences(System.Collections.Generic.List<E.au> groups, int fieldCount)
+        private static void CountOccurrences(System.Collections.Generic.List<DataMatchProcess.MatchGroup> groups, int fieldCount)
         {
             if (FieldMatcher.counts == null)
             {
@@ -283,8 +283,8 @@ namespace Analysis
             System.Array.Clear(FieldMatcher.counts, 0, FieldMatcher.counts.Length);
             for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++)
             {
-                E.au group = groups[groupIndex];
-                System.Collections.Generic.List<int> indexes = group.adt;
+                DataMatchProcess.MatchGroup group = groups[groupIndex];
+                System.Collections.Generic.List<int> indexes = group.Members;
                 for (int position = 0; position < indexes.Count; position++)
                 {
                     FieldMatcher.counts[indexes[position]]++;
@@ -293,15 +293,15 @@ namespace Analysis
             return;
         }
 
-        public ScoreVector Compare(Localizer left, Localizer right, E context)
+        public ScoreVector Compare(DataMatchProcess.MatchRecord left, DataMatchProcess.MatchRecord right, DataMatchProcess context)
         {
-            ScoreVector scores = new ScoreVector(left.A(), this.engine.o());
+            ScoreVector scores = new ScoreVector(left.A(), this.engine.UseKatakanaNameData);
             for (int field = 0; field < left.A(); field++)
             {
                 string leftText = left.A(field).ToString().ToLower();
                 string rightText = right.A(field).ToString().ToLower();
                 double similarity;
-                if ((context.ack.B()[field].c()) || ((leftText.Length == 1) && (rightText.Length == 1)))
+                if ((context.Fields()[field].IsExact()) || ((leftText.Length == 1) && (rightText.Length == 1)))
                 {
                     similarity = (leftText == rightText) ? 1 : 0;
                 }
@@ -310,7 +310,7 @@ namespace Analysis
                     similarity = App.K.B(leftText, rightText);
                 }
                 scores[field] = (float)Math.Pow(similarity, 7);
-                if (scores[field] < context.M())
+                if (scores[field] < context.AutoThreshold())
                 {
                     break;
                 }
@@ -421,14 +421,14 @@ namespace Import
 
         private void ExportViews()
         {
-            for (int index = 0; index < this.Output.ItemCount; index++)
+            for (int index = 0; index < this.Output.ItemCount(); index++)
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
-                ProjectDescriptor sourceDescriptor = source.Provider.c();
+                ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
                 string originalName = this.Options.HeaderColumn.c();
                 ProjectDescriptor target = this.Options.HeaderColumn;
-                target.D(target.c() + " " + sourceDescriptor.c() + (char)(76 ^ 32) + (char)(105 ^ 124) + (char)(127 ^ 16) + (char)(110 ^ 67) + (char)(106 ^ 6) + (char)(118 ^ 21) + (char)(47 ^ 103) + (char)(20 ^ 83) + ' ' + (char)(45 ^ 99) + (char)(43 ^ 37) + (char)(110 ^ 55) + (char)(107 ^ 119) + (char)(117 ^ 68) + (char)(67 ^ 47) + (char)(85 ^ 85) + (char)(119 ^ 50) + (char)(63 ^ 113) + (char)(111 ^ 69) + (char)(51 ^ 83) + (char)(55 ^ 76) + (char)(34 ^ 107) + (char)(62 ^ 13) + (char)(39 ^ 117) + (char)(25 ^ 73) + (char)(19 ^ 88) + (char)(62 ^ 29) + (char)(21 ^ 76) + (char)(8 ^ 110) + (char)(107 ^ 7) + (char)(9 ^ 126) + (char)(41 ^ 81) + ' ' + (char)(90 ^ 32) + (char)(55 ^ 84) + 'u' + (char)(38 ^ 82) + (char)(7 ^ 109) + (char)(19 ^ 88) + (char)(125 ^ 35) + (char)(4 ^ 70) + (char)(41 ^ 93) + (char)(55 ^ 91) + (char)(106 ^ 18) + 'r' + (char)(43 ^ 82) + (char)(57 ^ 93) + 't' + (char)(57 ^ 85) + (char)(55 ^ 101) + (char)(112 ^ 0) + (char)(116 ^ 15) + (char)(124 ^ 31) + (char)(49 ^ 68) + (char)(60 ^ 59) + (char)(113 ^ 4) + (char)(123 ^ 15) + (char)(29 ^ 105) + (char)(47 ^ 82) + (char)(108 ^ 29) + (char)(20 ^ 91) + (char)(21 ^ 72) + (char)(37 ^ 23) + (char)(120 ^ 11) + (char)(38 ^ 82) + (char)(36 ^ 67) + 'n' + (char)(124 ^ 5) + 'c' + (char)(108 ^ 9) + (char)(17 ^ 97) + (char)(119 ^ 27) + (char)(49 ^ 120) + (char)(3 ^ 68) + (char)(22 ^ 83) + (char)(5 ^ 115) + (char)(61 ^ 108) + (char)(36 ^ 66) + 'e');
-                AppSettings.A((IValueSource)source.View, this.Options.HeaderColumn);
+                target.D(target.c() + " " + sourceDescriptor.c() + " Data");
+                AppSettings.A((IValueSource)source.View(), this.Options.HeaderColumn);
                 this.Options.HeaderColumn.D(originalName);
             }
             return;
@@ -436,14 +436,14 @@ namespace Import
 
         private void ExportOptionViews()
         {
-            for (int index = 0; index < this.Output.ItemCount; index++)
+            for (int index = 0; index < this.Output.ItemCount(); index++)
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
-                ProjectDescriptor sourceDescriptor = source.Provider.c();
+                ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
                 string originalName = this.Options.HeaderColumn.c();
                 ProjectDescriptor target = this.Options.HeaderColumn;
-                target.D(target.c() + " " + sourceDescriptor.c() + (char)(78 ^ 39) + (char)(107 ^ 118) + (char)(125 ^ 5) + (char)(116 ^ 93) + (char)(104 ^ 4) + (char)(114 ^ 16) + (char)(45 ^ 100) + '2' + (char)(98 ^ 86) + (char)(62 ^ 38) + (char)(100 ^ 21) + (char)(109 ^ 98) + (char)(115 ^ 75) + (char)(65 ^ 62) + (char)(93 ^ 89) + (char)(117 ^ 56) + (char)(57 ^ 87) + (char)(113 ^ 66) + (char)(49 ^ 94) + '9' + (char)(53 ^ 74) + (char)(32 ^ 100) + (char)(60 ^ 87) + (char)(23 ^ 74) + (char)(17 ^ 102));
-                AppSettings.A((IValueSource)source.ExportOptions, this.Options.HeaderColumn);
+                target.D(target.c() + " " + sourceDescriptor.c() + " Fields");
+                AppSettings.A((IValueSource)source.ExportOptions(), this.Options.HeaderColumn);
                 this.Options.HeaderColumn.D(originalName);
             }
             return;
@@ -451,14 +451,14 @@ namespace Import
 
         private void ExportMatches()
         {
-            Analysis.E matcher = new Analysis.E(this.Output, this.Output.TotalWeight, this.Output.FuzzyLevel, this.Output.FastCandidateLevel);
-            matcher.B();
-            matcher.c();
-            matcher.adp();
+            Analysis.DataMatchProcess matcher = new Analysis.DataMatchProcess(this.Output, this.Output.TotalWeight(), this.Output.FuzzyLevel(), this.Output.FastCandidateLevel());
+            matcher.Prepare();
+            matcher.StartMatch();
+            matcher.FinishMatch();
             string originalName = this.Options.HeaderColumn.c();
             ProjectDescriptor target = this.Options.HeaderColumn;
-            target.D(target.c() + (char)(78 ^ 39) + (char)(106 ^ 73) + (char)(99 ^ 3) + (char)(114 ^ 3) + (char)(105 ^ 0) + (char)(99 ^ 4) + (char)(50 ^ 64) + (char)(127 ^ 17) + (char)(17 ^ 96) + (char)(67 ^ 9) + (char)(51 ^ 17) + '?' + (char)(47 ^ 75) + '5' + (char)(20 ^ 71) + (char)(119 ^ 45) + (char)(55 ^ 29) + (char)(109 ^ 5) + (char)(98 ^ 84) + (char)(116 ^ 76) + (char)(64 ^ 34) + (char)(100 ^ 88) + (char)(60 ^ 4) + (char)(48 ^ 61) + (char)(21 ^ 117) + '!' + (char)(117 ^ 2) + 't' + '$' + (char)(58 ^ 79) + (char)(115 ^ 33) + 'u' + (char)(125 ^ 31) + (char)(48 ^ 64) + (char)(29 ^ 85) + (char)(116 ^ 127) + (char)(46 ^ 33) + (char)(44 ^ 45) + (char)(37 ^ 113) + (char)(88 ^ 38) + (char)(100 ^ 0) + (char)(19 ^ 126) + (char)(63 ^ 47) + '!' + (char)(33 ^ 101) + 'x' + ']' + (char)(62 ^ 26) + (char)(112 ^ 21) + 'e');
-            AppSettings.A((IValueSource)matcher.acl, this.Options.HeaderColumn);
+            target.D(target.c() + " Matches");
+            AppSettings.A((IValueSource)matcher.MatchView, this.Options.HeaderColumn);
             this.Options.HeaderColumn.D(originalName);
             return;
         }
@@ -589,7 +589,7 @@ namespace Import
 
             public enum ImportStep
             {
-                Idle = 0,
+                Pending = 0,
                 Connecting = 1,
                 Loading = 2,
                 Loaded = 3,

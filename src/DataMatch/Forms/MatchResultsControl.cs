@@ -156,7 +156,7 @@ namespace Analysis
                     Session.Close();
 
                     this.Matcher = new DataMatchProcess(Session,
-                                    Session.TotalWeight,
+                                    Session.TotalWeight(),
                                     percentAutoThreshold, percentMatchThreshold);
 
                     Matcher.UseKatakanaNameData = useKatakanaName;
@@ -191,7 +191,7 @@ namespace Analysis
                     m_xtraTabControl_Main.SelectedTabPage = m_xtraTabPage_Results;
                     setupGridsForSelecting();
 
-                    if (Matcher.Groups.RowCount > 0)
+                    if (Matcher.Groups.RowCount() > 0)
                     {
                         setActiveRecords(0);
                         showMatchPairs();
@@ -246,8 +246,8 @@ namespace Analysis
                 if (dataSource != null)
                 {
                     ProjectDescriptor descriptor =
-                                        dataSource.Provider.Descriptor;
-                    worksheetName = descriptor.Name;
+                                        dataSource.Provider().ToSettings();
+                    worksheetName = descriptor.DisplayName;
                 }
 
                 dlg.FileName = "Matched " + worksheetName +
@@ -375,7 +375,7 @@ namespace Analysis
             GridHelper.SetEditable(m_gridView_Pairs, m_gridStatus.GetFirstColumnIndex());
             GridHelper.SetEditable(m_gridView_Pairs, m_gridStatus.GetLastColumnIndex());
             GridHelper.SetEditable(m_gridView_Pairs, m_gridStatus.GetTotalColumnCount());
-            GridHelper.SetEditable(m_gridView_Pairs, m_gridStatus.GetFirstSectionEnd());
+            GridHelper.SetEditable(m_gridView_Pairs, m_gridStatus.GetPairedColumnStart());
 
             int column = 3;
 

@@ -288,9 +288,9 @@ namespace App {
 			this.toolTipController.SetSuperTip ( this.splitMain, null );
 			this.splitMain.TabIndex = 7;
 			this.splitMain.Text = Localizer.Get("");
-			this.selectionPanel.SelectedIndices ( ( System.Collections.Generic.List<int> ) resources.GetObject ( Localizer.Get("") ) );
+			this.selectionPanel.SelectedIndices = new System.Collections.Generic.List<int> ( );
 			this.selectionPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.selectionPanel.View ( this.viewFields );
+			this.selectionPanel.View = this.viewFields;
 			this.selectionPanel.Location = new System.Drawing.Point ( 0, 204 );
 			this.selectionPanel.Name = Localizer.Get("");
 			this.selectionPanel.Size = new System.Drawing.Size ( 705, 25 );
@@ -472,8 +472,8 @@ namespace App {
 				this.gridFields.RepositoryItems.Add ( repositoryItemComboBox );
 				this.viewFields.Columns[ i + global::App2.FirstColumnSet.FixedColumnCount ( ) ].ColumnEdit = repositoryItemComboBox;
 				global::Analysis.DataSourceManager source = this.Model ( ).CurrentOptions ( ).Sources ( )[ i ];
-				for ( int j = 0; j < ( int ) source.ExportOptions ( ).Items ( ).Count ( ); j++ ) {
-					ItemState item = source.ExportOptions ( ).Items ( ).GetItem ( j );
+				for ( int j = 0; j < ( int ) source.ExportOptions ( ).OutputMapping ( ).RowCount ( ); j++ ) {
+					ItemState item = source.ExportOptions ( ).OutputMapping ( )[ j ];
 					if ( repositoryItemComboBox.Items.IndexOf ( item.HasItems ( ) ) == -1 ) {
 						repositoryItemComboBox.Items.Add ( item.HasItems ( ) );
 					}
@@ -503,7 +503,6 @@ namespace App {
 				bool flag = false;
 				string text;
 				if ( e.Column.AbsoluteIndex == 2 ) {
-					this.Model ( ).CurrentOptions ( ).MasterSource ( ).Provider ( ).Data ( ).Refresh ( );
 					flag = ( this.Model ( ).CurrentOptions ( ).MarkedRowCount ( ) == 0 );
 				} else {
 					int num = e.Column.AbsoluteIndex - global::App2.FirstColumnSet.FixedColumnCount ( );

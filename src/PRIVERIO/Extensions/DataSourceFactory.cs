@@ -67,7 +67,7 @@ namespace App2
             {
                 t =  DataSourceType.DBase;
             }
-            else if (name == "txt")
+            else if (name == "txt" || name == "csv")
             {
                 t =  DataSourceType.CSV;
             }

@@ -29,12 +29,12 @@ namespace Import
 
         private static string UserNameKey()
         {
-            return Resources2.GetString("");
+            return "UserName";
         }
 
         private static string SecretKey()
         {
-            return Resources2.GetString("");
+            return "Secret";
         }
 
         public KeyValueStore Store()

@@ -166,7 +166,7 @@ namespace Analysis
                     result = entry.DisplayName;
                     break;
                 case FilterColumn.Result:
-                    result = ((entry.Result == null) ? "" : entry.Result.HasItems());
+                    result = ((entry.Result == null) ? "" : ((ItemState)entry.Result).HasItems());
                     break;
                 case FilterColumn.Enabled:
                     result = entry.Enabled;
@@ -254,15 +254,15 @@ namespace Analysis
                 default:
                     return "";
                 case FilterColumn.Name:
-                    return Resources2.GetString("");
+                    return "Name";
                 case FilterColumn.Alias:
-                    return Resources2.GetString("");
+                    return "Alias";
                 case FilterColumn.Result:
-                    return Resources2.GetString("");
+                    return "Result";
                 case FilterColumn.Enabled:
-                    return Resources2.GetString("");
+                    return "Enabled";
                 case FilterColumn.Priority:
-                    return Resources2.GetString("");
+                    return "Priority";
             }
         }
 

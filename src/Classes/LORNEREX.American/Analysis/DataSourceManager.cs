@@ -23,11 +23,11 @@ namespace Analysis
 		{
 			this.owner = owner;
             mappings = new App.NodeCollection(this.Owner());
-            mappings.AddItem(new App.TreeNode());
-            mappings[0].Name(App.Resources2.GetString(""));
+            mappings.Add(new App.TreeNode());
+            mappings[0].Name = App.Resources2.GetString("");
             mappings[0].CopyFrom(owner.CleaningCollection()[0]);
             groups = new NodeGroup(owner, new NodeGroup.SourceProvider(CreateValueSources), owner.FormatTree());
-            groups.Add(new NodeCollection(this.owner, App2.Project.ProjectKeys.DataSourceKey(), true));
+            groups.AddCollection(new NodeCollection(this.owner, App2.Project.ProjectKeys.DataSourceKey(), true));
 		}
 
 		public App2.Project Owner()
@@ -94,12 +94,12 @@ namespace Analysis
             this.ratio = ratio;
         }
 
-        private OutputFormatter formatter;
-        public OutputFormatter Formatter()
+        private DataSetFormatter formatter;
+        public DataSetFormatter Formatter()
         {
             return formatter;
         }
-        public void SetFormatter(OutputFormatter formatter)
+        public void SetFormatter(DataSetFormatter formatter)
         {
             this.formatter = formatter;
         }
@@ -146,11 +146,11 @@ namespace Analysis
             {
                 App2.ProjectDescriptor settings = provider.ToSettings();
                 settings.WriteTo(row);
-                row[App2.Project.DataSourceKeys.FormatSettingsKey()] = Groups().FormatSettings();
-                row[App2.Project.DataSourceKeys.BaseFieldsFormatKey()] = ExportOptions().Model().FormatSettings();
-                row[App2.Project.DataSourceKeys.OutputFieldsFormatKey()] = ExportOptions().PendingRows().FormatSettings();
+                row[App2.Project.DataSourceKeys.FormatSettingsKey()] = Groups().ToDataTable();
+                row[App2.Project.DataSourceKeys.BaseFieldsFormatKey()] = ExportOptions().Model.ToDataTable();
+                row[App2.Project.DataSourceKeys.OutputFieldsFormatKey()] = ExportOptions().OutputMapping().ToDataTable();
                 row[App2.Project.DataSourceKeys.CleaningSettingsKey()] = Mappings().ToDataTable();
-                row[App2.Project.DataSourceKeys.FieldsCleaningKey()] = this.DataSet().Cleaning().ToDataTable();
+                row[App2.Project.DataSourceKeys.FieldsCleaningKey()] = this.DataSet().FieldsCleaning().ToDataTable();
 				row[App2.Project.DataSourceKeys.ToMatchKey()] = IsVisible();
             }
         }
@@ -201,11 +201,11 @@ namespace Analysis
 					App.RecordEditDialog dialog = new App.RecordEditDialog(this.Provider(), tables, isDatabase);
                     if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        if (dialog.HasMemoText())
+                        if (dialog.HasMemoText)
                         {
                             try
                             {
-                                (this.Provider() as App.IDataSource).Open(dialog.MemoText(), true);
+                                (this.Provider() as App.IDataSource).Open(dialog.MemoText, true);
                                 App2.ProjectDescriptor settings = this.Provider().ToSettings();
                                 settings.TableName(App.Resources2.GetString(""));
                                 this.Provider().ApplySettings(settings);
@@ -219,7 +219,7 @@ namespace Analysis
                         }
                         else
                         {
-                            this.Provider().OpenFile(dialog.SchemaName(), dialog.TableName(), true);
+                            this.Provider().OpenFile(dialog.SchemaName, dialog.TableName, true);
                         }
                         result = true;
                     }
@@ -297,7 +297,7 @@ namespace Analysis
             App.IFileDataSource result = null;
             if (current != null)
             {
-                name = current.FilePath();
+                name = current.FilePath;
             }
             overwritePrompt = true;
             checkFileExists = false;
@@ -322,23 +322,23 @@ namespace Analysis
                     {
                         if (current != null)
                         {
-                            current.FilePath(name);
+                            current.FilePath = name;
                             result = current;
                         }
                         else
                         {
                             result = new CsvDataSource(csvForm.GetFilePath(), csvForm.IsHeaderIncluded(), csvForm.GetDelimiterChar(), csvForm.GetQualifierChar(), csvForm.GetEscapeChar(), csvForm.GetTerminatorChar());
-                            name = result.FilePath();
+                            name = result.FilePath;
                         }
                     }
                     break;
                 case App2.DataSourceType.Excel:
                     overwritePrompt = false;
-                    if (PromptFileChoice(App.Resources2.GetString(""), App.Resources2.GetString(""), ref name, save))
+                    if (PromptFileChoice("*.xls", "Excel files", ref name, save))
                     {
                         if (current != null)
                         {
-                            current.FilePath(name);
+                            current.FilePath = name;
                             result = current;
                         }
                         else
@@ -350,29 +350,29 @@ namespace Analysis
                 case App2.DataSourceType.Access:
                     overwritePrompt = false;
                     checkFileExists = false;
-                    if (PromptFileChoice(App.Resources2.GetString(""), App.Resources2.GetString(""), ref name, save))
+                    if (PromptFileChoice("*.mdb", "Access databases", ref name, save))
                     {
                         if (current != null)
                         {
-                            current.FilePath(name);
+                            current.FilePath = name;
                             result = current;
                         }
                         else
                         {
                             if (save)
                             {
-                                App.OleDbConnectionInfo.SetTableName(name);
+                                App.OleDbConnectionInfo.InstantiateEmptyDatabase(name);
                             }
                             result = new App.OleDbConnectionInfo(name, "");
                         }
                     }
                     break;
                 case App2.DataSourceType.DBase:
-                    if (PromptFileChoice(App.Resources2.GetString(""), App.Resources2.GetString(""), ref name, save))
+                    if (PromptFileChoice("*.dbf", "dBase files", ref name, save))
                     {
                         if (current != null)
                         {
-                            current.FilePath(name);
+                            current.FilePath = name;
                             result = current;
                         }
                         else

@@ -13,32 +13,29 @@ namespace Analysis
         public ExcelSource(string fileName)
             : base(fileName)
         {
-			connectionStringBuilder[App.Resources2.GetString("")] = App.Resources2.GetString("");
-			(connectionStringBuilder as OleDbConnectionStringBuilder).Provider = App.Resources2.GetString("");
+			connectionStringBuilder["Extended Properties"] = "Excel 8.0;HDR=Yes;IMEX=1";
+			(connectionStringBuilder as OleDbConnectionStringBuilder).Provider = "Microsoft.Jet.OLEDB.4.0";
         }
 
         public override bool WriteHeader(string fileName, string tableName, List<App.ItemState> fields, bool overwrite)
         {
             connectionStringBuilder = new OleDbConnectionStringBuilder();
             (connectionStringBuilder as OleDbConnectionStringBuilder).DataSource = fileName;
-            (connectionStringBuilder as OleDbConnectionStringBuilder).Provider = App.Resources2.GetString("");
-			connectionStringBuilder[App.Resources2.GetString("")] = App.Resources2.GetString("");
+            (connectionStringBuilder as OleDbConnectionStringBuilder).Provider = "Microsoft.Jet.OLEDB.4.0";
+			connectionStringBuilder["Extended Properties"] = "Excel 8.0;HDR=Yes";
             base.WriteHeader("", tableName, fields, overwrite);
             return true;
         }
 
-        public override string Format()
+        public override string Format
         {
-            return App2.DataSourceType.Excel.ToString();
+            get { return App2.DataSourceType.Excel.ToString(); }
         }
 
-        public override string FilePath()
+        public override string FilePath
         {
-            return (connectionStringBuilder as OleDbConnectionStringBuilder).DataSource;
-        }
-        public override void FilePath(string fileName)
-        {
-            (connectionStringBuilder as OleDbConnectionStringBuilder).DataSource = fileName;
+            get { return (connectionStringBuilder as OleDbConnectionStringBuilder).DataSource; }
+            set { (connectionStringBuilder as OleDbConnectionStringBuilder).DataSource = value; }
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Analysis
 
         public DataTable ToDataTable()
         {
-            DataTable table = new DataTable(App.Resources2.GetString(""));
+            DataTable table = new DataTable("Groups");
             DataColumn column = new DataColumn(ColumnDefinitions.ColumnName(), typeof(DataTable), "", MappingType.Element);
             table.Columns.Add(column);
             for (int i = 0; i < items.Count; i++)
@@ -99,7 +99,7 @@ namespace Analysis
 					if (field is App.ProjectFieldSet)
 					{
 						App.ProjectFieldSet entry = field as App.ProjectFieldSet;
-						entry.DocumentText().Parse((string)fieldRow[App.FieldSet.ColumnNames.DetailColumn()]);
+						entry.DocumentText().SetFilePath((string)fieldRow[App.FieldSet.ColumnNames.DetailColumn()]);
 					}
                     this.AddItem(field);
                 }
@@ -148,7 +148,7 @@ namespace Analysis
                 }
                 else
                 {
-                    if (previous.DocumentText().Count() <= 1)
+                    if (previous.DocumentText().RowCount() <= 1)
                     {
                         entry = previous;
                         if (string.IsNullOrEmpty(name))
@@ -174,7 +174,7 @@ namespace Analysis
             {
                 if (previous != null)
                 {
-                    if (previous.DocumentText().Count() <= 1)
+                    if (previous.DocumentText().RowCount() <= 1)
                     {
                         this.RemoveItem(previous);
                         entry = null;
@@ -211,9 +211,9 @@ namespace Analysis
             NodeCollection root = this;
             if (rolledUp && root.parentGroup != null)
             {
-                while (root.parentGroup.Collections().Count() > 0)
+                while (root.parentGroup.Collections().Count > 0)
                 {
-                    root = root.parentGroup.Collections().Item(0);
+                    root = root.parentGroup.Collections()[0];
                     if (!root.rolledUp)
                     {
                         break;
@@ -347,10 +347,10 @@ namespace Analysis
             switch ((ItemField)column)
             {
                 case ItemField.Name:
-                    name = App.Resources2.GetString("");
+                    name = "Name";
                     break;
                 case ItemField.Value:
-                    name = App.Resources2.GetString("");
+                    name = "Value";
                     break;
                 default:
                     name = "";
@@ -363,7 +363,7 @@ namespace Analysis
         {
             public static string ColumnName()
             {
-                return App.Resources2.GetString("");
+                return "Fields";
             }
         }
     }

@@ -16,37 +16,37 @@ namespace Import
         {
             public static string Title()
             {
-                return Resources2.GetString("");
+                return "Project";
             }
 
             public static string Date()
             {
-                return Resources2.GetString("");
+                return "Deadline";
             }
 
             public static string IsActive()
             {
-                return Resources2.GetString("");
+                return "ExportViews";
             }
 
             public static string IsHidden()
             {
-                return Resources2.GetString("");
+                return "ExportOptionViews";
             }
 
             public static string IsLocked()
             {
-                return Resources2.GetString("");
+                return "ExportMatches";
             }
 
             public static string Details()
             {
-                return Resources2.GetString("");
+                return "Target";
             }
 
             public static string Order()
             {
-                return Resources2.GetString("");
+                return "State";
             }
         }
 
@@ -56,7 +56,7 @@ namespace Import
 
         public static string FileName()
         {
-            return Resources2.GetString("");
+            return "ScheduledRuns.xml";
         }
 
         public ImportWorker this[int index]
@@ -75,8 +75,8 @@ namespace Import
         public void AddRecord(ImportWorker worker)
         {
             workers.Add(worker);
+            worker.Log = this;
             worker.Start();
-            worker.Log(this);
         }
 
         public void RemoveRecord(ImportWorker worker)
@@ -108,7 +108,7 @@ namespace Import
             dataTable.Columns.Add(dataColumn);
             dataColumn = new DataColumn(ColumnNames.IsLocked(), Type.GetType("System.Boolean"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
-            dataColumn = new DataColumn(ColumnNames.Details(), Type.GetType("System.Data.DataTable"), "", MappingType.Element);
+            dataColumn = new DataColumn(ColumnNames.Details(), typeof(DataTable), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
             dataColumn = new DataColumn(ColumnNames.Order(), Type.GetType("System.Int32"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
@@ -132,20 +132,20 @@ namespace Import
             {
                 ImportWorker worker = this[index];
                 DataRow dataRow = dataTable.NewRow();
-                dataRow[ColumnNames.Title()] = worker.Options().FilePath();
-                dataRow[ColumnNames.Date()] = worker.Options().Deadline();
-                dataRow[ColumnNames.IsActive()] = worker.Options().HasHeader();
-                dataRow[ColumnNames.IsHidden()] = worker.Options().TrimValues();
-                dataRow[ColumnNames.IsLocked()] = worker.Options().AutoDetect();
+                dataRow[ColumnNames.Title()] = worker.Options.FilePath;
+                dataRow[ColumnNames.Date()] = worker.Options.Deadline;
+                dataRow[ColumnNames.IsActive()] = worker.Options.HasHeader;
+                dataRow[ColumnNames.IsHidden()] = worker.Options.TrimValues;
+                dataRow[ColumnNames.IsLocked()] = worker.Options.AutoDetect;
                 DataTable detailTable = Project.BuildDatasetSchema();
                 DataRow detailRow = detailTable.NewRow();
-                if (worker.Options().HeaderColumn() != null)
+                if (worker.Options.HeaderColumn != null)
                 {
-                    worker.Options().HeaderColumn().WriteTo(detailRow);
+                    worker.Options.HeaderColumn.WriteTo(detailRow);
                 }
                 detailTable.Rows.Add(detailRow);
                 dataRow[ColumnNames.Details()] = detailTable;
-                dataRow[ColumnNames.Order()] = (int)worker.Options().Parser();
+                dataRow[ColumnNames.Order()] = (int)worker.Options.Parser;
                 dataTable.Rows.Add(dataRow);
             }
             dataTable.WriteXml(fileName);
@@ -174,23 +174,23 @@ namespace Import
                     AddRecord(worker);
                     if (dataRow[ColumnNames.Title()] != DBNull.Value)
                     {
-                        worker.Options().FilePath((string)dataRow[ColumnNames.Title()]);
+                        worker.Options.FilePath = (string)dataRow[ColumnNames.Title()];
                     }
                     if (dataRow[ColumnNames.Date()] != DBNull.Value)
                     {
-                        worker.Options().Deadline((DateTime)dataRow[ColumnNames.Date()]);
+                        worker.Options.Deadline = (DateTime)dataRow[ColumnNames.Date()];
                     }
                     if (dataRow[ColumnNames.IsActive()] != DBNull.Value)
                     {
-                        worker.Options().HasHeader((bool)dataRow[ColumnNames.IsActive()]);
+                        worker.Options.HasHeader = (bool)dataRow[ColumnNames.IsActive()];
                     }
                     if (dataRow[ColumnNames.IsHidden()] != DBNull.Value)
                     {
-                        worker.Options().TrimValues((bool)dataRow[ColumnNames.IsHidden()]);
+                        worker.Options.TrimValues = (bool)dataRow[ColumnNames.IsHidden()];
                     }
                     if (dataRow[ColumnNames.IsLocked()] != DBNull.Value)
                     {
-                        worker.Options().AutoDetect((bool)dataRow[ColumnNames.IsLocked()]);
+                        worker.Options.AutoDetect = (bool)dataRow[ColumnNames.IsLocked()];
                     }
                     if (dataRow[ColumnNames.Details()] != DBNull.Value)
                     {
@@ -198,14 +198,12 @@ namespace Import
                         DataRow detailRow = detailTable.Rows[0];
                         if (detailRow[Project.DataSourceKeys.DataSourceTypeKey()] != DBNull.Value)
                         {
-                            IFileDataSource source = DataSourceFactory.CreateForPath((string)detailRow[Project.DataSourceKeys.DataSourceTypeKey()]);
-                            worker.Options().HeaderColumn(source.ToSettings());
-                            worker.Options().HeaderColumn().ReadFrom(detailRow);
+                            worker.Options.HeaderColumn = new ProjectDescriptor(detailRow);
                         }
                     }
                     if (dataRow[ColumnNames.Order()] != DBNull.Value)
                     {
-                        worker.Options().Parser((WorkerState)dataRow[ColumnNames.Order()]);
+                        worker.Options.Parser = (WorkerState)dataRow[ColumnNames.Order()];
                     }
                 }
             }
@@ -224,34 +222,34 @@ namespace Import
                     result = null;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Pending:
-                    result = this[row].Options().FilePath();
+                    result = this[row].Options.FilePath;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Connecting:
                 {
-                    DateTime deadline = this[row].Options().Deadline();
+                    DateTime deadline = this[row].Options.Deadline;
                     result = deadline.Date;
                     break;
                 }
                 case ImportWorker.WorkerOptions.ImportStep.Loading:
                 {
-                    DateTime deadline = this[row].Options().Deadline();
-                    result = deadline.Subtract(this[row].Options().Deadline().Date);
+                    DateTime deadline = this[row].Options.Deadline;
+                    result = deadline.Subtract(this[row].Options.Deadline.Date);
                     break;
                 }
                 case ImportWorker.WorkerOptions.ImportStep.Loaded:
-                    result = this[row].Options().HasHeader();
+                    result = this[row].Options.HasHeader;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Parsing:
-                    result = this[row].Options().TrimValues();
+                    result = this[row].Options.TrimValues;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Parsed:
-                    result = this[row].Options().AutoDetect();
+                    result = this[row].Options.AutoDetect;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Saving:
-                    result = ((this[row].Options().HeaderColumn() == null) ? "" : (this[row].Options().HeaderColumn().SourceType() + ": " + this[row].Options().HeaderColumn().Description()));
+                    result = ((this[row].Options.HeaderColumn == null) ? "" : (this[row].Options.HeaderColumn.SourceType + ": " + this[row].Options.HeaderColumn.DisplayName));
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Saved:
-                    result = this[row].Options().Parser().ToString();
+                    result = this[row].Options.Parser.ToString();
                     break;
             }
             return result;
@@ -264,33 +262,33 @@ namespace Import
                 default:
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Pending:
-                    this[row].Options().FilePath(Convert.ToString(value));
+                    this[row].Options.FilePath = Convert.ToString(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Connecting:
                 {
                     DateTime dateTime = ToDateTime(value);
-                    TimeSpan time = TimeConverter.ToTimeSpan(this[row].Options().Deadline());
-                    this[row].Options().Deadline(dateTime.Date.Add(time));
+                    TimeSpan time = this[row].Options.Deadline.TimeOfDay;
+                    this[row].Options.Deadline = dateTime.Date.Add(time);
                     return;
                 }
                 case ImportWorker.WorkerOptions.ImportStep.Loading:
                 {
                     DateTime dateTime = ToDateTime(value);
-                    TimeSpan time = TimeConverter.ToTimeSpan(dateTime);
-                    this[row].Options().Deadline(this[row].Options().Deadline().Date.Add(time));
+                    TimeSpan time = dateTime.TimeOfDay;
+                    this[row].Options.Deadline = this[row].Options.Deadline.Date.Add(time);
                     return;
                 }
                 case ImportWorker.WorkerOptions.ImportStep.Loaded:
-                    this[row].Options().HasHeader(Convert.ToBoolean(value));
+                    this[row].Options.HasHeader = Convert.ToBoolean(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Parsing:
-                    this[row].Options().TrimValues(Convert.ToBoolean(value));
+                    this[row].Options.TrimValues = Convert.ToBoolean(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Parsed:
-                    this[row].Options().AutoDetect(Convert.ToBoolean(value));
+                    this[row].Options.AutoDetect = Convert.ToBoolean(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Saving:
-                    this[row].Options().HeaderColumn().Description(Convert.ToString(value));
+                    this[row].Options.HeaderColumn.DisplayName = Convert.ToString(value);
                     return;
             }
         }
@@ -314,9 +312,9 @@ namespace Import
                 case ImportWorker.WorkerOptions.ImportStep.Pending:
                     return ColumnNames.Title();
                 case ImportWorker.WorkerOptions.ImportStep.Connecting:
-                    return Resources2.GetString("");
+                    return "Date";
                 case ImportWorker.WorkerOptions.ImportStep.Loading:
-                    return Resources2.GetString("");
+                    return "Time";
                 case ImportWorker.WorkerOptions.ImportStep.Loaded:
                     return ColumnNames.IsActive();
                 case ImportWorker.WorkerOptions.ImportStep.Parsing:

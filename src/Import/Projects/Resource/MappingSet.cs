@@ -261,6 +261,7 @@ namespace Import
                     ApplyRow(row, state);
                 }
             }
+            Reclassify();
         }
 
         public void ReplaceFromTable(DataTable table)

@@ -34,20 +34,20 @@ namespace App2
             return new SqlDataAdapter();
         }
 
-        protected override void LoadPrimaryKeys(string tableName, string schemaName)
+        protected override void LoadPrimaryKeys(string schemaName, string tableName)
         {
             string query;
 
-			query = Resources2.GetString("") + Resources2.GetString("") + 
-				Resources2.GetString("") + Resources2.GetString("") +
-				Resources2.GetString("") + Resources2.GetString("") +
-				Resources2.GetString("") + (tableName ?? "").Replace("'", "''") + Resources2.GetString("") +
-				Resources2.GetString("") + (schemaName ?? "").Replace("'", "''") + "'";
+			query = "SELECT COLUMN_NAME " + "FROM INFORMATION_SCHEMA.KEY_COLUMN_USAGE " + 
+				"WHERE OBJECTPROPERTY(OBJECT_ID(" + "QUOTENAME(CONSTRAINT_SCHEMA) + '.' + QUOTENAME(CONSTRAINT_NAME)), " +
+				"'IsPrimaryKey') = 1 " + "AND TABLE_NAME " +
+				"= '" + (tableName ?? "").Replace("'", "''") + "' " +
+				"AND TABLE_SCHEMA = '" + (schemaName ?? "").Replace("'", "''") + "'";
 
             DataTable table = QueryTable(query);
             foreach (DataRow row in table.Rows)
             {
-                primaryKeys.Add((string)row[Resources2.GetString("")]);
+                primaryKeys.Add((string)row["COLUMN_NAME"]);
             }
         }
 
@@ -60,29 +60,29 @@ namespace App2
             switch (date.Month)
             {
                 case 1:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Jan "); break;
                 case 2:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Feb "); break;
                 case 3:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Mar "); break;
                 case 4:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Apr "); break;
                 case 5:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("May "); break;
                 case 6:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Jun "); break;
                 case 7:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Jul "); break;
                 case 8:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Aug "); break;
                 case 9:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Sep "); break;
                 case 10:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Oct "); break;
                 case 11:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Nov "); break;
                 case 12:
-                    builder.Append(Resources2.GetString("")); break;
+                    builder.Append("Dec "); break;
             }
             builder.Append(date.Year.ToString());
             builder.Append(" ");
@@ -99,7 +99,7 @@ namespace App2
 
         override public DataTable GetDataTable()
         {
-            DataTable table = QueryTable(Resources2.GetString(""));
+            DataTable table = QueryTable("SELECT TABLE_SCHEMA, TABLE_NAME, TABLE_TYPE FROM INFORMATION_SCHEMA.TABLES ORDER BY TABLE_SCHEMA, TABLE_NAME");
             return table;
         }
                 

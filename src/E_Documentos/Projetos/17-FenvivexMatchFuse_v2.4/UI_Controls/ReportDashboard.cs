@@ -64,7 +64,7 @@ namespace App2
             string sOutput;
             DataSourceManager model = result.GetItem(table);
             ProjectDescriptor data = model.Provider().ToSettings();
-            sOutput = model.Provider().Format() + ": " + data.GetName();
+            sOutput = model.Provider().Format + ": " + data.GetName();
             return sOutput;
         }
         
@@ -128,7 +128,7 @@ namespace App2
             gridView.FocusedColumnChanged += new FocusedColumnChangedEventHandler(gridView_FocusedColumnChanged);
             gridView.CustomDrawCell += new RowCellCustomDrawEventHandler(gridView_CustomDrawCell);
             ProjectDescriptor data = table.Provider().ToSettings();
-            page.Text = table.Provider().Format() + ": " + data.GetName();  
+            page.Text = table.Provider().Format + ": " + data.GetName();  
             grid.DataSource = new BindableRowList(table.Formatter());
 
             GridHelper.ShowSummary(gridView);
@@ -166,14 +166,14 @@ namespace App2
                 diagram.AxisX.CustomLabels.Clear();
                 chartControlFocusedRow.Titles.Clear();
                 DevExpress.XtraCharts.ChartTitle title = new DevExpress.XtraCharts.ChartTitle();
-                title.Text = (string)data.GetSource().GetValue(gridView.FocusedRowHandle, 0);
+                title.Text = (string)data.GetSource().ReadValue(gridView.FocusedRowHandle, 0);
                 chartControlFocusedRow.Titles.Add(title);
                 chartControlFocusedRow.Series[0].PointOptions.PointView = PointView.Values;
                 chartControlFocusedRow.Series[0].Points.Clear();
-                int normalizeColumn = (int)data.GetSource().GetValue(gridView.FocusedRowHandle, 11); // Acertos equivalentes
+                int normalizeColumn = (int)data.GetSource().ReadValue(gridView.FocusedRowHandle, 11); // Acertos equivalentes
                 for (int column = 1; column < data.GetColumnCount(); column++)
                 {                    
-                    object value = data.GetSource().GetValue(gridView.FocusedRowHandle, column);
+                    object value = data.GetSource().ReadValue(gridView.FocusedRowHandle, column);
                     double number = -1;
                     if (value.GetType() == typeof(double))
                     {
@@ -221,7 +221,7 @@ namespace App2
                 int column = gridView.FocusedColumn.AbsoluteIndex;
                 for (int i = 0; i < data.GetRowCount(); i++)
                 {
-                    object value = data.GetSource().GetValue(i, column);
+                    object value = data.GetSource().ReadValue(i, column);
                     double number = -1;
                     if (value.GetType() == typeof(double))
                     {
@@ -233,7 +233,7 @@ namespace App2
                         number = temp;
                     }
                     chartControlFocusdColumn.Series[0].Points.Add(new SeriesPoint(i, number));
-                    diagram.AxisX.CustomLabels.Add(new CustomAxisLabel((string)data.GetSource().GetValue(i, 0), i));
+                    diagram.AxisX.CustomLabels.Add(new CustomAxisLabel((string)data.GetSource().ReadValue(i, 0), i));
                 }
                 chartControlFocusdColumn.EndInit();
             }            
@@ -274,7 +274,7 @@ namespace App2
 
         private void gridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            if (Report.CurrentOptions().Source() != null)
+            if (Report.CurrentOptions().MasterSource() != null)
             {
                 if (e.RowHandle != GridControl.InvalidRowHandle)
                 {          

@@ -1,0 +1,76 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Import;
+
+namespace App2
+{
+    /// <summary>
+    /// The page of scheduled runs: a grid over the runs list.
+    /// </summary>
+    public class RecordsControl : XtraUserControl
+    {
+        private IContainer components;
+        public BarManager barManager;
+        private GridControl gridRecords;
+        private GridView viewRecords;
+        private RecordCollection model;
+
+        public RecordsControl()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new Container();
+            barManager = new BarManager(components);
+            gridRecords = new GridControl();
+            viewRecords = new GridView();
+            ((ISupportInitialize)barManager).BeginInit();
+            ((ISupportInitialize)gridRecords).BeginInit();
+            ((ISupportInitialize)viewRecords).BeginInit();
+            SuspendLayout();
+            barManager.Form = this;
+            gridRecords.Dock = DockStyle.Fill;
+            gridRecords.MainView = viewRecords;
+            gridRecords.Name = "gridRecords";
+            gridRecords.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { viewRecords });
+            viewRecords.GridControl = gridRecords;
+            viewRecords.Name = "viewRecords";
+            viewRecords.OptionsView.ShowGroupPanel = false;
+            Controls.Add(gridRecords);
+            Name = "RecordsControl";
+            Size = new Size(600, 400);
+            ((ISupportInitialize)viewRecords).EndInit();
+            ((ISupportInitialize)gridRecords).EndInit();
+            ((ISupportInitialize)barManager).EndInit();
+            ResumeLayout(false);
+        }
+
+        public RecordCollection GetModel()
+        {
+            return model;
+        }
+
+        public void SetModel(RecordCollection value)
+        {
+            model = value;
+            model.Load();
+            gridRecords.DataSource = new Analysis.BindableRowList(model);
+        }
+    }
+}

@@ -1,0 +1,188 @@
+// Stand-in for DevExpress (XtraEditors.Controls and XtraEditors.Repository: editor settings objects),
+// built on Windows Forms. Not the DevExpress product. A RepositoryItem holds the settings of one editor
+// (the "Properties" of a standalone editor, or the in-place editor of a grid column) and tells its owner
+// when they change.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, Minus, Plus, OK, Delete, Undo, Redo, Search, Clear, DropDown, SpinUp, SpinDown }
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+    public class EditorButton
+    {
+        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
+        public EditorButton(ButtonPredefines kind) { Kind = kind; Visible = true; Enabled = true; }
+        public ButtonPredefines Kind { get; set; }
+        public string Caption { get; set; }
+        public bool Visible { get; set; }
+        public bool Enabled { get; set; }
+        public object Tag { get; set; }
+    }
+
+    public class EditorButtonCollection : Collection<EditorButton>
+    {
+        public void AddRange(EditorButton[] buttons) { foreach (EditorButton b in buttons) Add(b); }
+    }
+
+    public class ButtonPressedEventArgs : EventArgs
+    {
+        public ButtonPressedEventArgs(EditorButton button) { Button = button; }
+        public EditorButton Button { get; private set; }
+    }
+
+    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+    public class RadioGroupItem
+    {
+        public RadioGroupItem() { }
+        public RadioGroupItem(object value, string description) { Value = value; Description = description; }
+        public object Value { get; set; }
+        public string Description { get; set; }
+        public override string ToString() { return Description; }
+    }
+
+    /// <summary>A list that reports every change, so the editor showing it can follow.</summary>
+    public class NotifyingCollection<T> : Collection<T>
+    {
+        internal event EventHandler Changed;
+        public void AddRange(T[] items) { foreach (T item in items) base.InsertItem(Count, item); OnChanged(); }
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); OnChanged(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
+        protected override void SetItem(int index, T item) { base.SetItem(index, item); OnChanged(); }
+        protected override void ClearItems() { base.ClearItems(); OnChanged(); }
+        private void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
+    }
+
+    public class RadioGroupItemCollection : NotifyingCollection<RadioGroupItem> { }
+
+    public class ComboBoxItemCollection : NotifyingCollection<object>
+    {
+        public new int Add(object item) { base.Add(item); return Count - 1; }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItem : Component, ISupportInitialize
+    {
+        private readonly AppearanceObject appearance = new AppearanceObject();
+        private int lockCount;
+        private bool readOnly;
+        internal event EventHandler PropertiesChanged;
+
+        public RepositoryItem()
+        {
+            AutoHeight = true;
+            appearance.Changed += delegate { OnPropertiesChanged(); };
+        }
+
+        public string Name { get; set; }
+        public bool AutoHeight { get; set; }
+        public AppearanceObject Appearance { get { return appearance; } }
+        public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnPropertiesChanged(); } }
+
+        public void BeginInit() { lockCount++; }
+        public void EndInit() { if (lockCount > 0 && --lockCount == 0) OnPropertiesChanged(); }
+
+        protected void OnPropertiesChanged()
+        {
+            if (lockCount == 0 && PropertiesChanged != null) PropertiesChanged(this, EventArgs.Empty);
+        }
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        private int maxLength;
+        private char passwordChar;
+        public int MaxLength { get { return maxLength; } set { maxLength = value; OnPropertiesChanged(); } }
+        public char PasswordChar { get { return passwordChar; } set { passwordChar = value; OnPropertiesChanged(); } }
+    }
+
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit { }
+
+    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    {
+        private readonly EditorButtonCollection buttons = new EditorButtonCollection();
+        public EditorButtonCollection Buttons { get { return buttons; } }
+    }
+
+    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+        private readonly ComboBoxItemCollection items = new ComboBoxItemCollection();
+        public RepositoryItemComboBox() { items.Changed += delegate { OnPropertiesChanged(); }; }
+        public ComboBoxItemCollection Items { get { return items; } }
+    }
+
+    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        private decimal minValue, maxValue, increment = 1;
+        private bool isFloatValue = true;
+        /// <summary>MinValue == MaxValue (the default 0, 0) means no limits, as in DevExpress.</summary>
+        public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
+        public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
+        public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
+        public bool IsFloatValue { get { return isFloatValue; } set { isFloatValue = value; OnPropertiesChanged(); } }
+    }
+
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private string caption = "Check";
+        public string Caption { get { return caption; } set { caption = value; OnPropertiesChanged(); } }
+    }
+
+    public class RepositoryItemTrackBar : RepositoryItem
+    {
+        private int minimum, maximum = 10, smallChange = 1, largeChange = 5, tickFrequency = 1;
+        public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
+        public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
+        public int SmallChange { get { return smallChange; } set { smallChange = value; OnPropertiesChanged(); } }
+        public int LargeChange { get { return largeChange; } set { largeChange = value; OnPropertiesChanged(); } }
+        public int TickFrequency { get { return tickFrequency; } set { tickFrequency = value; OnPropertiesChanged(); } }
+    }
+
+    public class RepositoryItemProgressBar : RepositoryItem
+    {
+        private int minimum, maximum = 100, step = 10;
+        private bool showTitle, percentView = true;
+        public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
+        public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
+        public int Step { get { return step; } set { step = value; OnPropertiesChanged(); } }
+        public bool ShowTitle { get { return showTitle; } set { showTitle = value; OnPropertiesChanged(); } }
+        public bool PercentView { get { return percentView; } set { percentView = value; OnPropertiesChanged(); } }
+
+        /// <summary>The title text drawn on a bar at the given position.</summary>
+        public string GetTitle(double position)
+        {
+            if (!percentView) return position.ToString();
+            double range = maximum - minimum;
+            int percent = range <= 0 ? 0 : (int)Math.Round((position - minimum) * 100.0 / range);
+            return percent + "%";
+        }
+
+        /// <summary>Fraction (0..1) of the bar filled at the given position.</summary>
+        public double GetFraction(double position)
+        {
+            double range = maximum - minimum;
+            return range <= 0 ? 0 : Math.Max(0, Math.Min(1, (position - minimum) / range));
+        }
+    }
+
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        private readonly RadioGroupItemCollection items = new RadioGroupItemCollection();
+        public RepositoryItemRadioGroup() { items.Changed += delegate { OnPropertiesChanged(); }; }
+        public RadioGroupItemCollection Items { get { return items; } }
+    }
+
+    public class RepositoryItemCollection : Collection<RepositoryItem>
+    {
+        public void AddRange(RepositoryItem[] items) { foreach (RepositoryItem item in items) Add(item); }
+    }
+}

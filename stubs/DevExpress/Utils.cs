@@ -1,0 +1,149 @@
+// Stand-in for DevExpress (DevExpress.Utils appearance types, DevExpress.LookAndFeel, DevExpress.Data),
+// built on Windows Forms / System.Drawing. Not the DevExpress product.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum DefaultBoolean { True, False, Default }
+
+    public class AppearanceOptions
+    {
+        public bool UseFont { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseBackColor { get; set; }
+        public bool UseImage { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class TextOptions
+    {
+        private HorzAlignment hAlignment;
+        private VertAlignment vAlignment;
+        private WordWrap wordWrap;
+        internal event EventHandler Changed;
+
+        public HorzAlignment HAlignment { get { return hAlignment; } set { hAlignment = value; OnChanged(); } }
+        public VertAlignment VAlignment { get { return vAlignment; } set { vAlignment = value; OnChanged(); } }
+        public WordWrap WordWrap { get { return wordWrap; } set { wordWrap = value; OnChanged(); } }
+
+        private void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
+
+        /// <summary>Maps the alignment pair to a WinForms ContentAlignment (Default -> near/top-left, centre vertically).</summary>
+        public ContentAlignment ToContentAlignment(ContentAlignment fallback)
+        {
+            int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : hAlignment == HorzAlignment.Near ? 0 : ColOf(fallback);
+            int row = vAlignment == VertAlignment.Top ? 0 : vAlignment == VertAlignment.Bottom ? 2 : vAlignment == VertAlignment.Center ? 1 : RowOf(fallback);
+            return (ContentAlignment)(1 << (row * 4 + col));
+        }
+
+        private static int Pos(ContentAlignment a) { int v = (int)a, p = 0; while (v > 1) { v >>= 1; p++; } return p; }
+        private static int ColOf(ContentAlignment a) { return Pos(a) % 4; }
+        private static int RowOf(ContentAlignment a) { return Pos(a) / 4; }
+
+        public TextFormatFlags ToTextFormatFlags()
+        {
+            TextFormatFlags f = TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis;
+            f |= hAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : hAlignment == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
+            f |= vAlignment == VertAlignment.Top ? TextFormatFlags.Top : vAlignment == VertAlignment.Bottom ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter;
+            f |= wordWrap == WordWrap.Wrap ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine;
+            return f;
+        }
+
+        public void Assign(TextOptions source)
+        {
+            hAlignment = source.hAlignment; vAlignment = source.vAlignment; wordWrap = source.wordWrap; OnChanged();
+        }
+    }
+
+    /// <summary>A set of visual settings (colours, font, image, text layout) that a control applies to itself.</summary>
+    public class AppearanceObject
+    {
+        private Color backColor = Color.Empty;
+        private Color foreColor = Color.Empty;
+        private Font font;
+        private Image image;
+        private readonly AppearanceOptions options = new AppearanceOptions();
+        private readonly TextOptions textOptions = new TextOptions();
+
+        public event EventHandler Changed;
+
+        public AppearanceObject()
+        {
+            textOptions.Changed += delegate { options.UseTextOptions = true; OnChanged(); };
+        }
+
+        public Color BackColor { get { return backColor; } set { backColor = value; options.UseBackColor = !value.IsEmpty; OnChanged(); } }
+        public Color ForeColor { get { return foreColor; } set { foreColor = value; options.UseForeColor = !value.IsEmpty; OnChanged(); } }
+        public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; options.UseFont = value != null; OnChanged(); } }
+        public Image Image { get { return image; } set { image = value; options.UseImage = value != null; OnChanged(); } }
+        public AppearanceOptions Options { get { return options; } }
+        public TextOptions TextOptions { get { return textOptions; } }
+        internal bool HasFont { get { return font != null; } }
+
+        public void Assign(AppearanceObject source)
+        {
+            backColor = source.backColor; foreColor = source.foreColor; font = source.font; image = source.image;
+            options.UseFont = source.options.UseFont; options.UseForeColor = source.options.UseForeColor;
+            options.UseBackColor = source.options.UseBackColor; options.UseImage = source.options.UseImage;
+            options.UseTextOptions = source.options.UseTextOptions;
+            textOptions.Assign(source.textOptions);
+            OnChanged();
+        }
+
+        /// <summary>Copies the set values onto a WinForms control.</summary>
+        public void ApplyTo(Control control)
+        {
+            if (font != null) control.Font = font;
+            if (!foreColor.IsEmpty) control.ForeColor = foreColor;
+            if (!backColor.IsEmpty) control.BackColor = backColor;
+        }
+
+        protected void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
+    }
+}
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+
+    /// <summary>Skin settings. WinForms draws its own theme, so these are kept as settings only.</summary>
+    public class UserLookAndFeel
+    {
+        private static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel();
+
+        public UserLookAndFeel() { SkinName = "Caramel"; Style = LookAndFeelStyle.Skin; UseDefaultLookAndFeel = true; }
+
+        public static UserLookAndFeel Default { get { return defaultLookAndFeel; } }
+        public string SkinName { get; set; }
+        public LookAndFeelStyle Style { get; set; }
+        public bool UseDefaultLookAndFeel { get; set; }
+        public bool UseWindowsXPTheme { get; set; }
+
+        public void Assign(UserLookAndFeel source)
+        {
+            if (source == null) return;
+            SkinName = source.SkinName; Style = source.Style;
+            UseDefaultLookAndFeel = source.UseDefaultLookAndFeel; UseWindowsXPTheme = source.UseWindowsXPTheme;
+        }
+    }
+
+    public class DefaultLookAndFeel : Component
+    {
+        public DefaultLookAndFeel() { }
+        public DefaultLookAndFeel(IContainer container) { container.Add(this); }
+        public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
+    }
+}
+
+namespace DevExpress.Data
+{
+    public enum ColumnSortOrder { None, Ascending, Descending }
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+}

@@ -1,0 +1,170 @@
+// Stand-in for DevExpress XtraTab, built on Windows Forms TabControl/TabPage.
+// TabPages lists every page; pages with PageVisible = false are taken off the TabControl's strip but kept in order.
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraTab
+{
+    public enum TabHeaderLocation { Top, Bottom, Left, Right }
+
+    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
+
+    public class TabPageChangedEventArgs : EventArgs
+    {
+        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
+        public XtraTabPage PrevPage { get; private set; }
+        public XtraTabPage Page { get; private set; }
+    }
+
+    public class XtraTabPage : TabPage
+    {
+        private bool pageVisible = true;
+        private Font font;
+        internal XtraTabControl TabControl;
+
+        /// <summary>The tab control's appearance font is for its headers: page contents keep the font around the tab control.</summary>
+        public override Font Font
+        {
+            get { return font ?? (Parent != null && Parent.Parent != null ? Parent.Parent.Font : base.Font); }
+            set { font = value; base.Font = value; }
+        }
+
+        public string Tooltip { get { return ToolTipText; } set { ToolTipText = value; } }
+
+        public bool PageVisible
+        {
+            get { return pageVisible; }
+            set
+            {
+                if (pageVisible == value) return;
+                pageVisible = value;
+                if (TabControl != null) TabControl.ShowPage(this);
+            }
+        }
+    }
+
+    public class XtraTabPageCollection : Collection<XtraTabPage>
+    {
+        private readonly XtraTabControl owner;
+
+        internal XtraTabPageCollection(XtraTabControl owner) { this.owner = owner; }
+
+        public void AddRange(XtraTabPage[] pages) { foreach (XtraTabPage page in pages) Add(page); }
+
+        protected override void InsertItem(int index, XtraTabPage page)
+        {
+            base.InsertItem(index, page);
+            page.TabControl = owner;
+            owner.ShowPage(page);
+        }
+
+        protected override void SetItem(int index, XtraTabPage page)
+        {
+            RemoveItem(index);
+            InsertItem(index, page);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            XtraTabPage page = this[index];
+            base.RemoveItem(index);
+            page.TabControl = null;
+            owner.ShowPage(page);
+        }
+
+        protected override void ClearItems()
+        {
+            XtraTabPage[] pages = new XtraTabPage[Count];
+            CopyTo(pages, 0);
+            base.ClearItems();
+            foreach (XtraTabPage page in pages) { page.TabControl = null; owner.ShowPage(page); }
+        }
+    }
+
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        private readonly XtraTabPageCollection pages;
+        private readonly AppearanceObject appearance = new AppearanceObject();
+        private TabHeaderLocation headerLocation;
+        private XtraTabPage current, wanted;
+
+        public event TabPageChangedEventHandler SelectedPageChanged;
+
+        public XtraTabControl()
+        {
+            pages = new XtraTabPageCollection(this);
+            ShowToolTips = true;
+            appearance.Changed += delegate { appearance.ApplyTo(this); };
+        }
+
+        /// <summary>All pages, hidden ones included.</summary>
+        public new XtraTabPageCollection TabPages { get { return pages; } }
+
+        public new AppearanceObject Appearance { get { return appearance; } }
+
+        public BorderStyles BorderStyle { get; set; }
+
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set
+            {
+                wanted = value;
+                if (value != null && base.TabPages.Contains(value)) SelectedTab = value;
+            }
+        }
+
+        public int SelectedTabPageIndex
+        {
+            get { return pages.IndexOf(SelectedTabPage); }
+            set { if (value >= 0 && value < pages.Count) SelectedTabPage = pages[value]; }
+        }
+
+        public TabHeaderLocation HeaderLocation
+        {
+            get { return headerLocation; }
+            set
+            {
+                headerLocation = value;
+                Alignment = value == TabHeaderLocation.Left ? TabAlignment.Left : value == TabHeaderLocation.Right ? TabAlignment.Right
+                    : value == TabHeaderLocation.Bottom ? TabAlignment.Bottom : TabAlignment.Top;
+            }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        /// <summary>Puts the page on the strip (in its TabPages order) when it belongs here and is visible, else takes it off.</summary>
+        internal void ShowPage(XtraTabPage page)
+        {
+            TabControl.TabPageCollection strip = base.TabPages;
+            bool show = page.TabControl == this && page.PageVisible;
+            if (!show && strip.Contains(page)) strip.Remove(page);
+            if (show && !strip.Contains(page))
+            {
+                int at = 0;
+                foreach (XtraTabPage p in pages)
+                {
+                    if (p == page) break;
+                    if (p.PageVisible) at++;
+                }
+                if (at >= strip.Count) strip.Add(page); else strip.Insert(at, page);
+                if (page == wanted) SelectedTab = page;
+            }
+            current = SelectedTabPage;
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            XtraTabPage prev = current;
+            current = SelectedTabPage;
+            if (prev != current && SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, current));
+        }
+    }
+}
