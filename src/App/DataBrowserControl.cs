@@ -185,7 +185,7 @@ namespace App
                 if (source.HasDataSet() == true && source != current)
                 {
                     view.Columns.Clear();
-                    grid.DataSource = new BindableRowList(source.DataSet());
+                    grid.DataSource = new BindableRowList(source.View());
                     grid.SizeChanged += new EventHandler(GridHelper.AutoFitColumns);
                     GridHelper.AutoFitColumns(grid, null);
                     GridHelper.ShowSummary(view);

@@ -59,21 +59,5 @@ namespace App
         {
             return Path.Combine(DataFolder(), "Output");
         }
-
-        /// <summary>
-        /// The folder exported tables are saved to.
-        /// </summary>
-        public static string C()
-        {
-            return OutputDirectory();
-        }
-
-        /// <summary>
-        /// The folder match results are saved to.
-        /// </summary>
-        public static string GetSaveFolder()
-        {
-            return OutputDirectory();
-        }
     }
 }

@@ -116,7 +116,7 @@ namespace App
 
 		public void Close()
 		{
-			this.position = this.RowCount();
+			this.outputMapping.Reclassify();
 		}
 
 		public bool MoveNext()

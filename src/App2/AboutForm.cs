@@ -16,7 +16,7 @@ namespace App2
         public AboutForm()
         {
             this.InitializeComponent();
-            this.versionLabel.Text = "Version " + Application.ProductVersion;
+            this.versionLabel.Text = "Version " + LicenseManager.ExpectedMajor + "." + LicenseManager.ExpectedMinor;
         }
 
         private void InitializeComponent()

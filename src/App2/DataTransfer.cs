@@ -60,7 +60,7 @@ namespace App2
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
             saveFileDialog1.Filter = GetFileFilter();
-            saveFileDialog1.InitialDirectory = PathHelper.C();
+            saveFileDialog1.InitialDirectory = PathHelper.OutputDirectory();
 
             saveFileDialog1.OverwritePrompt = true;
 

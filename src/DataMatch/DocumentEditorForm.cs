@@ -176,20 +176,20 @@ namespace App2
 			}
 		}
 
-		// a word list has changes not saved
+		// every word list is saved: the user can go on without losing words
 		public bool CanEdit
 		{
 			get
 			{
-				bool changed = false;
+				bool saved = true;
 				for (int i = 0; listFields != null && i < listFields.RowCount(); i++)
 				{
 					if (!((ProjectFieldSet)listFields[i]).DocumentText().IsSaved())
 					{
-						changed = true;
+						saved = false;
 					}
 				}
-				return changed;
+				return saved;
 			}
 		}
 

@@ -18,12 +18,8 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButton
     {
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        public EditorButton(ButtonPredefines kind) { Kind = kind; Visible = true; Enabled = true; }
+        public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
-        public bool Visible { get; set; }
-        public bool Enabled { get; set; }
-        public object Tag { get; set; }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -45,7 +41,6 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public object Value { get; set; }
         public string Description { get; set; }
-        public override string ToString() { return Description; }
     }
 
     /// <summary>A list that reports every change, so the editor showing it can follow.</summary>
@@ -120,16 +115,7 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get { return items; } }
     }
 
-    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
-    {
-        private decimal minValue, maxValue, increment = 1;
-        private bool isFloatValue = true;
-        /// <summary>MinValue == MaxValue (the default 0, 0) means no limits, as in DevExpress.</summary>
-        public decimal MinValue { get { return minValue; } set { minValue = value; OnPropertiesChanged(); } }
-        public decimal MaxValue { get { return maxValue; } set { maxValue = value; OnPropertiesChanged(); } }
-        public decimal Increment { get { return increment; } set { increment = value; OnPropertiesChanged(); } }
-        public bool IsFloatValue { get { return isFloatValue; } set { isFloatValue = value; OnPropertiesChanged(); } }
-    }
+    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit { }
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
@@ -139,38 +125,34 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTrackBar : RepositoryItem
     {
-        private int minimum, maximum = 10, smallChange = 1, largeChange = 5, tickFrequency = 1;
+        private int minimum, maximum = 10, largeChange = 5, tickFrequency = 1;
         public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
         public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
-        public int SmallChange { get { return smallChange; } set { smallChange = value; OnPropertiesChanged(); } }
         public int LargeChange { get { return largeChange; } set { largeChange = value; OnPropertiesChanged(); } }
         public int TickFrequency { get { return tickFrequency; } set { tickFrequency = value; OnPropertiesChanged(); } }
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
     {
-        private int minimum, maximum = 100, step = 10;
+        private int maximum = 100;
         private bool showTitle, percentView = true;
-        public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
         public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
-        public int Step { get { return step; } set { step = value; OnPropertiesChanged(); } }
+        /// <summary>Step of PerformStep, which the program does not use; kept as the designer sets it.</summary>
+        public int Step { get; set; }
         public bool ShowTitle { get { return showTitle; } set { showTitle = value; OnPropertiesChanged(); } }
         public bool PercentView { get { return percentView; } set { percentView = value; OnPropertiesChanged(); } }
 
         /// <summary>The title text drawn on a bar at the given position.</summary>
-        public string GetTitle(double position)
+        internal string GetTitle(double position)
         {
             if (!percentView) return position.ToString();
-            double range = maximum - minimum;
-            int percent = range <= 0 ? 0 : (int)Math.Round((position - minimum) * 100.0 / range);
-            return percent + "%";
+            return (maximum <= 0 ? 0 : (int)Math.Round(position * 100.0 / maximum)) + "%";
         }
 
         /// <summary>Fraction (0..1) of the bar filled at the given position.</summary>
-        public double GetFraction(double position)
+        internal double GetFraction(double position)
         {
-            double range = maximum - minimum;
-            return range <= 0 ? 0 : Math.Max(0, Math.Min(1, (position - minimum) / range));
+            return maximum <= 0 ? 0 : Math.Max(0, Math.Min(1, position / maximum));
         }
     }
 

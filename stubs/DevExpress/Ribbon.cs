@@ -69,7 +69,7 @@ namespace DevExpress.XtraBars.Ribbon
         private readonly ToolStrip header = new BarStrip();
         private readonly ToolStrip body = new BarStrip();
         private readonly ToolStripDropDownButton applicationButton = new ToolStripDropDownButton();
-        private readonly ToolStripDropDown minimizedDropDown = new ToolStripDropDown();
+        private readonly ToolStripDropDown minimizedDropDown = new ToolStripDropDownMenu();
         private readonly RibbonPageCollection pages = new RibbonPageCollection();
         private readonly BarItems items = new BarItems();
         private readonly RibbonQuickAccessToolbar toolbar;

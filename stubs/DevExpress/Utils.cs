@@ -9,9 +9,7 @@ using System.Windows.Forms;
 namespace DevExpress.Utils
 {
     public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, Wrap, NoWrap }
-    public enum DefaultBoolean { True, False, Default }
 
     public class AppearanceOptions
     {
@@ -25,40 +23,34 @@ namespace DevExpress.Utils
     public class TextOptions
     {
         private HorzAlignment hAlignment;
-        private VertAlignment vAlignment;
         private WordWrap wordWrap;
         internal event EventHandler Changed;
 
         public HorzAlignment HAlignment { get { return hAlignment; } set { hAlignment = value; OnChanged(); } }
-        public VertAlignment VAlignment { get { return vAlignment; } set { vAlignment = value; OnChanged(); } }
         public WordWrap WordWrap { get { return wordWrap; } set { wordWrap = value; OnChanged(); } }
 
         private void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
 
-        /// <summary>Maps the alignment pair to a WinForms ContentAlignment (Default -> near/top-left, centre vertically).</summary>
-        public ContentAlignment ToContentAlignment(ContentAlignment fallback)
+        /// <summary>Maps the horizontal alignment onto a WinForms ContentAlignment; Default keeps the fallback.</summary>
+        internal ContentAlignment ToContentAlignment(ContentAlignment fallback)
         {
-            int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : hAlignment == HorzAlignment.Near ? 0 : ColOf(fallback);
-            int row = vAlignment == VertAlignment.Top ? 0 : vAlignment == VertAlignment.Bottom ? 2 : vAlignment == VertAlignment.Center ? 1 : RowOf(fallback);
-            return (ContentAlignment)(1 << (row * 4 + col));
+            int pos = 0, v = (int)fallback;
+            while (v > 1) { v >>= 1; pos++; }
+            int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : hAlignment == HorzAlignment.Near ? 0 : pos % 4;
+            return (ContentAlignment)(1 << (pos / 4 * 4 + col));
         }
 
-        private static int Pos(ContentAlignment a) { int v = (int)a, p = 0; while (v > 1) { v >>= 1; p++; } return p; }
-        private static int ColOf(ContentAlignment a) { return Pos(a) % 4; }
-        private static int RowOf(ContentAlignment a) { return Pos(a) / 4; }
-
-        public TextFormatFlags ToTextFormatFlags()
+        internal TextFormatFlags ToTextFormatFlags()
         {
-            TextFormatFlags f = TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis;
+            TextFormatFlags f = TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter;
             f |= hAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : hAlignment == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left;
-            f |= vAlignment == VertAlignment.Top ? TextFormatFlags.Top : vAlignment == VertAlignment.Bottom ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter;
             f |= wordWrap == WordWrap.Wrap ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine;
             return f;
         }
 
-        public void Assign(TextOptions source)
+        internal void Assign(TextOptions source)
         {
-            hAlignment = source.hAlignment; vAlignment = source.vAlignment; wordWrap = source.wordWrap; OnChanged();
+            hAlignment = source.hAlignment; wordWrap = source.wordWrap; OnChanged();
         }
     }
 
@@ -87,7 +79,7 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get { return textOptions; } }
         internal bool HasFont { get { return font != null; } }
 
-        public void Assign(AppearanceObject source)
+        internal void Assign(AppearanceObject source)
         {
             backColor = source.backColor; foreColor = source.foreColor; font = source.font; image = source.image;
             options.UseFont = source.options.UseFont; options.UseForeColor = source.options.UseForeColor;
@@ -98,7 +90,7 @@ namespace DevExpress.Utils
         }
 
         /// <summary>Copies the set values onto a WinForms control.</summary>
-        public void ApplyTo(Control control)
+        internal void ApplyTo(Control control)
         {
             if (font != null) control.Font = font;
             if (!foreColor.IsEmpty) control.ForeColor = foreColor;
@@ -111,26 +103,22 @@ namespace DevExpress.Utils
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
-
     /// <summary>Skin settings. WinForms draws its own theme, so these are kept as settings only.</summary>
     public class UserLookAndFeel
     {
         private static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel();
 
-        public UserLookAndFeel() { SkinName = "Caramel"; Style = LookAndFeelStyle.Skin; UseDefaultLookAndFeel = true; }
+        public UserLookAndFeel() { SkinName = "Caramel"; UseDefaultLookAndFeel = true; }
 
-        public static UserLookAndFeel Default { get { return defaultLookAndFeel; } }
+        internal static UserLookAndFeel Default { get { return defaultLookAndFeel; } }
         public string SkinName { get; set; }
-        public LookAndFeelStyle Style { get; set; }
         public bool UseDefaultLookAndFeel { get; set; }
-        public bool UseWindowsXPTheme { get; set; }
 
         public void Assign(UserLookAndFeel source)
         {
             if (source == null) return;
-            SkinName = source.SkinName; Style = source.Style;
-            UseDefaultLookAndFeel = source.UseDefaultLookAndFeel; UseWindowsXPTheme = source.UseWindowsXPTheme;
+            SkinName = source.SkinName;
+            UseDefaultLookAndFeel = source.UseDefaultLookAndFeel;
         }
     }
 

@@ -201,7 +201,7 @@ namespace DevExpress.XtraEditors
         private SplitFixedPanel fixedPanel = SplitFixedPanel.Panel1;
         private int splitterPosition = 100;
         private bool horizontal = true;
-        private bool applying;
+        private bool applying, positionPending = true;
 
         public SplitContainerControl()
         {
@@ -220,7 +220,7 @@ namespace DevExpress.XtraEditors
         public bool Horizontal
         {
             get { return horizontal; }
-            set { horizontal = value; split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; ApplyPosition(); }
+            set { horizontal = value; split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; positionPending = true; ApplyPosition(); }
         }
 
         public SplitFixedPanel FixedPanel
@@ -230,24 +230,34 @@ namespace DevExpress.XtraEditors
             {
                 fixedPanel = value;
                 split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
+                positionPending = true;
                 ApplyPosition();
             }
         }
 
         /// <summary>Size of the fixed panel (Panel1 unless FixedPanel is Panel2).</summary>
-        public int SplitterPosition { get { return splitterPosition; } set { splitterPosition = value; ApplyPosition(); } }
+        public int SplitterPosition
+        {
+            get { if (!positionPending) ReadPosition(); return splitterPosition; }
+            set { splitterPosition = value; positionPending = true; ApplyPosition(); }
+        }
 
         private int Extent { get { return horizontal ? split.Width : split.Height; } }
 
+        /// <summary>Puts the splitter at SplitterPosition once the inner SplitContainer has this control's size;
+        /// afterwards the SplitContainer keeps the fixed panel's size (or the proportion, with no fixed panel).</summary>
         private void ApplyPosition()
         {
+            if (!positionPending || split.Size != ClientSize) return;
             int extent = Extent;
             int distance = fixedPanel == SplitFixedPanel.Panel2 ? extent - splitterPosition - split.SplitterWidth : splitterPosition;
             int max = extent - split.Panel2MinSize - split.SplitterWidth;
             if (max < split.Panel1MinSize) return;
+            int wanted = distance;
             distance = Math.Max(split.Panel1MinSize, Math.Min(max, distance));
             applying = true;
-            try { if (split.SplitterDistance != distance) split.SplitterDistance = distance; }
+            // while the control is still too small (e.g. before the form's layout), keep trying on later layouts
+            try { if (split.SplitterDistance != distance) split.SplitterDistance = distance; positionPending = distance != wanted; }
             catch (ArgumentException) { }
             catch (InvalidOperationException) { }
             finally { applying = false; }
@@ -258,16 +268,10 @@ namespace DevExpress.XtraEditors
             splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? Extent - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
         }
 
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            base.OnSizeChanged(e);
-            if (fixedPanel != SplitFixedPanel.None) ApplyPosition();
-        }
-
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
-            if (fixedPanel != SplitFixedPanel.None) ApplyPosition();
+            ApplyPosition();
         }
 
         public void BeginInit() { SuspendLayout(); }
@@ -355,8 +359,6 @@ namespace DevExpress.XtraEditors
         private readonly RepositoryItemTextEdit properties;
         private object editValue;
         private bool settingValue;
-        private string toolTip;
-        public event EventHandler EditValueChanged;
 
         public TextEdit()
         {
@@ -376,12 +378,8 @@ namespace DevExpress.XtraEditors
                 settingValue = true;
                 try { editValue = value; Text = value == null ? "" : Convert.ToString(value); }
                 finally { settingValue = false; }
-                OnEditValueChanged();
             }
         }
-
-        public string ToolTip { get { return toolTip; } set { toolTip = value; EditorHelper.SetToolTip(this, value); } }
-        public ToolTipIconType ToolTipIconType { get; set; }
 
         protected virtual void ApplyProperties()
         {
@@ -394,12 +392,8 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (settingValue) return;
-            editValue = Text;
-            OnEditValueChanged();
+            if (!settingValue) editValue = Text;
         }
-
-        protected void OnEditValueChanged() { if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
     }
 
     public class MemoEdit : TextEdit
@@ -415,24 +409,18 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
     }
 
-    public class ButtonEdit : TextEdit
-    {
-        protected override RepositoryItemTextEdit CreateProperties() { return new RepositoryItemButtonEdit(); }
-        public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
-    }
-
-    /// <summary>Numeric editor with spin buttons, built on NumericUpDown; values outside the limits are clamped.</summary>
+    /// <summary>Numeric editor with spin buttons, built on NumericUpDown; without limits, as a DevExpress SpinEdit by default.</summary>
     public class SpinEdit : NumericUpDown
     {
         private readonly RepositoryItemSpinEdit properties = new RepositoryItemSpinEdit();
-        private string toolTip;
         public event EventHandler EditValueChanged;
 
         public SpinEdit()
         {
-            properties.PropertiesChanged += delegate { ApplyProperties(); };
-            ApplyProperties();
+            Minimum = -1000000000000m;
+            Maximum = 1000000000000m;
             base.Value = 0;
+            properties.PropertiesChanged += delegate { ReadOnly = properties.ReadOnly; };
         }
 
         public RepositoryItemSpinEdit Properties { get { return properties; } }
@@ -449,24 +437,10 @@ namespace DevExpress.XtraEditors
             set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
         }
 
-        public string ToolTip { get { return toolTip; } set { toolTip = value; EditorHelper.SetToolTip(this, value); } }
-        public ToolTipIconType ToolTipIconType { get; set; }
-
-        private void ApplyProperties()
-        {
-            decimal value = base.Value;
-            bool unlimited = properties.MinValue == properties.MaxValue;
-            Minimum = unlimited ? -1000000000000m : properties.MinValue;
-            Maximum = unlimited ? 1000000000000m : properties.MaxValue;
-            Increment = properties.Increment;
-            ReadOnly = properties.ReadOnly;
-            Value = value;
-        }
-
         protected override void OnValueChanged(EventArgs e)
         {
             // show decimals only when the value has them (DevExpress shows "2", "2.5")
-            int places = properties.IsFloatValue ? Math.Min(10, (int)((decimal.GetBits(base.Value)[3] >> 16) & 0xFF)) : 0;
+            int places = Math.Min(10, (decimal.GetBits(base.Value)[3] >> 16) & 0xFF);
             if (DecimalPlaces != places) DecimalPlaces = places;
             base.OnValueChanged(e);
             if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
@@ -477,7 +451,6 @@ namespace DevExpress.XtraEditors
     {
         private readonly RepositoryItemCheckEdit properties = new RepositoryItemCheckEdit();
         private string toolTip;
-        public event EventHandler EditValueChanged;
 
         public CheckEdit()
         {
@@ -489,12 +462,6 @@ namespace DevExpress.XtraEditors
 
         public override string Text { get { return base.Text; } set { properties.Caption = value; } }
 
-        public object EditValue
-        {
-            get { return Checked; }
-            set { Checked = value is bool ? (bool)value : value != null && value != DBNull.Value && Convert.ToBoolean(value); }
-        }
-
         public string ToolTip { get { return toolTip; } set { toolTip = value; EditorHelper.SetToolTip(this, value); } }
         public ToolTipIconType ToolTipIconType { get; set; }
 
@@ -504,12 +471,6 @@ namespace DevExpress.XtraEditors
             AutoCheck = !properties.ReadOnly;
             properties.Appearance.ApplyTo(this);
             TextAlign = properties.Appearance.TextOptions.ToContentAlignment(ContentAlignment.MiddleLeft);
-        }
-
-        protected override void OnCheckedChanged(EventArgs e)
-        {
-            base.OnCheckedChanged(e);
-            if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
         }
     }
 
@@ -521,7 +482,6 @@ namespace DevExpress.XtraEditors
         private object editValue;
         private bool settingValue;
         private bool droppingDown;
-        public event EventHandler EditValueChanged;
         public event ButtonPressedEventHandler ButtonPressed;
 
         public ComboBoxEdit()
@@ -547,7 +507,6 @@ namespace DevExpress.XtraEditors
                     else Text = value == null ? "" : Convert.ToString(value);
                 }
                 finally { settingValue = false; }
-                OnEditValueChanged();
             }
         }
 
@@ -567,8 +526,6 @@ namespace DevExpress.XtraEditors
         {
             if (!droppingDown && !DroppedDown) DroppedDown = true;
         }
-
-        public void ClosePopup() { DroppedDown = false; }
 
         private void SyncItems()
         {
@@ -604,7 +561,6 @@ namespace DevExpress.XtraEditors
             base.OnSelectedIndexChanged(e);
             if (settingValue || base.SelectedIndex < 0 || base.SelectedIndex >= properties.Items.Count) return;
             editValue = properties.Items[base.SelectedIndex];
-            OnEditValueChanged();
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -612,10 +568,7 @@ namespace DevExpress.XtraEditors
             base.OnTextChanged(e);
             if (settingValue || (editValue != null && Convert.ToString(editValue) == Text)) return;
             editValue = Text;
-            OnEditValueChanged();
         }
-
-        private void OnEditValueChanged() { if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty); }
     }
 
     /// <summary>Track bar whose limits live in Properties; a value set before the limits is kept and clamped later.</summary>
@@ -649,7 +602,6 @@ namespace DevExpress.XtraEditors
         }
 
         public string ToolTip { get { return toolTip; } set { toolTip = value; EditorHelper.SetToolTip(this, value); } }
-        public ToolTipIconType ToolTipIconType { get; set; }
 
         private void ApplyProperties()
         {
@@ -657,7 +609,6 @@ namespace DevExpress.XtraEditors
             try
             {
                 SetRange(properties.Minimum, Math.Max(properties.Minimum, properties.Maximum));
-                SmallChange = properties.SmallChange;
                 LargeChange = properties.LargeChange;
                 TickFrequency = properties.TickFrequency;
                 properties.Appearance.ApplyTo(this);
@@ -700,20 +651,12 @@ namespace DevExpress.XtraEditors
             get { return position; }
             set
             {
-                int v = Math.Max(properties.Minimum, Math.Min(properties.Maximum, value));
+                int v = Math.Max(0, Math.Min(properties.Maximum, value));
                 if (v == position) return;
                 position = v;
                 Invalidate();
-                if (PositionChanged != null) PositionChanged(this, EventArgs.Empty);
             }
         }
-
-        public object EditValue { get { return position; } set { Position = value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value); } }
-
-        public event EventHandler PositionChanged;
-
-        public void PerformStep() { Position = position + properties.Step; }
-        public void Increment(int value) { Position = position + value; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -743,7 +686,6 @@ namespace DevExpress.XtraEditors
         private int selectedIndex = -1;
         private bool building;
         public event EventHandler SelectedIndexChanged;
-        public event EventHandler EditValueChanged;
 
         public RadioGroup()
         {
@@ -786,7 +728,6 @@ namespace DevExpress.XtraEditors
             if (index == selectedIndex) return;
             selectedIndex = index;
             if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
-            if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
         }
 
         private void BuildButtons()

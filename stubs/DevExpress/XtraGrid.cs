@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Text;
@@ -84,7 +83,6 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get { return repositoryItems; } }
         public ControlNavigator EmbeddedNavigator { get { return embeddedNavigator; } }
         public ToolTipController ToolTipController { get; set; }
-        public GridView FocusedView { get { return mainView as GridView; } }
 
         internal bool IsInitializing { get { return initCount > 0; } }
 
@@ -99,12 +97,6 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public void RefreshDataSource()
-        {
-            GridView view = mainView as GridView;
-            if (view != null) view.RefreshData();
-        }
-
         /// <summary>Runs an action on the UI thread, later if the DataGridView is busy with one of its own events.</summary>
         internal void RunSafe(MethodInvoker action, bool defer)
         {
@@ -117,15 +109,11 @@ namespace DevExpress.XtraGrid
     public class ControlNavigator
     {
         public string Name { get; set; }
-        public bool Visible { get; set; }
     }
 
     public class GridLevelNode
     {
-        private readonly GridLevelNodeCollection nodes = new GridLevelNodeCollection();
         public string RelationName { get; set; }
-        public BaseView LevelTemplate { get; set; }
-        public GridLevelNodeCollection Nodes { get { return nodes; } }
     }
 
     public class GridLevelNodeCollection : Collection<GridLevelNode>
@@ -238,12 +226,11 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumn
     {
         private readonly Action changed;
-        private bool allowEdit = true, allowFocus = true, readOnly, allowSort = true;
+        private bool allowEdit = true, allowFocus = true, readOnly;
         internal OptionsColumn(Action changed) { this.changed = changed; }
         public bool AllowEdit { get { return allowEdit; } set { allowEdit = value; changed(); } }
         public bool AllowFocus { get { return allowFocus; } set { allowFocus = value; changed(); } }
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; changed(); } }
-        public bool AllowSort { get { return allowSort; } set { allowSort = value; } }
     }
 
     public class GridSummaryItem
@@ -254,7 +241,6 @@ namespace DevExpress.XtraGrid.Columns
         internal GridSummaryItem(Action changed) { this.changed = changed; }
         public string DisplayFormat { get { return displayFormat; } set { displayFormat = value ?? ""; changed(); } }
         public SummaryItemType SummaryType { get { return summaryType; } set { summaryType = value; changed(); } }
-        public string FieldName { get; set; }
     }
 
     public class GridColumn
@@ -262,7 +248,6 @@ namespace DevExpress.XtraGrid.Columns
         private readonly OptionsColumn optionsColumn;
         private readonly GridSummaryItem summaryItem;
         private readonly AppearanceObject appearanceCell = new AppearanceObject();
-        private readonly AppearanceObject appearanceHeader = new AppearanceObject();
         private string caption, fieldName = "", toolTip;
         private int visibleIndex = -1, width = 75;
         private RepositoryItem columnEdit;
@@ -275,12 +260,9 @@ namespace DevExpress.XtraGrid.Columns
             optionsColumn = new OptionsColumn(delegate { Changed(true); });
             summaryItem = new GridSummaryItem(delegate { if (view != null) view.OnSummaryChanged(); });
             appearanceCell.Changed += delegate { Changed(false); };
-            appearanceHeader.Changed += delegate { Changed(false); };
         }
 
         public string Name { get; set; }
-        public object Tag { get; set; }
-        public ColumnView View { get { return view; } }
 
         public string Caption { get { return caption ?? fieldName; } set { caption = value; Changed(false); } }
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(true); } }
@@ -335,7 +317,6 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumn OptionsColumn { get { return optionsColumn; } }
         public GridSummaryItem SummaryItem { get { return summaryItem; } }
         public AppearanceObject AppearanceCell { get { return appearanceCell; } }
-        public AppearanceObject AppearanceHeader { get { return appearanceHeader; } }
 
         /// <summary>Position of the column in the view's Columns collection.</summary>
         public int AbsoluteIndex { get { return view == null ? -1 : view.Columns.IndexOf(this); } }
@@ -373,31 +354,16 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        public GridColumn ColumnByFieldName(string fieldName)
+        internal GridColumn ColumnByFieldName(string fieldName)
         {
             foreach (GridColumn c in this) if (c.FieldName == fieldName) return c;
             return null;
         }
 
-        public GridColumn ColumnByName(string name)
+        private GridColumn ColumnByName(string name)
         {
             foreach (GridColumn c in this) if (c.Name == name) return c;
             return null;
-        }
-
-        public GridColumn AddField(string fieldName)
-        {
-            GridColumn c = new GridColumn();
-            c.FieldName = fieldName;
-            Add(c);
-            return c;
-        }
-
-        public GridColumn AddVisible(string fieldName)
-        {
-            GridColumn c = AddField(fieldName);
-            c.Visible = true;
-            return c;
         }
 
         public void AddRange(GridColumn[] columns)
@@ -584,7 +550,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Makes one visible column per field of the data source.</summary>
-        public void PopulateColumns()
+        internal void PopulateColumns()
         {
             BeginUpdateColumns();
             try
@@ -662,13 +628,13 @@ namespace DevExpress.XtraGrid.Views.Base
             return rowHandle >= 0 && rowHandle < rowMap.Length ? rowMap[rowHandle] : -1;
         }
 
-        public int GetRowHandle(int dataSourceIndex)
+        internal int GetRowHandle(int dataSourceIndex)
         {
             for (int i = 0; i < rowMap.Length; i++) if (rowMap[i] == dataSourceIndex) return i;
             return GridControl.InvalidRowHandle;
         }
 
-        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rowMap.Length; }
+        internal bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rowMap.Length; }
 
         private object ReadValue(int dataIndex, GridColumn column)
         {
@@ -687,44 +653,11 @@ namespace DevExpress.XtraGrid.Views.Base
             return ReadValue(GetDataSourceRowIndex(rowHandle), column);
         }
 
-        public object GetRowCellValue(int rowHandle, string fieldName)
-        {
-            return ReadValue(GetDataSourceRowIndex(rowHandle), fieldName);
-        }
-
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
-        {
-            return FormatValue(GetRowCellValue(rowHandle, column));
-        }
-
-        public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(focusedRowHandle, column); }
-        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(focusedRowHandle, fieldName); }
-
-        /// <summary>The list item shown at the handle (a DataRowView for tables).</summary>
-        public object GetRow(int rowHandle)
-        {
-            int i = GetDataSourceRowIndex(rowHandle);
-            return i < 0 || list == null ? null : list[i];
-        }
-
-        public DataRow GetDataRow(int rowHandle)
-        {
-            DataRowView view = GetRow(rowHandle) as DataRowView;
-            return view == null ? null : view.Row;
-        }
-
-        public DataRow GetFocusedDataRow() { return GetDataRow(focusedRowHandle); }
-
         /// <summary>Writes a value to the data source and raises CellValueChanged.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             if (WriteValue(rowHandle, column, value))
                 OnCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, value));
-        }
-
-        public void SetRowCellValue(int rowHandle, string fieldName, object value)
-        {
-            SetRowCellValue(rowHandle, columns.ColumnByFieldName(fieldName), value);
         }
 
         private bool WriteValue(int rowHandle, GridColumn column, object value)
@@ -882,10 +815,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsCustomization
     {
-        public GridOptionsCustomization() { AllowGroup = true; AllowSort = true; AllowColumnResizing = true; }
+        public GridOptionsCustomization() { AllowGroup = true; AllowSort = true; }
         public bool AllowGroup { get; set; }
         public bool AllowSort { get; set; }
-        public bool AllowColumnResizing { get; set; }
     }
 
     public class GridOptionsSelection
@@ -894,14 +826,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool enableAppearanceFocusedRow = true;
         internal GridOptionsSelection(Action changed) { this.changed = changed; }
         public bool EnableAppearanceFocusedRow { get { return enableAppearanceFocusedRow; } set { enableAppearanceFocusedRow = value; changed(); } }
-    }
-
-    public class GridOptionsBehavior
-    {
-        private readonly Action changed;
-        private bool editable = true;
-        internal GridOptionsBehavior(Action changed) { this.changed = changed; }
-        public bool Editable { get { return editable; } set { editable = value; changed(); } }
     }
 
     /// <summary>The view's appearances; enumerable so that all can be set at once.</summary>
@@ -913,15 +837,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             HeaderPanel = new AppearanceObject();
             Row = new AppearanceObject();
-            FocusedRow = new AppearanceObject();
             FooterPanel = new AppearanceObject();
-            all = new AppearanceObject[] { HeaderPanel, Row, FocusedRow, FooterPanel };
+            all = new AppearanceObject[] { HeaderPanel, Row, FooterPanel };
             foreach (AppearanceObject a in all) a.Changed += changed;
         }
 
         public AppearanceObject HeaderPanel { get; private set; }
         public AppearanceObject Row { get; private set; }
-        public AppearanceObject FocusedRow { get; private set; }
         public AppearanceObject FooterPanel { get; private set; }
 
         public IEnumerator GetEnumerator() { return all.GetEnumerator(); }
@@ -933,7 +855,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private readonly GridOptionsView optionsView;
         private readonly GridOptionsCustomization optionsCustomization = new GridOptionsCustomization();
         private readonly GridOptionsSelection optionsSelection;
-        private readonly GridOptionsBehavior optionsBehavior;
         private readonly GridViewAppearances appearance;
         private GridControl attached;
         private BindingSource bindingSource;
@@ -958,7 +879,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             optionsView = new GridOptionsView(ApplyOptions);
             optionsSelection = new GridOptionsSelection(ApplyOptions);
-            optionsBehavior = new GridOptionsBehavior(OnColumnLayoutChanged);
             appearance = new GridViewAppearances(delegate { ApplyOptions(); });
         }
 
@@ -967,7 +887,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsView OptionsView { get { return optionsView; } }
         public GridOptionsCustomization OptionsCustomization { get { return optionsCustomization; } }
         public GridOptionsSelection OptionsSelection { get { return optionsSelection; } }
-        public GridOptionsBehavior OptionsBehavior { get { return optionsBehavior; } }
         public GridViewAppearances Appearance { get { return appearance; } }
 
         public int ColumnPanelRowHeight { get { return columnPanelRowHeight; } set { columnPanelRowHeight = value; ApplyOptions(); } }
@@ -981,12 +900,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int TopRowIndex
         {
             get { return Grid == null || Grid.RowCount == 0 ? 0 : Math.Max(0, Grid.FirstDisplayedScrollingRowIndex); }
-            set
-            {
-                if (Grid == null || Grid.RowCount == 0) return;
-                try { Grid.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(Grid.RowCount - 1, value)); }
-                catch (InvalidOperationException) { }
-            }
+            set { topRowIndex = value; ApplyTopRow(); }
+        }
+
+        private int topRowIndex = -1;
+
+        /// <summary>Scrolls to the wanted top row once the rows are there (it may be set while the view is initializing).</summary>
+        private void ApplyTopRow()
+        {
+            if (topRowIndex < 0 || Grid == null || Grid.RowCount == 0 || Grid.RowCount != displayRows.Length) return;
+            try { Grid.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(Grid.RowCount - 1, topRowIndex)); topRowIndex = -1; }
+            catch (InvalidOperationException) { }
         }
 
         #region binding
@@ -1112,12 +1036,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (g.IsCurrentCellInEditMode) g.CancelEdit();
                 int target = g.Columns.Count == 0 ? 0 : displayRows.Length;
-                if (g.RowCount != target) { g.RowCount = 0; g.RowCount = target; }
+                if (g.RowCount != target) g.RowCount = target;
             }
             finally { syncing = false; }
             if (FocusedRowHandle >= RowCount || (FocusedRowHandle == GridControl.InvalidRowHandle && RowCount > 0))
                 SetFocusedRow(RowCount > 0 ? Math.Max(0, Math.Min(RowCount - 1, FocusedRowHandle)) : GridControl.InvalidRowHandle, true);
             else MoveControlFocus();
+            ApplyTopRow();
         }
 
         private List<GridColumn> ShownColumns()
@@ -1174,11 +1099,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             col.HeaderText = c.Caption;
             col.ToolTipText = c.ToolTip ?? "";
             PropertyDescriptor field = FieldDescriptor(c.FieldName);
-            col.ReadOnly = !optionsBehavior.Editable || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || field == null || field.IsReadOnly
+            col.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || field == null || field.IsReadOnly
                 || c.ColumnEdit is RepositoryItemProgressBar || (c.ColumnEdit != null && c.ColumnEdit.ReadOnly);
             col.DefaultCellStyle.Alignment = ToCellAlignment(c.AppearanceCell.TextOptions.ToContentAlignment(ContentAlignment.MiddleLeft));
             col.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
-            if (optionsView.ColumnAutoWidth) { col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill; col.FillWeight = Math.Max(1, c.Width); }
+            if (optionsView.ColumnAutoWidth) { col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill; col.FillWeight = Math.Max(1, c.Width) / 10f; }
             else { col.AutoSizeMode = DataGridViewAutoSizeColumnMode.None; col.Width = Math.Max(col.MinimumWidth, c.Width); }
         }
 
@@ -1204,7 +1129,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             bool horz = horzScrollVisibility != ScrollVisibility.Never, vert = vertScrollVisibility != ScrollVisibility.Never;
             g.ScrollBars = horz && vert ? ScrollBars.Both : horz ? ScrollBars.Horizontal : vert ? ScrollBars.Vertical : ScrollBars.None;
             Font rowFont = appearance.Row.HasFont ? appearance.Row.Font : null;
-            g.DefaultCellStyle.Font = rowFont;
+            if (rowFont != null) g.DefaultCellStyle.Font = rowFont;
             if (rowFont != null && g.RowTemplate.Height != rowFont.Height + 7) { g.RowTemplate.Height = rowFont.Height + 7; GridControl.RunSafe(RebuildRows, gridEventDepth > 0); }
             if (!appearance.Row.BackColor.IsEmpty) g.DefaultCellStyle.BackColor = appearance.Row.BackColor;
             if (!appearance.Row.ForeColor.IsEmpty) g.DefaultCellStyle.ForeColor = appearance.Row.ForeColor;
@@ -1221,9 +1146,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void RebuildRows()
         {
             if (Grid == null) return;
+            int top = TopRowIndex;
             syncing = true;
             try { Grid.RowCount = 0; Grid.RowCount = Grid.Columns.Count == 0 ? 0 : displayRows.Length; } finally { syncing = false; }
             MoveControlFocus();
+            topRowIndex = top;
+            ApplyTopRow();
         }
 
         /// <summary>Sizes the columns to their content (header and shown rows).</summary>
@@ -1332,12 +1260,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected override bool IsFocusableHandle(int rowHandle) { return IsValidRowHandle(rowHandle) || (rowHandle < 0 && GroupOf(rowHandle) != null); }
 
-        public bool IsGroupRow(int rowHandle) { return rowHandle < 0 && rowHandle != GridControl.InvalidRowHandle; }
-
         public void ExpandAllGroups() { allGroupsExpanded = true; groupExpanded.Clear(); RelayoutGroups(); }
-        public void CollapseAllGroups() { allGroupsExpanded = false; groupExpanded.Clear(); RelayoutGroups(); }
 
-        public void SetRowExpanded(int rowHandle, bool expanded)
+        private void SetRowExpanded(int rowHandle, bool expanded)
         {
             GroupRow group = GroupOf(rowHandle);
             if (group == null) return;
@@ -1345,7 +1270,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             RelayoutGroups();
         }
 
-        public bool GetRowExpanded(int rowHandle)
+        private bool GetRowExpanded(int rowHandle)
         {
             GroupRow group = GroupOf(rowHandle);
             return group != null && IsExpanded(group);
@@ -1592,7 +1517,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void OnColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             GridColumn c = ColumnAt(e.ColumnIndex);
-            if (c == null || e.Button != MouseButtons.Left || !optionsCustomization.AllowSort || !c.OptionsColumn.AllowSort) return;
+            if (c == null || e.Button != MouseButtons.Left || !optionsCustomization.AllowSort) return;
             ColumnSortOrder order = c.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
             BeginUpdateColumns();
             foreach (GridColumn other in Columns) if (other != c && other.SortOrder != ColumnSortOrder.None) other.SortOrder = ColumnSortOrder.None;
@@ -1624,9 +1549,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             object value = GetRowCellValue(handle, c);
             AppearanceObject look = new AppearanceObject();
             look.Assign(c.AppearanceCell);
-            AppearanceObject rowLook = selected ? appearance.FocusedRow : appearance.Row;
-            look.BackColor = !rowLook.BackColor.IsEmpty ? rowLook.BackColor : selected ? e.CellStyle.SelectionBackColor : !c.AppearanceCell.BackColor.IsEmpty ? c.AppearanceCell.BackColor : e.CellStyle.BackColor;
-            look.ForeColor = !rowLook.ForeColor.IsEmpty ? rowLook.ForeColor : selected ? e.CellStyle.SelectionForeColor : !c.AppearanceCell.ForeColor.IsEmpty ? c.AppearanceCell.ForeColor : e.CellStyle.ForeColor;
+            AppearanceObject rowLook = appearance.Row;
+            look.BackColor = selected ? e.CellStyle.SelectionBackColor : !rowLook.BackColor.IsEmpty ? rowLook.BackColor : !c.AppearanceCell.BackColor.IsEmpty ? c.AppearanceCell.BackColor : e.CellStyle.BackColor;
+            look.ForeColor = selected ? e.CellStyle.SelectionForeColor : !rowLook.ForeColor.IsEmpty ? rowLook.ForeColor : !c.AppearanceCell.ForeColor.IsEmpty ? c.AppearanceCell.ForeColor : e.CellStyle.ForeColor;
             look.Font = c.AppearanceCell.HasFont ? c.AppearanceCell.Font : rowLook.HasFont ? rowLook.Font : e.CellStyle.Font ?? g.Font;
             bool check = g.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn;
             RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, look, handle, c, value, check ? "" : FormatValue(value));

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -24,15 +23,7 @@ namespace DevExpress.XtraTab
     public class XtraTabPage : TabPage
     {
         private bool pageVisible = true;
-        private Font font;
         internal XtraTabControl TabControl;
-
-        /// <summary>The tab control's appearance font is for its headers: page contents keep the font around the tab control.</summary>
-        public override Font Font
-        {
-            get { return font ?? (Parent != null && Parent.Parent != null ? Parent.Parent.Font : base.Font); }
-            set { font = value; base.Font = value; }
-        }
 
         public string Tooltip { get { return ToolTipText; } set { ToolTipText = value; } }
 
@@ -99,12 +90,13 @@ namespace DevExpress.XtraTab
         {
             pages = new XtraTabPageCollection(this);
             ShowToolTips = true;
-            appearance.Changed += delegate { appearance.ApplyTo(this); };
         }
 
         /// <summary>All pages, hidden ones included.</summary>
         public new XtraTabPageCollection TabPages { get { return pages; } }
 
+        /// <summary>Settings for the control's own background (DevExpress takes header fonts from AppearancePage, so
+        /// nothing here is passed on to the pages: a WinForms font set here would be inherited by every page's controls).</summary>
         public new AppearanceObject Appearance { get { return appearance; } }
 
         public BorderStyles BorderStyle { get; set; }

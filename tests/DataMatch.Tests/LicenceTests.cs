@@ -1,7 +1,9 @@
 using System;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using App;
 using App2;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace DataMatch.Tests
@@ -50,6 +52,26 @@ namespace DataMatch.Tests
             string machineId = new LicenseManager().GetMachineId();
             Assert.False(LicenseManager.VerifyKey("0123-4567-89AB-CDEF-0123-4567-89AB-CDEF", "buyer@mail.example", machineId));
             Assert.False(LicenseManager.VerifyKey("0123-4567", "buyer@mail.example", machineId));
+        }
+
+        [Fact]
+        public void RegisterWithAMadeUpKeyShowsTheRedMarkAndStoresNothing()
+        {
+            using (RegistrationForm form = new RegistrationForm())
+            {
+                form.Show();
+                string storedSerial = form.Account.GetStoredSerial();
+                Control<TextEdit>(form, "txtKey").Text = "0123-4567-89AB-CDEF-0123-4567-89AB-CDEF";
+                Control<SimpleButton>(form, "btnRegister").PerformClick();
+                Assert.True(Control<LabelControl>(form, "lblInvalidMessage").Visible);
+                Assert.Equal(storedSerial, new LicenseManager().GetStoredSerial());
+                form.Close();
+            }
+        }
+
+        static T Control<T>(RegistrationForm form, string name)
+        {
+            return (T)typeof(RegistrationForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         [Fact]

@@ -77,13 +77,17 @@ namespace DataMatch.Tests
         public void RunGroupsThePlantedNearDuplicatesAndSummarisesEachSource()
         {
             Project project = People();
-            DataMatchProcess matcher = Run(project);
+            MatchResultsControl results = new MatchResultsControl();
+            results.Session = project;
+            RunCompletedArgs summary = null;
+            results.ResultsCallback += delegate(RunCompletedArgs args) { summary = args; };
+            TabbedPanel panel = new TabbedPanel();
 
-            Assert.Equal(new[] { "John Smith/Jon Smith", "Acme Ltd/ACME Limited", "Mary Jones/Mary Jones" }, GroupNames(matcher));
-            Assert.Equal(7, matcher.Records().Count);
-            Assert.Equal(3, new LicenseGridModel(matcher).RowCount());          // one pair per group
+            results.RunMatch(panel, project.FuzzyLevel(), project.FastCandidateLevel(), project.ExcludeZeroScores(), project.FindDuplicatesAcrossTables());
 
-            RunCompletedArgs summary = new RunCompletedArgs(project, matcher);
+            Assert.Same(results.Matcher, panel.Model);
+            Assert.Equal(new[] { "John Smith/Jon Smith", "Acme Ltd/ACME Limited", "Mary Jones/Mary Jones" }, GroupNames(results.Matcher));
+            Assert.Equal(3, new LicenseGridModel(results.Matcher).RowCount());  // one pair per group
             Assert.Equal(2, summary.RowCount());
             Assert.Equal(3, summary.ReadValue(0, (int)RunCompletedArgs.SecondColumnKind.Records));
             Assert.Equal(4, summary.ReadValue(1, (int)RunCompletedArgs.SecondColumnKind.Records));

@@ -81,6 +81,24 @@ namespace DataMatch.Tests
         }
 
         [Fact]
+        public void TickedFieldAndPartnerAreKeptThroughSaveAndOpen()
+        {
+            string folder = TwoCsvProject.Folder();
+            Project project = TwoCsvProject.Create(folder);
+            project.CurrentOptions().SetValue(true, 1, (int)FirstColumnSet.FirstColumnKind.UseForMatch);
+            project.CurrentOptions().SetValue("FullName", 1, Partner);
+            project.RebuildRows();
+            project.SaveProject(Path.Combine(folder, "p.dmproj"));
+
+            Project opened = new Project();
+            Assert.True(opened.LoadProject(Path.Combine(folder, "p.dmproj")));
+            MatchOptions options = opened.CurrentOptions();
+            Assert.Equal(true, options.GetValue(1, (int)FirstColumnSet.FirstColumnKind.UseForMatch));
+            Assert.Equal("FullName", options.GetValue(1, Partner));
+            Assert.True(options.IsValid());
+        }
+
+        [Fact]
         public void WithoutMasterNothingIsValid()
         {
             Project project = new Project();

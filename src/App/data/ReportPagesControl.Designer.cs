@@ -206,7 +206,7 @@ namespace App
             this.removeGroupControl.Name = "removeGroupControl";
             this.removeGroupControl.Size = new System.Drawing.Size(806, 220);
             this.removeGroupControl.TabIndex = 3;
-            this.removeGroupControl.Text = "removeGroupControl";
+            this.removeGroupControl.Text = "Field rules";
             // 
             // removeGridControl
             // 
@@ -241,7 +241,7 @@ namespace App
             // 
             // removeFlipButton
             // 
-            this.removeFlipButton.SelectedIndices = ((System.Collections.Generic.List<int>)(resources.GetObject("removeFlipButton.SelectedIndices")));
+            this.removeFlipButton.SelectedIndices = new System.Collections.Generic.List<int>();
             this.removeFlipButton.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.removeFlipButton.View = this.removeColumnView;
             this.removeFlipButton.Location = new System.Drawing.Point(2, 193);
@@ -298,7 +298,7 @@ namespace App
             this.selectedGroupControl.Name = "selectedGroupControl";
             this.selectedGroupControl.Size = new System.Drawing.Size(806, 108);
             this.selectedGroupControl.TabIndex = 0;
-            this.selectedGroupControl.Text = "null";
+            this.selectedGroupControl.Text = "Project rules";
             // 
             // summaryGridControl
             // 

@@ -239,7 +239,7 @@ namespace Analysis
                 dlg.Filter = DataTransfer.GetFileFilter();
 
                 dlg.RestoreDirectory = false;
-                dlg.InitialDirectory = PathHelper.GetSaveFolder();
+                dlg.InitialDirectory = PathHelper.OutputDirectory();
 
                 DataSourceManager dataSource = Session.GetSelectedItem();
                 string worksheetName = "";
