@@ -3,6 +3,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -90,6 +91,8 @@ namespace DevExpress.XtraTab
         {
             pages = new XtraTabPageCollection(this);
             ShowToolTips = true;
+            // Mono sizes the strip by the first page's caption: an empty one would squeeze every header.
+            ItemSize = new Size(0, Font.Height + 7);
         }
 
         /// <summary>All pages, hidden ones included.</summary>
