@@ -3,8 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
+using App;
 using Import;
 
 namespace App2
@@ -16,8 +15,7 @@ namespace App2
     {
         private IContainer components;
         public BarManager barManager;
-        private GridControl gridRecords;
-        private GridView viewRecords;
+        private GridPanel gridRecords;
         private RecordCollection model;
 
         public RecordsControl()
@@ -38,25 +36,15 @@ namespace App2
         {
             components = new Container();
             barManager = new BarManager(components);
-            gridRecords = new GridControl();
-            viewRecords = new GridView();
+            gridRecords = new GridPanel();
             ((ISupportInitialize)barManager).BeginInit();
-            ((ISupportInitialize)gridRecords).BeginInit();
-            ((ISupportInitialize)viewRecords).BeginInit();
             SuspendLayout();
             barManager.Form = this;
             gridRecords.Dock = DockStyle.Fill;
-            gridRecords.MainView = viewRecords;
             gridRecords.Name = "gridRecords";
-            gridRecords.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { viewRecords });
-            viewRecords.GridControl = gridRecords;
-            viewRecords.Name = "viewRecords";
-            viewRecords.OptionsView.ShowGroupPanel = false;
             Controls.Add(gridRecords);
             Name = "RecordsControl";
             Size = new Size(600, 400);
-            ((ISupportInitialize)viewRecords).EndInit();
-            ((ISupportInitialize)gridRecords).EndInit();
             ((ISupportInitialize)barManager).EndInit();
             ResumeLayout(false);
         }
