@@ -218,6 +218,15 @@ namespace App2
 			}
 		}
 
+		// the fields of the collection changed: the output fields are built again
+		private void Rebuild()
+		{
+			if (FileOpened != null)
+			{
+				FileOpened();
+			}
+		}
+
 		private void OnAddWordClick(object sender, ItemClickEventArgs e)
 		{
 			if (session != null)
@@ -251,7 +260,7 @@ namespace App2
 				ProjectFieldSet field = new ProjectFieldSet(ActiveModel, session.Collection());
 				session.Collection().AddItem(field);
 				this.SetSession(session);
-				this.Reload();
+				this.Rebuild();
 			}
 		}
 
@@ -265,7 +274,7 @@ namespace App2
 				field.DocumentText().Add(field.Document().Trim());
 			}
 			this.ShowList();
-			this.Reload();
+			this.Rebuild();
 		}
 
 		private void OnFieldFocusChanged(object sender, FocusedRowChangedEventArgs e)
@@ -287,10 +296,7 @@ namespace App2
 			{
 				field.DocumentText().SetFilePath(listNameEdit.Text.Trim());
 				this.ShowList();
-				if (FileOpened != null)
-				{
-					FileOpened();
-				}
+				this.Rebuild();
 			}
 		}
 

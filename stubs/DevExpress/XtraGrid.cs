@@ -161,6 +161,16 @@ namespace DevExpress.XtraGrid
     {
         internal int UserInput;
 
+        /// <summary>
+        /// Mono makes a container's BindingContext on its first use and rebinds the grid, ending an edit; a combo cell's
+        /// editor first asks for it while it opens (the cell got an empty value), so it is made here, before any edit.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            BindingContext context = BindingContext;
+        }
+
         protected override void OnMouseDown(MouseEventArgs e) { UserInput++; try { base.OnMouseDown(e); } finally { UserInput--; } }
         protected override void OnMouseUp(MouseEventArgs e) { UserInput++; try { base.OnMouseUp(e); } finally { UserInput--; } }
         protected override void OnKeyDown(KeyEventArgs e) { UserInput++; try { base.OnKeyDown(e); } finally { UserInput--; } }

@@ -143,6 +143,9 @@ namespace DataMatch.Tests
             Assert.Equal(new[] { 3, 3, 6 }, LoadCounts(lists));
             matcher.SelectLeaders();
             Assert.Equal(new[] { 3, 3, 3 }, LoadCounts(lists));
+            matcher.SelectAll();
+            matcher.SaveSelections(true);                                      // the selected records become masters
+            Assert.Equal(new[] { 6, 0, 6 }, LoadCounts(lists));
         }
 
         private static void FindLists(Control parent, List<MainForm2> lists)

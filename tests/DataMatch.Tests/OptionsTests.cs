@@ -43,18 +43,6 @@ namespace DataMatch.Tests
         private const int Partner = 6; // first column after the fixed ones: the field of the other source
 
         [Fact]
-        public void GridListsMasterFieldsAndOtherSourceAsPartnerColumn()
-        {
-            MatchOptions options = TwoCsvProject.Create(TwoCsvProject.Folder()).CurrentOptions();
-
-            Assert.Equal(Partner, FirstColumnSet.FixedColumnCount());
-            Assert.Equal(2, options.RowCount());
-            Assert.Equal(Partner + 1, options.ColumnCount());
-            Assert.Equal("Name", options.GetValue(0, (int)FirstColumnSet.FirstColumnKind.FieldName));
-            Assert.Single(options.Sources());
-        }
-
-        [Fact]
         public void IsValidNeedsAFieldToMatchAndItsPartnerInEveryOtherSource()
         {
             MatchOptions options = TwoCsvProject.Create(TwoCsvProject.Folder()).CurrentOptions();

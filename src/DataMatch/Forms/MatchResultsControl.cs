@@ -181,6 +181,7 @@ namespace Analysis
                     gridView_Leaders.Columns.Clear();     // unbind the column data
                     Matcher.StartMatch();
                     Matcher.FinishMatch();
+                    m_gridView_Status.RefreshData();
 
                     if (ResultsCallback != null)
                     {
@@ -247,7 +248,7 @@ namespace Analysis
                 {
                     ProjectDescriptor descriptor =
                                         dataSource.Provider().ToSettings();
-                    worksheetName = descriptor.DisplayName;
+                    worksheetName = System.IO.Path.GetFileName(descriptor.DisplayName);
                 }
 
                 dlg.FileName = "Matched " + worksheetName +

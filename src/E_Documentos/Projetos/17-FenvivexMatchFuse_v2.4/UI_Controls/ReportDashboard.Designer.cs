@@ -113,7 +113,7 @@ namespace App2
             this.barLinkContainerItem1.Name = "global::A.F.D(\"\")";
             this.barLinkContainerItem1.OwnFont = new System.Drawing.Font("global::A.F.D(\"\")", 22F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
             this.barLinkContainerItem1.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-            toolTipItem3.Text = "global::A.F.D(\"\")";
+            toolTipItem3.Text = "Compute the statistics of a source, or of all sources";
             superToolTip3.Items.Add(toolTipItem3);
             this.barLinkContainerItem1.SuperTip = superToolTip3;
             this.barLinkContainerItem1.UseOwnFont = true;
@@ -276,7 +276,7 @@ namespace App2
             this.labelControl1.Location = new System.Drawing.Point(26, 9);
             this.labelControl1.Name = "global::A.F.D(\"\")";
             this.labelControl1.Size = new System.Drawing.Size(143, 13);
-            toolTipItem2.Text = "global::A.F.D(\"\")";
+            toolTipItem2.Text = "Cells in this colour show possible data problems";
             superToolTip2.Items.Add(toolTipItem2);
             this.labelControl1.SuperTip = superToolTip2;
             this.labelControl1.TabIndex = 1;
