@@ -8,14 +8,13 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Center, Far }
     public enum WordWrap { Default, Wrap, NoWrap }
 
     public class AppearanceOptions
     {
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
-        public bool UseBackColor { get; set; }
         public bool UseImage { get; set; }
         public bool UseTextOptions { get; set; }
     }
@@ -36,7 +35,7 @@ namespace DevExpress.Utils
         {
             int pos = 0, v = (int)fallback;
             while (v > 1) { v >>= 1; pos++; }
-            int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : hAlignment == HorzAlignment.Near ? 0 : pos % 4;
+            int col = hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : pos % 4;
             return (ContentAlignment)(1 << (pos / 4 * 4 + col));
         }
 
@@ -71,7 +70,7 @@ namespace DevExpress.Utils
             textOptions.Changed += delegate { options.UseTextOptions = true; OnChanged(); };
         }
 
-        public Color BackColor { get { return backColor; } set { backColor = value; options.UseBackColor = !value.IsEmpty; OnChanged(); } }
+        public Color BackColor { get { return backColor; } set { backColor = value; OnChanged(); } }
         public Color ForeColor { get { return foreColor; } set { foreColor = value; options.UseForeColor = !value.IsEmpty; OnChanged(); } }
         public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; options.UseFont = value != null; OnChanged(); } }
         public Image Image { get { return image; } set { image = value; options.UseImage = value != null; OnChanged(); } }
@@ -83,7 +82,7 @@ namespace DevExpress.Utils
         {
             backColor = source.backColor; foreColor = source.foreColor; font = source.font; image = source.image;
             options.UseFont = source.options.UseFont; options.UseForeColor = source.options.UseForeColor;
-            options.UseBackColor = source.options.UseBackColor; options.UseImage = source.options.UseImage;
+            options.UseImage = source.options.UseImage;
             options.UseTextOptions = source.options.UseTextOptions;
             textOptions.Assign(source.textOptions);
             OnChanged();
@@ -124,7 +123,6 @@ namespace DevExpress.LookAndFeel
 
     public class DefaultLookAndFeel : Component
     {
-        public DefaultLookAndFeel() { }
         public DefaultLookAndFeel(IContainer container) { container.Add(this); }
         public UserLookAndFeel LookAndFeel { get { return UserLookAndFeel.Default; } }
     }
@@ -133,5 +131,5 @@ namespace DevExpress.LookAndFeel
 namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum SummaryItemType { Count, None }
 }

@@ -10,10 +10,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum ToolTipIconType
-    {
-        None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindowsLogo
-    }
+    public enum ToolTipIconType { None, Hand, Information }
 
     public abstract class BaseToolTipItem
     {
@@ -81,8 +78,7 @@ namespace DevExpress.Utils
         private readonly Dictionary<Control, SuperToolTip> superTips = new Dictionary<Control, SuperToolTip>();
         private readonly Dictionary<Control, ToolTipIconType> icons = new Dictionary<Control, ToolTipIconType>();
 
-        public ToolTipController() { toolTip.Popup += OnPopup; }
-        public ToolTipController(IContainer container) : this() { container.Add(this); }
+        public ToolTipController(IContainer container) { toolTip.Popup += OnPopup; container.Add(this); }
 
         public void SetToolTip(Control control, string text)
         {
@@ -120,8 +116,7 @@ namespace DevExpress.Utils
             if (e.AssociatedControl == null || !icons.TryGetValue(e.AssociatedControl, out type)) type = ToolTipIconType.None;
             switch (type)
             {
-                case ToolTipIconType.Error: case ToolTipIconType.Hand: toolTip.ToolTipIcon = ToolTipIcon.Error; break;
-                case ToolTipIconType.Exclamation: case ToolTipIconType.Warning: toolTip.ToolTipIcon = ToolTipIcon.Warning; break;
+                case ToolTipIconType.Hand: toolTip.ToolTipIcon = ToolTipIcon.Error; break;
                 case ToolTipIconType.None: toolTip.ToolTipIcon = ToolTipIcon.None; break;
                 default: toolTip.ToolTipIcon = ToolTipIcon.Info; break;
             }
@@ -149,8 +144,7 @@ namespace DevExpress.Utils
     {
         private readonly List<Image> images = new List<Image>();
 
-        public ImageCollection() { ImageSize = new Size(16, 16); }
-        public ImageCollection(IContainer container) : this() { container.Add(this); }
+        public ImageCollection(IContainer container) { ImageSize = new Size(16, 16); container.Add(this); }
 
         public List<Image> Images { get { return images; } }
         public Size ImageSize { get; set; }

@@ -10,13 +10,13 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarItemPaintStyle { Standard, CaptionGlyph }
 
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemVisibility { Always, Never }
 
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
+    public enum BarDockStyle { Top }
 
-    public enum MenuDrawMode { Default, LargeImagesText, SmallImagesText, LargeImagesTextDescription }
+    public enum MenuDrawMode { Default, LargeImagesText }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -98,9 +98,6 @@ namespace DevExpress.XtraBars
             }
         }
 
-        /// <summary>Clicks the item as the user would.</summary>
-        public void PerformClick() { OnClick(); }
-
         internal virtual void OnClick()
         {
             if (!enabled) return;
@@ -112,7 +109,6 @@ namespace DevExpress.XtraBars
             ItemClickEventArgs e = new ItemClickEventArgs(this);
             object sender = (object)Manager ?? (object)Ribbon ?? this;
             if (ItemClick != null) ItemClick(sender, e);
-            if (Manager != null) Manager.RaiseItemClick(e);
         }
 
         /// <summary>Makes a new ToolStripItem showing this item; large links use the large images (ribbon pages),
@@ -185,9 +181,8 @@ namespace DevExpress.XtraBars
             if (useOwnFont && ownFont != null) t.Font = ownFont;
             if (large) t.ImageScaling = ToolStripItemImageScaling.None;
             if (large && !inMenu) t.TextImageRelation = TextImageRelation.ImageAboveText;
-            bool glyphOnly = !inMenu && t.Image != null && (links[t] == LinkStyle.GlyphOnly ||
-                paintStyle == BarItemPaintStyle.CaptionInMenu || (paintStyle == BarItemPaintStyle.Standard && Ribbon == null));
-            if (paintStyle == BarItemPaintStyle.Caption || t.Image == null) t.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            bool glyphOnly = !inMenu && t.Image != null && (links[t] == LinkStyle.GlyphOnly || (paintStyle == BarItemPaintStyle.Standard && Ribbon == null));
+            if (t.Image == null) t.DisplayStyle = ToolStripItemDisplayStyle.Text;
             else t.DisplayStyle = glyphOnly ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
         }
 
@@ -211,8 +206,6 @@ namespace DevExpress.XtraBars
     {
         private bool isChecked;
 
-        public event ItemClickEventHandler CheckedChanged;
-
         public bool Checked
         {
             get { return isChecked; }
@@ -221,7 +214,6 @@ namespace DevExpress.XtraBars
                 if (isChecked == value) return;
                 isChecked = value;
                 Update();
-                if (CheckedChanged != null) CheckedChanged((object)Manager ?? this, new ItemClickEventArgs(this));
             }
         }
 
@@ -448,7 +440,6 @@ namespace DevExpress.XtraBars
         private readonly DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel();
         private readonly BarManagerProperties propertiesBar = new BarManagerProperties();
 
-        public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) { container.Add(this); }
 
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get { return lookAndFeel; } }
@@ -457,7 +448,7 @@ namespace DevExpress.XtraBars
         public void EndInit() { }
     }
 
-    /// <summary>Owns bars and items and places each bar's ToolStrip in the dock control for its side.</summary>
+    /// <summary>Owns bars and items and places each bar's ToolStrip in the top dock control.</summary>
     public class BarManager : Component, ISupportInitialize
     {
         private readonly Bars bars = new Bars();
@@ -466,13 +457,9 @@ namespace DevExpress.XtraBars
         private Control form;
         private int initializing;
 
-        public event ItemClickEventHandler ItemClick;
-
-        public BarManager() { Hook(); }
-        public BarManager(IContainer container) { container.Add(this); Hook(); }
-
-        private void Hook()
+        public BarManager(IContainer container)
         {
+            container.Add(this);
             bars.Changed = delegate { foreach (Bar b in bars) b.Manager = this; Arrange(); };
             dockControls.Changed = Arrange;
             items.Changed = delegate { foreach (BarItem i in items) i.Manager = this; };
@@ -488,12 +475,7 @@ namespace DevExpress.XtraBars
         public void BeginInit() { initializing++; }
         public void EndInit() { if (--initializing <= 0) { initializing = 0; Arrange(); } }
 
-        internal void RaiseItemClick(ItemClickEventArgs e)
-        {
-            if (ItemClick != null) ItemClick(this, e);
-        }
-
-        /// <summary>Docks every bar's strip, ordered by DockRow and DockCol, into the dock control for its side.</summary>
+        /// <summary>Docks every bar's strip, ordered by DockRow and DockCol, into the top dock control.</summary>
         internal void Arrange()
         {
             if (initializing > 0 || form == null) return;
@@ -507,28 +489,13 @@ namespace DevExpress.XtraBars
             for (int i = ordered.Count - 1; i >= 0; i--)
             {
                 Bar bar = ordered[i];
-                System.Windows.Forms.DockStyle side = ToDock(bar.DockStyle);
                 Control host = form;
-                foreach (BarDockControl dc in dockControls) if (dc.Dock == side) { host = dc; break; }
-                bar.Strip.Dock = side == System.Windows.Forms.DockStyle.None ? System.Windows.Forms.DockStyle.Top : side;
-                if (side == System.Windows.Forms.DockStyle.Left || side == System.Windows.Forms.DockStyle.Right)
-                    bar.Strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+                foreach (BarDockControl dc in dockControls) if (dc.Dock == System.Windows.Forms.DockStyle.Top) { host = dc; break; }
+                bar.Strip.Dock = System.Windows.Forms.DockStyle.Top;
                 if (bar.Strip.Parent != null) bar.Strip.Parent.Controls.Remove(bar.Strip);
                 host.Controls.Add(bar.Strip);
             }
             foreach (BarDockControl dc in dockControls) dc.Fit();
-        }
-
-        private static System.Windows.Forms.DockStyle ToDock(BarDockStyle style)
-        {
-            switch (style)
-            {
-                case BarDockStyle.Left: return System.Windows.Forms.DockStyle.Left;
-                case BarDockStyle.Right: return System.Windows.Forms.DockStyle.Right;
-                case BarDockStyle.Bottom: return System.Windows.Forms.DockStyle.Bottom;
-                case BarDockStyle.Top: return System.Windows.Forms.DockStyle.Top;
-                default: return System.Windows.Forms.DockStyle.None;
-            }
         }
     }
 
@@ -538,13 +505,11 @@ namespace DevExpress.XtraBars
         private readonly ContextMenuStrip menu = new ContextMenuStrip();
         private readonly BarItemLinkCollection itemLinks = new BarItemLinkCollection();
 
-        public PopupMenu() { itemLinks.Changed = Refill; }
-        public PopupMenu(IContainer container) : this() { container.Add(this); }
+        public PopupMenu(IContainer container) { itemLinks.Changed = Refill; container.Add(this); }
 
         public BarItemLinkCollection ItemLinks { get { return itemLinks; } }
         public MenuDrawMode MenuDrawMode { get; set; }
         public string Name { get; set; }
-        public BarManager Manager { get; set; }
         public Ribbon.RibbonControl Ribbon { get; set; }
         internal ContextMenuStrip Menu { get { return menu; } }
 
@@ -572,5 +537,5 @@ namespace DevExpress.XtraBars
 namespace DevExpress.XtraBars.Docking
 {
     /// <summary>Dock sides of dock panels (the project only imports this namespace).</summary>
-    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
+    public enum DockingStyle { Float }
 }

@@ -11,11 +11,11 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraCharts
 {
-    public enum NumericFormat { General, Scientific, Percent, Currency, FixedPoint, Number }
+    public enum NumericFormat { General, Percent, Number }
 
-    public enum PointView { Argument, Values, ArgumentAndValues, SeriesName, SeriesAndArgument, SeriesAndValues }
+    public enum PointView { Values }
 
-    public enum FillMode { Empty, Solid, Gradient, Hatch }
+    public enum FillMode { Empty, Hatch }
 
     /// <summary>A list that repaints its chart when it changes.</summary>
     public class ChartCollection<T> : Collection<T>
@@ -42,9 +42,6 @@ namespace DevExpress.XtraCharts
             {
                 case NumericFormat.Percent: return value.ToString("P" + p);
                 case NumericFormat.Number: return value.ToString("N" + p);
-                case NumericFormat.FixedPoint: return value.ToString("F" + p);
-                case NumericFormat.Currency: return value.ToString("C" + p);
-                case NumericFormat.Scientific: return value.ToString("E" + p);
                 default: return value.ToString("G");
             }
         }
@@ -59,25 +56,14 @@ namespace DevExpress.XtraCharts
         public string Separator { get; set; }
         public string HiddenSerializableString { get; set; }
 
-        internal string GetText(Series series, SeriesPoint point)
+        internal string GetText(SeriesPoint point)
         {
-            string value = point.Values.Length > 0 ? valueNumericOptions.FormatValue(point.Values[0]) : "";
-            switch (PointView)
-            {
-                case PointView.Argument: return point.Argument;
-                case PointView.ArgumentAndValues: return point.Argument + Separator + value;
-                case PointView.SeriesName: return series.Name;
-                case PointView.SeriesAndArgument: return series.Name + Separator + point.Argument;
-                case PointView.SeriesAndValues: return series.Name + Separator + value;
-                default: return value;
-            }
+            return point.Values.Length > 0 ? valueNumericOptions.FormatValue(point.Values[0]) : "";
         }
     }
 
     public class SeriesLabelBase : ISupportInitialize
     {
-        public SeriesLabelBase() { Visible = true; }
-        public bool Visible { get; set; }
         public bool Antialiasing { get; set; }
         public string HiddenSerializableString { get; set; }
         public void BeginInit() { }
@@ -385,7 +371,7 @@ namespace DevExpress.XtraCharts
                 {
                     if (p.Values.Length == 0) continue;
                     int slotIndex = arguments.IndexOf(p.Argument);
-                    string text = s.PointOptions.GetText(s, p);
+                    string text = s.PointOptions.GetText(p);
                     CustomDrawSeriesPointEventArgs args = new CustomDrawSeriesPointEventArgs(s, p, new DrawOptions(SeriesColor(si)));
                     if (CustomDrawSeriesPoint != null) CustomDrawSeriesPoint(this, args);
                     float length = (float)((p.Values[0] - min) / (max - min) * valueLength) - zero;
@@ -394,7 +380,7 @@ namespace DevExpress.XtraCharts
                         ? new RectangleF(plot.Left + zero + Math.Min(0, length), plot.Top + offset, Math.Abs(length), barWidth)
                         : new RectangleF(plot.Left + offset, plot.Bottom - zero - Math.Max(0, length), barWidth, Math.Abs(length));
                     using (Brush b = new SolidBrush(args.SeriesDrawOptions.Color)) g.FillRectangle(b, bar);
-                    if (s.Label.Visible && !string.IsNullOrEmpty(text))
+                    if (!string.IsNullOrEmpty(text))
                     {
                         Size sz = TextRenderer.MeasureText(g, text, Font);
                         Point at = xy.Rotated

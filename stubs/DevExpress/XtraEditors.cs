@@ -13,8 +13,8 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
-    public enum SplitFixedPanel { None, Panel1, Panel2 }
+    public enum ImageAlignToText { None, LeftCenter }
+    public enum SplitFixedPanel { None, Panel1 }
 
     internal static class EditorHelper
     {
@@ -28,7 +28,7 @@ namespace DevExpress.XtraEditors
 
         public static BorderStyle ToBorderStyle(BorderStyles style)
         {
-            return style == BorderStyles.NoBorder ? BorderStyle.None : style == BorderStyles.Style3D ? BorderStyle.Fixed3D : BorderStyle.FixedSingle;
+            return style == BorderStyles.NoBorder ? BorderStyle.None : BorderStyle.FixedSingle;
         }
     }
 
@@ -106,8 +106,8 @@ namespace DevExpress.XtraEditors
         {
             Image image = appearance.Image;
             if (image == null || imageAlignToText == ImageAlignToText.None) { base.OnPaint(e); return; }
-            // image beside the text (only the Left* placements are used by the program; others fall back to left)
-            int y = imageAlignToText == ImageAlignToText.LeftTop ? 0 : imageAlignToText == ImageAlignToText.LeftBottom ? Height - image.Height : (Height - image.Height) / 2;
+            // image left of the text, centred vertically
+            int y = (Height - image.Height) / 2;
             e.Graphics.DrawImage(image, 0, Math.Max(0, y), image.Width, image.Height);
             Rectangle text = new Rectangle(image.Width + 4, 0, Math.Max(0, Width - image.Width - 4), Height);
             TextFormatFlags flags = appearance.TextOptions.ToTextFormatFlags();
@@ -118,16 +118,12 @@ namespace DevExpress.XtraEditors
 
     public class PanelControl : Panel, ISupportInitialize
     {
-        private readonly AppearanceObject appearance = new AppearanceObject();
         private BorderStyles borderStyle;
 
         public PanelControl()
         {
             base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            appearance.Changed += delegate { appearance.ApplyTo(this); Invalidate(); };
         }
-
-        public AppearanceObject Appearance { get { return appearance; } }
 
         public new BorderStyles BorderStyle
         {
@@ -229,13 +225,13 @@ namespace DevExpress.XtraEditors
             set
             {
                 fixedPanel = value;
-                split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : value == SplitFixedPanel.Panel2 ? System.Windows.Forms.FixedPanel.Panel2 : System.Windows.Forms.FixedPanel.None;
+                split.FixedPanel = value == SplitFixedPanel.Panel1 ? System.Windows.Forms.FixedPanel.Panel1 : System.Windows.Forms.FixedPanel.None;
                 positionPending = true;
                 ApplyPosition();
             }
         }
 
-        /// <summary>Size of the fixed panel (Panel1 unless FixedPanel is Panel2).</summary>
+        /// <summary>Size of Panel1.</summary>
         public int SplitterPosition
         {
             get { if (!positionPending) ReadPosition(); return splitterPosition; }
@@ -249,12 +245,10 @@ namespace DevExpress.XtraEditors
         private void ApplyPosition()
         {
             if (!positionPending || split.Size != ClientSize) return;
-            int extent = Extent;
-            int distance = fixedPanel == SplitFixedPanel.Panel2 ? extent - splitterPosition - split.SplitterWidth : splitterPosition;
-            int max = extent - split.Panel2MinSize - split.SplitterWidth;
+            int max = Extent - split.Panel2MinSize - split.SplitterWidth;
             if (max < split.Panel1MinSize) return;
-            int wanted = distance;
-            distance = Math.Max(split.Panel1MinSize, Math.Min(max, distance));
+            int wanted = splitterPosition;
+            int distance = Math.Max(split.Panel1MinSize, Math.Min(max, wanted));
             applying = true;
             // while the control is still too small (e.g. before the form's layout), keep trying on later layouts
             try { if (split.SplitterDistance != distance) split.SplitterDistance = distance; positionPending = distance != wanted; }
@@ -265,7 +259,7 @@ namespace DevExpress.XtraEditors
 
         private void ReadPosition()
         {
-            splitterPosition = fixedPanel == SplitFixedPanel.Panel2 ? Extent - split.SplitterDistance - split.SplitterWidth : split.SplitterDistance;
+            splitterPosition = split.SplitterDistance;
         }
 
         protected override void OnLayout(LayoutEventArgs e)
@@ -303,9 +297,7 @@ namespace DevExpress.XtraEditors
                 buttonStyle = value;
                 switch (value)
                 {
-                    case BorderStyles.NoBorder: FlatStyle = FlatStyle.Flat; FlatAppearance.BorderSize = 0; break;
-                    case BorderStyles.Flat: case BorderStyles.UltraFlat: case BorderStyles.Simple: FlatStyle = FlatStyle.Flat; FlatAppearance.BorderSize = 1; break;
-                    case BorderStyles.HotFlat: case BorderStyles.Office2003: FlatStyle = FlatStyle.Popup; break;
+                    case BorderStyles.Office2003: FlatStyle = FlatStyle.Popup; break;
                     default: FlatStyle = FlatStyle.Standard; break;
                 }
             }
@@ -332,7 +324,6 @@ namespace DevExpress.XtraEditors
     public class CheckButton : SimpleButton
     {
         private bool isChecked;
-        public event EventHandler CheckedChanged;
 
         public bool Checked
         {
@@ -343,7 +334,6 @@ namespace DevExpress.XtraEditors
                 isChecked = value;
                 BackColor = value ? SystemColors.ControlDark : SystemColors.Control;
                 UseVisualStyleBackColor = !value;
-                if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
             }
         }
 
@@ -381,7 +371,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected virtual void ApplyProperties()
+        private void ApplyProperties()
         {
             MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
             PasswordChar = properties.PasswordChar;
@@ -546,11 +536,7 @@ namespace DevExpress.XtraEditors
             droppingDown = true;
             try
             {
-                if (ButtonPressed != null)
-                {
-                    EditorButton button = properties.Buttons.Count > 0 ? properties.Buttons[0] : new EditorButton(ButtonPredefines.Combo);
-                    ButtonPressed(this, new ButtonPressedEventArgs(button));
-                }
+                if (ButtonPressed != null) ButtonPressed(this, new ButtonPressedEventArgs());
                 base.OnDropDown(e);
             }
             finally { droppingDown = false; }

@@ -407,7 +407,7 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ScrollVisibility { Auto, Always, Never }
+    public enum ScrollVisibility { Auto, Never }
 
     public class CellValueChangedEventArgs : EventArgs
     {
@@ -421,8 +421,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; private set; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; private set; }
     }
 
@@ -430,8 +429,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn) { PrevFocusedColumn = prevFocusedColumn; FocusedColumn = focusedColumn; }
-        public GridColumn PrevFocusedColumn { get; private set; }
+        public FocusedColumnChangedEventArgs(GridColumn focusedColumn) { FocusedColumn = focusedColumn; }
         public GridColumn FocusedColumn { get; private set; }
     }
 
@@ -439,18 +437,15 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(Graphics graphics, Rectangle bounds, AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
+        public RowCellCustomDrawEventArgs(AppearanceObject appearance, int rowHandle, GridColumn column, object cellValue, string displayText)
         {
-            Graphics = graphics; Bounds = bounds; Appearance = appearance; RowHandle = rowHandle; Column = column; CellValue = cellValue; DisplayText = displayText;
+            Appearance = appearance; RowHandle = rowHandle; Column = column; CellValue = cellValue; DisplayText = displayText;
         }
-        public Graphics Graphics { get; private set; }
-        public Rectangle Bounds { get; private set; }
         public AppearanceObject Appearance { get; private set; }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         public object CellValue { get; private set; }
         public string DisplayText { get; set; }
-        public bool Handled { get; set; }
     }
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -507,7 +502,6 @@ namespace DevExpress.XtraGrid.Views.Base
         private GridColumn focusedColumn;
 
         public event CellValueChangedEventHandler CellValueChanging;
-        public event CellValueChangedEventHandler CellValueChanged;
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         public event EventHandler ColumnChanged;
@@ -663,27 +657,20 @@ namespace DevExpress.XtraGrid.Views.Base
             return ReadValue(GetDataSourceRowIndex(rowHandle), column);
         }
 
-        /// <summary>Writes a value to the data source and raises CellValueChanged.</summary>
+        /// <summary>Writes a value to the data source.</summary>
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
-        {
-            if (WriteValue(rowHandle, column, value))
-                OnCellValueChanged(new CellValueChangedEventArgs(rowHandle, column, value));
-        }
-
-        private bool WriteValue(int rowHandle, GridColumn column, object value)
         {
             PropertyDescriptor p = column == null ? null : FieldDescriptor(column.FieldName);
             int i = GetDataSourceRowIndex(rowHandle);
-            if (p == null || i < 0 || p.IsReadOnly) return false;
+            if (p == null || i < 0 || p.IsReadOnly) return;
             object item = list[i];
             p.SetValue(item, value);
             IEditableObject editable = item as IEditableObject;
             if (editable != null) editable.EndEdit();
             InvalidateRow(rowHandle);
-            return true;
         }
 
-        /// <summary>A value typed by the user: CellValueChanging, write, CellValueChanged (as DevExpress posts an editor value).</summary>
+        /// <summary>A value typed by the user: CellValueChanging, then write (as DevExpress posts an editor value).</summary>
         internal void PostEditorValue(int rowHandle, GridColumn column, object value)
         {
             OnCellValueChanging(new CellValueChangedEventArgs(rowHandle, column, value));
@@ -741,7 +728,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int prev = focusedRowHandle;
             focusedRowHandle = rowHandle;
             if (moveControl) MoveControlFocus();
-            if (prev != rowHandle) OnFocusedRowChanged(new FocusedRowChangedEventArgs(prev, rowHandle));
+            if (prev != rowHandle) OnFocusedRowChanged(new FocusedRowChangedEventArgs(rowHandle));
         }
 
         internal void SetFocusedColumn(GridColumn column, bool moveControl)
@@ -749,7 +736,7 @@ namespace DevExpress.XtraGrid.Views.Base
             GridColumn prev = focusedColumn;
             focusedColumn = column;
             if (moveControl) MoveControlFocus();
-            if (prev != column) OnFocusedColumnChanged(new FocusedColumnChangedEventArgs(prev, column));
+            if (prev != column) OnFocusedColumnChanged(new FocusedColumnChangedEventArgs(column));
         }
 
         protected virtual bool IsFocusableHandle(int rowHandle) { return IsValidRowHandle(rowHandle); }
@@ -801,7 +788,6 @@ namespace DevExpress.XtraGrid.Views.Base
         protected virtual void OnListChanged(object sender, ListChangedEventArgs e) { }
 
         protected virtual void OnCellValueChanging(CellValueChangedEventArgs e) { if (CellValueChanging != null) CellValueChanging(this, e); }
-        protected virtual void OnCellValueChanged(CellValueChangedEventArgs e) { if (CellValueChanged != null) CellValueChanged(this, e); }
         protected virtual void OnFocusedRowChanged(FocusedRowChangedEventArgs e) { if (FocusedRowChanged != null) FocusedRowChanged(this, e); }
         protected virtual void OnFocusedColumnChanged(FocusedColumnChangedEventArgs e) { if (FocusedColumnChanged != null) FocusedColumnChanged(this, e); }
 
@@ -1392,35 +1378,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             StringBuilder sb = new StringBuilder();
             foreach (GridColumn c in ShownColumns())
             {
-                if (c.SummaryItem.SummaryType == SummaryItemType.None || c.SummaryItem.SummaryType == SummaryItemType.Custom) continue;
-                object value = Summary(c);
+                if (c.SummaryItem.SummaryType != SummaryItemType.Count) continue;
                 string format = c.SummaryItem.DisplayFormat;
-                string text = string.IsNullOrEmpty(format) ? FormatValue(value) : string.Format(format, value);
+                string text = string.IsNullOrEmpty(format) ? c.Caption + ": " + RowCount : string.Format(format, RowCount);
                 if (sb.Length > 0) sb.Append("    ");
-                sb.Append(c.SummaryItem.SummaryType == SummaryItemType.Count && string.IsNullOrEmpty(format) ? c.Caption + ": " + text : text);
+                sb.Append(text);
             }
             attached.Footer.Text = sb.ToString();
-        }
-
-        private object Summary(GridColumn c)
-        {
-            if (c.SummaryItem.SummaryType == SummaryItemType.Count) return RowCount;
-            double sum = 0, min = double.MaxValue, max = double.MinValue;
-            int n = 0;
-            for (int r = 0; r < RowCount; r++)
-            {
-                object v = GetRowCellValue(r, c);
-                double d;
-                if (v == null || v == DBNull.Value || !double.TryParse(Convert.ToString(v, CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture, out d)) continue;
-                sum += d; min = Math.Min(min, d); max = Math.Max(max, d); n++;
-            }
-            switch (c.SummaryItem.SummaryType)
-            {
-                case SummaryItemType.Sum: return sum;
-                case SummaryItemType.Min: return n > 0 ? (object)min : null;
-                case SummaryItemType.Max: return n > 0 ? (object)max : null;
-                default: return n > 0 ? (object)(sum / n) : null;
-            }
         }
 
         #endregion
@@ -1564,12 +1528,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             look.ForeColor = selected ? e.CellStyle.SelectionForeColor : !rowLook.ForeColor.IsEmpty ? rowLook.ForeColor : !c.AppearanceCell.ForeColor.IsEmpty ? c.AppearanceCell.ForeColor : e.CellStyle.ForeColor;
             look.Font = c.AppearanceCell.HasFont ? c.AppearanceCell.Font : rowLook.HasFont ? rowLook.Font : e.CellStyle.Font ?? g.Font;
             bool check = g.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn;
-            RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, look, handle, c, value, check ? "" : FormatValue(value));
+            RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(look, handle, c, value, check ? "" : FormatValue(value));
             gridEventDepth++;
             try { if (CustomDrawCell != null) CustomDrawCell(this, args); }
             finally { gridEventDepth--; }
             e.Handled = true;
-            if (args.Handled) return;
             Rectangle b = e.CellBounds;
             using (Brush back = new SolidBrush(look.BackColor)) e.Graphics.FillRectangle(back, b);
             using (Pen line = new Pen(g.GridColor))
@@ -1606,10 +1569,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Card
 {
-    /// <summary>Card view; the stand-in shows its rows like a grid view.</summary>
-    public class CardView : GridView
-    {
-        public CardView() { }
-        public CardView(GridControl grid) : base(grid) { }
-    }
+    /// <summary>Card view; the project only imports this namespace.</summary>
+    public class CardView : GridView { }
 }

@@ -10,16 +10,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraTab
 {
-    public enum TabHeaderLocation { Top, Bottom, Left, Right }
-
-    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
-
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; private set; }
-        public XtraTabPage Page { get; private set; }
-    }
+    public enum TabHeaderLocation { Top, Left }
 
     public class XtraTabPage : TabPage
     {
@@ -83,9 +74,7 @@ namespace DevExpress.XtraTab
         private readonly XtraTabPageCollection pages;
         private readonly AppearanceObject appearance = new AppearanceObject();
         private TabHeaderLocation headerLocation;
-        private XtraTabPage current, wanted;
-
-        public event TabPageChangedEventHandler SelectedPageChanged;
+        private XtraTabPage wanted;
 
         public XtraTabControl()
         {
@@ -126,8 +115,7 @@ namespace DevExpress.XtraTab
             set
             {
                 headerLocation = value;
-                Alignment = value == TabHeaderLocation.Left ? TabAlignment.Left : value == TabHeaderLocation.Right ? TabAlignment.Right
-                    : value == TabHeaderLocation.Bottom ? TabAlignment.Bottom : TabAlignment.Top;
+                Alignment = value == TabHeaderLocation.Left ? TabAlignment.Left : TabAlignment.Top;
             }
         }
 
@@ -151,15 +139,6 @@ namespace DevExpress.XtraTab
                 if (at >= strip.Count) strip.Add(page); else strip.Insert(at, page);
                 if (page == wanted) SelectedTab = page;
             }
-            current = SelectedTabPage;
-        }
-
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            XtraTabPage prev = current;
-            current = SelectedTabPage;
-            if (prev != current && SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs(prev, current));
         }
     }
 }

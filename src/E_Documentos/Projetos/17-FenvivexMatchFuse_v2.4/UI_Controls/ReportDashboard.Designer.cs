@@ -171,6 +171,7 @@ namespace App2
             this.chartControlFocusedRow.SeriesTemplate.PointOptionsTypeName = "global::A.F.D(\"\")";
             this.chartControlFocusedRow.Size = new System.Drawing.Size(269, 200);
             this.chartControlFocusedRow.TabIndex = 1;
+            this.chartControlFocusedRow.CustomDrawSeriesPoint += new DevExpress.XtraCharts.CustomDrawSeriesPointEventHandler(this.chart_CustomDrawSeriesPoint);
             chartTitle1.Font = new System.Drawing.Font("global::A.F.D(\"\")", 12F);
             chartTitle1.Text = "";
             this.chartControlFocusedRow.Titles.AddRange(new DevExpress.XtraCharts.ChartTitle[] {
