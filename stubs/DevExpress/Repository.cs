@@ -38,18 +38,6 @@ namespace DevExpress.XtraEditors.Controls
         public string Description { get; set; }
     }
 
-    /// <summary>A list that reports every change, so the editor showing it can follow.</summary>
-    public class NotifyingCollection<T> : Collection<T>
-    {
-        internal event EventHandler Changed;
-        public void AddRange(T[] items) { foreach (T item in items) base.InsertItem(Count, item); OnChanged(); }
-        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); OnChanged(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); OnChanged(); }
-        protected override void SetItem(int index, T item) { base.SetItem(index, item); OnChanged(); }
-        protected override void ClearItems() { base.ClearItems(); OnChanged(); }
-        private void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
-    }
-
     public class RadioGroupItemCollection : NotifyingCollection<RadioGroupItem> { }
 
     public class ComboBoxItemCollection : NotifyingCollection<object>

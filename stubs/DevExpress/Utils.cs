@@ -2,12 +2,25 @@
 // built on Windows Forms / System.Drawing. Not the DevExpress product.
 using System;
 using System.Collections;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
+    /// <summary>A list that tells its owner when it changes.</summary>
+    public class NotifyingCollection<T> : Collection<T>
+    {
+        internal Action Changed;
+        public void AddRange(T[] items) { foreach (T item in items) Add(item); }
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Notify(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Notify(); }
+        protected override void SetItem(int index, T item) { base.SetItem(index, item); Notify(); }
+        protected override void ClearItems() { base.ClearItems(); Notify(); }
+        private void Notify() { if (Changed != null) Changed(); }
+    }
+
     public enum HorzAlignment { Default, Center, Far }
     public enum WordWrap { Default, Wrap, NoWrap }
 

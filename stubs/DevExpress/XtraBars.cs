@@ -26,18 +26,6 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; private set; }
     }
 
-    /// <summary>A list that tells its owner when it changes.</summary>
-    public class NotifyingCollection<T> : Collection<T>
-    {
-        internal Action Changed;
-        public void AddRange(T[] items) { foreach (T item in items) Add(item); }
-        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Notify(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); Notify(); }
-        protected override void SetItem(int index, T item) { base.SetItem(index, item); Notify(); }
-        protected override void ClearItems() { base.ClearItems(); Notify(); }
-        private void Notify() { if (Changed != null) Changed(); }
-    }
-
     public class LinkPersistInfo
     {
         public LinkPersistInfo(BarItem item) { Item = item; }

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.Windows.Forms;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraCharts
 {
@@ -16,18 +17,6 @@ namespace DevExpress.XtraCharts
     public enum PointView { Values }
 
     public enum FillMode { Empty, Hatch }
-
-    /// <summary>A list that repaints its chart when it changes.</summary>
-    public class ChartCollection<T> : Collection<T>
-    {
-        internal Action Changed;
-        public void AddRange(T[] items) { foreach (T item in items) Add(item); }
-        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Notify(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); Notify(); }
-        protected override void SetItem(int index, T item) { base.SetItem(index, item); Notify(); }
-        protected override void ClearItems() { base.ClearItems(); Notify(); }
-        private void Notify() { if (Changed != null) Changed(); }
-    }
 
     public class NumericOptions
     {
@@ -85,7 +74,7 @@ namespace DevExpress.XtraCharts
         public double[] Values { get; private set; }
     }
 
-    public class SeriesPointCollection : ChartCollection<SeriesPoint> { }
+    public class SeriesPointCollection : NotifyingCollection<SeriesPoint> { }
 
     public class SeriesBase
     {
@@ -109,7 +98,7 @@ namespace DevExpress.XtraCharts
         public void EndInit() { }
     }
 
-    public class SeriesCollection : ChartCollection<Series> { }
+    public class SeriesCollection : NotifyingCollection<Series> { }
 
     public class ChartTitle
     {
@@ -118,7 +107,7 @@ namespace DevExpress.XtraCharts
         public Font Font { get; set; }
     }
 
-    public class ChartTitleCollection : ChartCollection<ChartTitle> { }
+    public class ChartTitleCollection : NotifyingCollection<ChartTitle> { }
 
     public class CustomAxisLabel
     {
@@ -127,7 +116,7 @@ namespace DevExpress.XtraCharts
         public object AxisValue { get; set; }
     }
 
-    public class CustomAxisLabelCollection : ChartCollection<CustomAxisLabel> { }
+    public class CustomAxisLabelCollection : NotifyingCollection<CustomAxisLabel> { }
 
     public class AxisRange
     {
