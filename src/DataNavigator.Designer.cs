@@ -216,7 +216,7 @@ namespace App
             this.cCheckEdit1.AutoHeight = false;
             this.cCheckEdit1.Name = global::Localizer.GetString("");
             // footerPanel1
-            this.footerPanel1.SelectedIndices = new System.Collections.Generic.List<int>();
+            this.footerPanel1.SelectedIndices = (System.Collections.Generic.List<int>)(resources.GetObject(global::Localizer.GetString("")));
 
             this.footerPanel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.footerPanel1.View = this.dataGridView1;

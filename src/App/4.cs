@@ -430,7 +430,7 @@ namespace App
 				bool flag = obj == DBNull.Value || obj == null;
 				if (flag)
 				{
-					stringBuilder.Append("NULL");
+					stringBuilder.Append(Resources2.C(""));
 				}
 				else
 				{
@@ -479,7 +479,7 @@ namespace App
 								bool flag5 = obj == DBNull.Value;
 								if (flag5)
 								{
-									stringBuilder.Append("NULL");
+									stringBuilder.Append(Resources2.C(""));
 								}
 								else
 								{

@@ -557,8 +557,8 @@ namespace App
             // 
             // sourceColumn
             // 
-            this.sourceColumn.Caption = "Type";
-            this.sourceColumn.FieldName = "DataSourceType";
+            this.sourceColumn.Caption = Localizer.GetText("");
+            this.sourceColumn.FieldName = Localizer.GetText("");
             this.sourceColumn.Name = Localizer.GetText("");
             this.sourceColumn.OptionsColumn.AllowEdit = false;
             this.sourceColumn.OptionsColumn.ReadOnly = true;
@@ -568,8 +568,8 @@ namespace App
             // 
             // nameColumn
             // 
-            this.nameColumn.Caption = "Name";
-            this.nameColumn.FieldName = "TableName";
+            this.nameColumn.Caption = Localizer.GetText("");
+            this.nameColumn.FieldName = Localizer.GetText("");
             this.nameColumn.Name = Localizer.GetText("");
             this.nameColumn.Visible = true;
             this.nameColumn.VisibleIndex = 1;
@@ -577,9 +577,9 @@ namespace App
             // 
             // masterColumn
             // 
-            this.masterColumn.Caption = "Master";
+            this.masterColumn.Caption = Localizer.GetText("");
             this.masterColumn.ColumnEdit = this.masterCheckEdit;
-            this.masterColumn.FieldName = "MasterDataSet";
+            this.masterColumn.FieldName = Localizer.GetText("");
             this.masterColumn.Name = Localizer.GetText("");
             this.masterColumn.ToolTip = Localizer.GetText("") + Localizer.GetText("");
             this.masterColumn.Visible = true;
@@ -593,9 +593,9 @@ namespace App
             // 
             // matchColumn
             // 
-            this.matchColumn.Caption = "Match";
+            this.matchColumn.Caption = Localizer.GetText("");
             this.matchColumn.ColumnEdit = this.matchCheckEdit;
-            this.matchColumn.FieldName = "ToMatch";
+            this.matchColumn.FieldName = Localizer.GetText("");
             this.matchColumn.Name = Localizer.GetText("");
             this.matchColumn.ToolTip = Localizer.GetText("") + Localizer.GetText("");
             this.matchColumn.Visible = true;
@@ -639,7 +639,7 @@ namespace App
             this.selectedGroup.Size = new System.Drawing.Size(760, 284);
             this.toolTipController.SetSuperTip(this.selectedGroup, null);
             this.selectedGroup.TabIndex = 0;
-            this.selectedGroup.Text = "Master data source";
+            this.selectedGroup.Text = Localizer.GetText("");
             this.toolTipController.SetToolTip(this.selectedGroup, Localizer.GetText(""));
             this.toolTipController.SetToolTipIconType(this.selectedGroup, DevExpress.Utils.ToolTipIconType.Hand);
             // 
@@ -701,7 +701,7 @@ namespace App
             // 
             // addSourceSubItem
             // 
-            this.addSourceSubItem.Caption = "Add data source";
+            this.addSourceSubItem.Caption = Localizer.GetText("");
             this.addSourceSubItem.Description = Localizer.GetText("");
             this.addSourceSubItem.Glyph = ((System.Drawing.Image)(resources.GetObject(Localizer.GetText(""))));
             this.addSourceSubItem.Hint = Localizer.GetText("");
@@ -725,28 +725,28 @@ namespace App
             // 
             // addExcelItem
             // 
-            this.addExcelItem.Caption = "Excel";
+            this.addExcelItem.Caption = Localizer.GetText("");
             this.addExcelItem.Id = 2;
             this.addExcelItem.Name = Localizer.GetText("");
             this.addExcelItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addExcelItem_ItemClick);
             // 
             // addSqlServerItem
             // 
-            this.addSqlServerItem.Caption = "SQL Server";
+            this.addSqlServerItem.Caption = Localizer.GetText("");
             this.addSqlServerItem.Id = 3;
             this.addSqlServerItem.Name = Localizer.GetText("");
             this.addSqlServerItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addSqlServerItem_ItemClick);
             // 
             // addAccessItem
             // 
-            this.addAccessItem.Caption = "Access";
+            this.addAccessItem.Caption = Localizer.GetText("");
             this.addAccessItem.Id = 4;
             this.addAccessItem.Name = Localizer.GetText("");
             this.addAccessItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addAccessItem_ItemClick);
             // 
             // addDBaseItem
             // 
-            this.addDBaseItem.Caption = "dBase";
+            this.addDBaseItem.Caption = Localizer.GetText("");
             this.addDBaseItem.Id = 5;
             this.addDBaseItem.Name = Localizer.GetText("");
             this.addDBaseItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.addDBaseItem_ItemClick);
@@ -760,7 +760,7 @@ namespace App
             // 
             // removeItem
             // 
-            this.removeItem.Caption = "Remove";
+            this.removeItem.Caption = Localizer.GetText("");
             this.removeItem.Description = Localizer.GetText("");
             this.removeItem.Glyph = ((System.Drawing.Image)(resources.GetObject(Localizer.GetText(""))));
             this.removeItem.Hint = Localizer.GetText("");
@@ -771,7 +771,7 @@ namespace App
             // 
             // closeItem
             // 
-            this.closeItem.Caption = "Reload";
+            this.closeItem.Caption = Localizer.GetText("");
             this.closeItem.Glyph = ((System.Drawing.Image)(resources.GetObject(Localizer.GetText(""))));
             this.closeItem.Hint = Localizer.GetText("");
             this.closeItem.Id = 10;

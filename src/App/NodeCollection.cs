@@ -42,7 +42,7 @@ namespace App {
 
         /// <summary> 定義 DataTable 結構。 </summary>
         private DataTable CreateTable() {
-            DataTable table = new DataTable("CleaningRules");
+            DataTable table = new DataTable(Resources2.C(""));
 
             for (int i = 0; i < ColumnCount(); i++) {
                 DataColumn column = new DataColumn(GetColumnName(i), typeof (object));
@@ -176,29 +176,29 @@ namespace App {
         public string GetColumnName(int index) {
             switch ((FieldKey) index) {
                 case FieldKey.None:
-                    return "Name";
+                    return Resources2.C("");
                 case FieldKey.Enabled:
-                    return "Inherit";
+                    return Resources2.C("");
                 case FieldKey.Selected:
-                    return "Swap case";
+                    return Resources2.C("");
                 case FieldKey.Focused:
-                    return "Upper case";
+                    return Resources2.C("");
                 case FieldKey.Expanded:
-                    return "Lower case";
+                    return Resources2.C("");
                 case FieldKey.Checked:
-                    return "Proper case";
+                    return Resources2.C("");
                 case FieldKey.Pinned:
-                    return "Remove whitespace";
+                    return Resources2.C("");
                 case FieldKey.Label:
-                    return "Replace whitespace with";
+                    return Resources2.C("");
                 case FieldKey.Locked:
-                    return "Trim start";
+                    return Resources2.C("");
                 case FieldKey.Marked:
-                    return "Trim end";
+                    return Resources2.C("");
                 case FieldKey.Caption:
-                    return "Remove characters";
+                    return Resources2.C("");
                 case FieldKey.Visible:
-                    return "Remove spaces";
+                    return Resources2.C("");
             }
 
             return "";

@@ -13,17 +13,17 @@ namespace App
 
         public OleDbConnectionInfo(string sURL, string sPassword) : base(sURL)
         {
-            ((OleDbConnectionStringBuilder)(connectionStringBuilder)).Provider = "Microsoft.Jet.OLEDB.4.0";
+            ((OleDbConnectionStringBuilder)(connectionStringBuilder)).Provider = Resources2.C("");
             if (sPassword != string.Empty)
             {
                 ((OleDbConnectionStringBuilder)(connectionStringBuilder)).PersistSecurityInfo = true;
-                connectionStringBuilder["Jet OLEDB:Database Password"] = sPassword;
+                connectionStringBuilder[Resources2.C("")] = sPassword;
             }
         }
 
         protected override bool IsTableIncluded(string cs)
         {
-            return !cs.StartsWith("MSys");
+            return !cs.StartsWith(Resources2.C(""));
         }
 
         public static void InstantiateEmptyDatabase(string FileName)

@@ -45,10 +45,10 @@ namespace App
 					this.primaryKeys.Clear();
 					foreach (DataRow dataRow in oleDbSchemaTable.Rows)
 					{
-						bool flag = dataRow[Resources2.C("tl")] != DBNull.Value && dataRow["COLUMN_NAME"] != DBNull.Value && Convert.ToString(dataRow[Resources2.C("q")]) == schemaName && (string)dataRow[Resources2.C("tl")] == tableName;
+						bool flag = dataRow[Resources2.C("tl")] != DBNull.Value && dataRow[Resources2.C("w")] != DBNull.Value && (string)dataRow[Resources2.C("w")] == schemaName && (string)dataRow[Resources2.C("tl")] == tableName;
 						if (flag)
 						{
-							this.primaryKeys.Add((string)dataRow["COLUMN_NAME"]);
+							this.primaryKeys.Add((string)dataRow[Resources2.C("w")]);
 						}
 					}
 				}

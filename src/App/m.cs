@@ -100,7 +100,7 @@ namespace App2
 			this.fileLabel.Name = global::App.Resources2.C("m");
 			this.fileLabel.Size = new global::System.Drawing.Size(49, 13);
 			this.fileLabel.TabIndex = 0;
-			this.fileLabel.Text = "File:";
+			this.fileLabel.Text = global::App.Resources2.C("");
 			this.filePathEdit.Anchor = (global::System.Windows.Forms.AnchorStyles.Top | (global::System.Windows.Forms.AnchorStyles.Left | global::System.Windows.Forms.AnchorStyles.Right));
 			this.filePathEdit.Location = new global::System.Drawing.Point(72, 10);
 			this.filePathEdit.Name = global::App.Resources2.C("m");
@@ -115,7 +115,7 @@ namespace App2
 			this.browseButton.Click += new EventHandler(this.browseButton_Click);
 			this.headerCheck.Location = new global::System.Drawing.Point(12, 23);
 			this.headerCheck.Name = global::App.Resources2.C("m");
-			this.headerCheck.Properties.Caption = "First row has column names";
+			this.headerCheck.Properties.Caption = global::App.Resources2.C("");
 			this.headerCheck.Size = new global::System.Drawing.Size(138, 18);
 			this.headerCheck.TabIndex = 3;
 			this.delimiterEdit.Location = new global::System.Drawing.Point(128, 58);
@@ -127,12 +127,12 @@ namespace App2
 			this.delimiterLabel.Name = global::App.Resources2.C("m");
 			this.delimiterLabel.Size = new global::System.Drawing.Size(94, 13);
 			this.delimiterLabel.TabIndex = 0;
-			this.delimiterLabel.Text = "Field delimiter:";
+			this.delimiterLabel.Text = global::App.Resources2.C("");
 			this.qualifierLabel.Location = new global::System.Drawing.Point(17, 91);
 			this.qualifierLabel.Name = global::App.Resources2.C("m");
 			this.qualifierLabel.Size = new global::System.Drawing.Size(101, 13);
 			this.qualifierLabel.TabIndex = 0;
-			this.qualifierLabel.Text = "Text qualifier:";
+			this.qualifierLabel.Text = global::App.Resources2.C("");
 			this.qualifierEdit.Location = new global::System.Drawing.Point(128, 87);
 			this.qualifierEdit.Name = global::App.Resources2.C("m");
 			this.qualifierEdit.Properties.MaxLength = 1;

@@ -43,22 +43,22 @@ namespace App2
 
         private static string GetPassPhrase()
         {
-            return "Pas5pr@se";
+            return Resources2.C("");
         }
 
         private static string GetSaltValue()
         {
-            return "s@1tValue";
+            return Resources2.C("");
         }
 
         private static string GetHashAlgorithm()
         {
-            return "SHA1";
+            return Resources2.C("");
         }
 
         private static string GetInitVector()
         {
-            return "@1B2c3D4e5F6g7H8";
+            return Resources2.C("");
         }
 
         private static string GetSeparator()
@@ -68,7 +68,7 @@ namespace App2
 
         private static string GetFilePattern()
         {
-            return "*.dmproj";
+            return Resources2.C("");
         }
 
         public int GetTrialPeriod()
@@ -231,9 +231,9 @@ namespace App2
         static string GetHashOfCode(string cd, string pass)
         {
             string v = (cd + pass);            
-            v = Resources2.Encrypt(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
+            v = Resources2.A(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
             v = TextHelpers.Reverse(v);            
-            v = Resources2.Encrypt(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
+            v = Resources2.A(v, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);            
             v = v.Substring(0,8);
             return v;
         }
@@ -325,7 +325,7 @@ namespace App2
             try
             {                
                 byte[] byHi    = gd.ToByteArray();
-                byte[] byLo    = Resources2.Decode(byHi);
+                byte[] byLo    = Resources2.a(byHi);
                 long   lValue  = BitConverter.ToInt64(byLo, 0);                
                 dtValue = DateTime.FromBinary(lValue);
             }
@@ -366,7 +366,7 @@ namespace App2
             {
                 string stKey = key[i];
                 RegistryKey asKey = GetKey().CreateSubKey(stKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
-                RegistryKey      rk = GetKey().CreateSubKey(stKey + Resources2.C("1X01XX000"), 
+                RegistryKey      rk = asKey.CreateSubKey(Resources2.C("1X01XX000"), 
                     RegistryKeyPermissionCheck.ReadWriteSubTree);
                 if (i == (int)StorageSlot.InstallDate)
                 {
@@ -541,7 +541,7 @@ namespace App2
 
         string FileName(string CodeVal)
         {
-            string fn = Resources2.Encrypt(CodeVal, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);
+            string fn = Resources2.A(CodeVal, GetPassPhrase(), GetSaltValue(), GetHashAlgorithm(), 10, GetInitVector(), 256);
             fn = TextHelpers.Reverse(fn);
             fn = Resources2.A(fn);
             fn = ToHexString(fn);

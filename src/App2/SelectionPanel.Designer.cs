@@ -76,21 +76,21 @@ namespace App2 {
             });
             bar.Text = Resources2.C("");
 
-            selectAllButton.Caption = "Select all";
+            selectAllButton.Caption = Resources2.C("");
             selectAllButton.Glyph = (Image) resources.GetObject(Resources2.C(""));
             selectAllButton.Id = 1;
             selectAllButton.Name = Resources2.C("");
             selectAllButton.PaintStyle = BarItemPaintStyle.CaptionGlyph;
             selectAllButton.ItemClick += selectAllButton_ItemClick;
 
-            deselectAllButton.Caption = "Deselect all";
+            deselectAllButton.Caption = Resources2.C("");
             deselectAllButton.Glyph = (Image) resources.GetObject(Resources2.C(""));
             deselectAllButton.Id = 2;
             deselectAllButton.Name = Resources2.C("");
             deselectAllButton.PaintStyle = BarItemPaintStyle.CaptionGlyph;
             deselectAllButton.ItemClick += deselectAllButton_ItemClick;
 
-            toggleButton.Caption = "Toggle";
+            toggleButton.Caption = Resources2.C("");
             toggleButton.Glyph = (Image) resources.GetObject(Resources2.C(""));
             toggleButton.Id = 3;
             toggleButton.Name = Resources2.C("");

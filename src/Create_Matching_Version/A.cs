@@ -23,7 +23,7 @@ namespace App2
 
 		public static string FileExtension()
 		{
-			return ".xml";
+			return Resources2.C("");
 		}
 
 		public string this[int which]
@@ -107,7 +107,7 @@ namespace App2
 			string path = PathHelper.B() + name + FileExtension();
 
 			if (!this.IsSaved() && MessageBox.Show(
-				"The word list has unsaved changes. Discard them?", "Word list", MessageBoxButtons.YesNo) == DialogResult.No) {
+				Resources2.C(""), Resources2.C(""), MessageBoxButtons.YesNo) == DialogResult.No) {
 				// bail
 				return;
 			}
@@ -167,7 +167,7 @@ namespace App2
 
 		public string GetColumnName(int i)
 		{
-			return "Word";
+			return Resources2.C("");
 		}
 
 		public void ProcessRow(DataRow row, out bool done)

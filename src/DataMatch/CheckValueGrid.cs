@@ -98,14 +98,14 @@ namespace App2
 			});
 			this.toolBar.OptionsBar.AllowRename = true;
 			this.toolBar.Text = Resources2.C("");
-			this.addButton.Caption = "Add";
+			this.addButton.Caption = Resources2.C("");
 			this.addButton.Glyph = (Image)componentResourceManager.GetObject(Resources2.C(""));
 			this.addButton.Hint = Resources2.C("");
 			this.addButton.Id = 0;
 			this.addButton.Name = Resources2.C("");
 			this.addButton.PaintStyle = BarItemPaintStyle.CaptionGlyph;
 			this.addButton.ItemClick += this.OnAddClick;
-			this.removeButton.Caption = "Remove";
+			this.removeButton.Caption = Resources2.C("");
 			this.removeButton.Glyph = (Image)componentResourceManager.GetObject(Resources2.C(""));
 			this.removeButton.Hint = Resources2.C("");
 			this.removeButton.Id = 1;

@@ -97,7 +97,7 @@ namespace Import
         {
             get
             {
-                return ResourceManager.GetString("FieldIndexOutOfRange", culture);
+                return ResourceManager.GetString(Resources2.C("\"7#! 1G\a"), culture);
             }
         }
 
@@ -105,7 +105,7 @@ namespace Import
         {
             get
             {
-                return ResourceManager.GetString("MalformedCsvException", culture);
+                return ResourceManager.GetString(Resources2.C("6~7#6)E"), culture);
             }
         }
 
@@ -121,7 +121,7 @@ namespace Import
         {
             get
             {
-                return ResourceManager.GetString("NoCurrentRecord", culture);
+                return ResourceManager.GetString(Resources2.C("\"7#! 1G\a"), culture);
             }
         }
 

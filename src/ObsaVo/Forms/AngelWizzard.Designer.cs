@@ -130,7 +130,7 @@ namespace App {
 			this.labelFastTitle.Name = Localizer.Get("");
 			this.labelFastTitle.Size = new System.Drawing.Size ( 104, 13 );
 			this.labelFastTitle.TabIndex = 6;
-			this.labelFastTitle.Text = "Fast candidate level";
+			this.labelFastTitle.Text = Localizer.Get("");
 			this.labelFastLeft.Location = new System.Drawing.Point ( 13, 65 );
 			this.labelFastLeft.Name = Localizer.Get("");
 			this.labelFastLeft.Size = new System.Drawing.Size ( 22, 13 );
@@ -188,7 +188,7 @@ namespace App {
 			this.labelFuzzyTitle.Name = Localizer.Get("");
 			this.labelFuzzyTitle.Size = new System.Drawing.Size ( 134, 13 );
 			this.labelFuzzyTitle.TabIndex = 6;
-			this.labelFuzzyTitle.Text = "Fuzzy level";
+			this.labelFuzzyTitle.Text = Localizer.Get("");
 			this.labelFuzzyLeft.Location = new System.Drawing.Point ( 13, 65 );
 			this.labelFuzzyLeft.Name = Localizer.Get("");
 			this.labelFuzzyLeft.Size = new System.Drawing.Size ( 67, 13 );
@@ -226,7 +226,7 @@ namespace App {
 			this.checkShowFast.Dock = System.Windows.Forms.DockStyle.Top;
 			this.checkShowFast.Location = new System.Drawing.Point ( 2, 20 );
 			this.checkShowFast.Name = Localizer.Get("");
-			this.checkShowFast.Properties.Caption = "Show the fast candidate level";
+			this.checkShowFast.Properties.Caption = Localizer.Get("");
 			this.checkShowFast.Size = new System.Drawing.Size ( 483, 19 );
 			this.checkShowFast.TabIndex = 9;
 			this.checkShowFast.CheckedChanged += new System.EventHandler ( this.checkShowFast_CheckedChanged );
@@ -235,7 +235,7 @@ namespace App {
 			this.checkExcludeZero.Properties.Appearance.Options.UseTextOptions = true;
 			this.checkExcludeZero.Properties.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
 			this.checkExcludeZero.Properties.AutoHeight = false;
-			this.checkExcludeZero.Properties.Caption = "Exclude records where any field scores zero";
+			this.checkExcludeZero.Properties.Caption = Localizer.Get("");
 			this.checkExcludeZero.Size = new System.Drawing.Size ( 203, 30 );
 			this.checkExcludeZero.TabIndex = 6;
 			this.checkExcludeZero.ToolTip = Localizer.Get("");
@@ -258,7 +258,7 @@ namespace App {
 			this.buttonRun.Name = Localizer.Get("");
 			this.buttonRun.Size = new System.Drawing.Size ( 208, 42 );
 			this.buttonRun.TabIndex = 0;
-			this.buttonRun.Text = "Run";
+			this.buttonRun.Text = Localizer.Get("");
 			this.buttonRun.ToolTip = Localizer.Get("");
 			this.buttonRun.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
 			this.buttonRun.Click += new System.EventHandler ( this.buttonRun_Click );
@@ -267,7 +267,7 @@ namespace App {
 			this.checkAcrossTables.Properties.Appearance.Options.UseTextOptions = true;
 			this.checkAcrossTables.Properties.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
 			this.checkAcrossTables.Properties.AutoHeight = false;
-			this.checkAcrossTables.Properties.Caption = "Duplicates across tables only";
+			this.checkAcrossTables.Properties.Caption = Localizer.Get("");
 			this.checkAcrossTables.Size = new System.Drawing.Size ( 202, 17 );
 			this.checkAcrossTables.TabIndex = 6;
 			this.checkAcrossTables.ToolTip = Localizer.Get("");
@@ -288,7 +288,7 @@ namespace App {
 			this.toolTipController.SetSuperTip ( this.splitMain, null );
 			this.splitMain.TabIndex = 7;
 			this.splitMain.Text = Localizer.Get("");
-			this.selectionPanel.SelectedIndices = new System.Collections.Generic.List<int> ( );
+			this.selectionPanel.SelectedIndices = ( System.Collections.Generic.List<int> ) resources.GetObject ( Localizer.Get("") );
 			this.selectionPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.selectionPanel.View = this.viewFields;
 			this.selectionPanel.Location = new System.Drawing.Point ( 0, 204 );

@@ -29,12 +29,12 @@ namespace Import
 
         private static string UserNameKey()
         {
-            return "UserName";
+            return Resources2.GetString("");
         }
 
         private static string SecretKey()
         {
-            return "Secret";
+            return Resources2.GetString("");
         }
 
         public KeyValueStore Store()

@@ -340,7 +340,7 @@ namespace App2
             // 
             // c_NewBarButtonItem
             // 
-            this.c_NewBarButtonItem.Caption = "New";
+            this.c_NewBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_NewBarButtonItem.Hint = global::App.Resources2.GetString("");
             this.c_NewBarButtonItem.Id = 0;
             this.c_NewBarButtonItem.ImageIndex = 9;
@@ -351,7 +351,7 @@ namespace App2
             // 
             // c_SaveAsBarButtonItem
             // 
-            this.c_SaveAsBarButtonItem.Caption = "Save As";
+            this.c_SaveAsBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_SaveAsBarButtonItem.Enabled = false;
             this.c_SaveAsBarButtonItem.Hint = global::App.Resources2.GetString("");
             this.c_SaveAsBarButtonItem.Id = 2;
@@ -364,7 +364,7 @@ namespace App2
             // 
             // c_OpenBarButtonItem
             // 
-            this.c_OpenBarButtonItem.Caption = "Open";
+            this.c_OpenBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_OpenBarButtonItem.Hint = global::App.Resources2.GetString("");
             this.c_OpenBarButtonItem.Id = 3;
             this.c_OpenBarButtonItem.ImageIndex = 14;
@@ -376,7 +376,7 @@ namespace App2
             // 
             // c_ExportResultsBarButtonItem
             // 
-            this.c_ExportResultsBarButtonItem.Caption = "Export results";
+            this.c_ExportResultsBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_ExportResultsBarButtonItem.DropDownControl = this.c_StepsPopupMenu;
             this.c_ExportResultsBarButtonItem.Hint = global::App.Resources2.GetString("");
             this.c_ExportResultsBarButtonItem.Id = 7;
@@ -444,7 +444,7 @@ namespace App2
             // 
             // c_UserGuideBarButtonItem
             // 
-            this.c_UserGuideBarButtonItem.Caption = "User guide";
+            this.c_UserGuideBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_UserGuideBarButtonItem.Glyph = ((System.Drawing.Image)(resources.GetObject(global::App.Resources2.GetString(""))));
             this.c_UserGuideBarButtonItem.Id = 8;
             this.c_UserGuideBarButtonItem.Name = global::App.Resources2.GetString("");
@@ -452,7 +452,7 @@ namespace App2
             // 
             // c_HomePageBarButtonItem
             // 
-            this.c_HomePageBarButtonItem.Caption = "Home page";
+            this.c_HomePageBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_HomePageBarButtonItem.Glyph = ((System.Drawing.Image)(resources.GetObject(global::App.Resources2.GetString(""))));
             this.c_HomePageBarButtonItem.Id = 9;
             this.c_HomePageBarButtonItem.Name = global::App.Resources2.GetString("");
@@ -460,7 +460,7 @@ namespace App2
             // 
             // c_AboutBarButtonItem
             // 
-            this.c_AboutBarButtonItem.Caption = "About";
+            this.c_AboutBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_AboutBarButtonItem.Glyph = ((System.Drawing.Image)(resources.GetObject(global::App.Resources2.GetString(""))));
             this.c_AboutBarButtonItem.Id = 10;
             this.c_AboutBarButtonItem.Name = global::App.Resources2.GetString("");
@@ -468,7 +468,7 @@ namespace App2
             // 
             // c_RegisterBarButtonItem
             // 
-            this.c_RegisterBarButtonItem.Caption = "Register";
+            this.c_RegisterBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_RegisterBarButtonItem.Glyph = ((System.Drawing.Image)(resources.GetObject(global::App.Resources2.GetString(""))));
             this.c_RegisterBarButtonItem.Id = 20;
             this.c_RegisterBarButtonItem.Name = global::App.Resources2.GetString("");
@@ -476,7 +476,7 @@ namespace App2
             // 
             // c_ContactBarButtonItem
             // 
-            this.c_ContactBarButtonItem.Caption = "Contact";
+            this.c_ContactBarButtonItem.Caption = global::App.Resources2.GetString("");
             this.c_ContactBarButtonItem.Glyph = ((System.Drawing.Image)(resources.GetObject(global::App.Resources2.GetString(""))));
             this.c_ContactBarButtonItem.Id = 22;
             this.c_ContactBarButtonItem.Name = global::App.Resources2.GetString("");
@@ -494,7 +494,7 @@ namespace App2
             this.c_HelpRibbonPageGroup});
             this.c_HomeRibbonPage.KeyTip = "";
             this.c_HomeRibbonPage.Name = global::App.Resources2.GetString("");
-            this.c_HomeRibbonPage.Text = "Home";
+            this.c_HomeRibbonPage.Text = global::App.Resources2.GetString("");
             // 
             // c_FileRibbonPageGroup
             // 
@@ -503,7 +503,7 @@ namespace App2
             this.c_FileRibbonPageGroup.ItemLinks.Add(this.c_SaveAsBarButtonItem);
             this.c_FileRibbonPageGroup.KeyTip = "";
             this.c_FileRibbonPageGroup.Name = global::App.Resources2.GetString("");
-            this.c_FileRibbonPageGroup.Text = "File";
+            this.c_FileRibbonPageGroup.Text = global::App.Resources2.GetString("");
             // 
             // c_HelpRibbonPageGroup
             // 
@@ -514,7 +514,7 @@ namespace App2
             this.c_HelpRibbonPageGroup.ItemLinks.Add(this.c_ContactBarButtonItem);
             this.c_HelpRibbonPageGroup.KeyTip = "";
             this.c_HelpRibbonPageGroup.Name = global::App.Resources2.GetString("");
-            this.c_HelpRibbonPageGroup.Text = "Help";
+            this.c_HelpRibbonPageGroup.Text = global::App.Resources2.GetString("");
             // 
             // c_RibbonStatusBar
             // 
@@ -646,14 +646,14 @@ namespace App2
             // 
             // c_HelpProvider
             // 
-            this.c_HelpProvider.HelpNamespace = "DataMatch.chm";
+            this.c_HelpProvider.HelpNamespace = global::App.Resources2.GetString("");
             // 
             // c_ProcessTabPage
             // 
             this.c_ProcessTabPage.Controls.Add(this.c_InverseInputControl);
             this.c_ProcessTabPage.Name = global::App.Resources2.GetString("");
             this.c_ProcessTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ProcessTabPage.Text = "Process";
+            this.c_ProcessTabPage.Text = global::App.Resources2.GetString("");
             // 
             // c_ImportFileGridTabPage
             // 
@@ -710,7 +710,7 @@ namespace App2
             this.c_InputFileTabPage.Controls.Add(this.c_InputFilePage);
             this.c_InputFileTabPage.Name = global::App.Resources2.GetString("");
             this.c_InputFileTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_InputFileTabPage.Text = "Field mapping";
+            this.c_InputFileTabPage.Text = global::App.Resources2.GetString("");
             this.c_InputFileTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
             // c_ImportFileTabPage
@@ -718,7 +718,7 @@ namespace App2
             this.c_ImportFileTabPage.Controls.Add(this.c_ImportFilePage);
             this.c_ImportFileTabPage.Name = global::App.Resources2.GetString("");
             this.c_ImportFileTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ImportFileTabPage.Text = "Cleaning";
+            this.c_ImportFileTabPage.Text = global::App.Resources2.GetString("");
             this.c_ImportFileTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
             // c_ImportFileMappingTabPage
@@ -726,7 +726,7 @@ namespace App2
             this.c_ImportFileMappingTabPage.Controls.Add(this.c_ImportFileMapping);
             this.c_ImportFileMappingTabPage.Name = global::App.Resources2.GetString("");
             this.c_ImportFileMappingTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ImportFileMappingTabPage.Text = "Profile";
+            this.c_ImportFileMappingTabPage.Text = global::App.Resources2.GetString("");
             this.c_ImportFileMappingTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
             // c_ExportFileTabPage
@@ -734,12 +734,12 @@ namespace App2
             this.c_ExportFileTabPage.Controls.Add(this.c_ExportFilePage);
             this.c_ExportFileTabPage.Name = global::App.Resources2.GetString("");
             this.c_ExportFileTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ExportFileTabPage.Text = "Data sources";
+            this.c_ExportFileTabPage.Text = global::App.Resources2.GetString("");
             this.c_ExportFileTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
             // c_TabControl
             // 
-            this.c_TabControl.Appearance.Font = new System.Drawing.Font("Tahoma", 16.5F);
+            this.c_TabControl.Appearance.Font = new System.Drawing.Font(global::App.Resources2.GetString(""), 16.5F);
             this.c_TabControl.Appearance.Options.UseFont = true;
             this.c_TabControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.c_TabControl.Location = new System.Drawing.Point(0, 149);
@@ -763,7 +763,7 @@ namespace App2
             this.c_FieldMatchingTabPage.Controls.Add(this.c_FieldMatching);
             this.c_FieldMatchingTabPage.Name = global::App.Resources2.GetString("");
             this.c_FieldMatchingTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_FieldMatchingTabPage.Text = "Match options";
+            this.c_FieldMatchingTabPage.Text = global::App.Resources2.GetString("");
             this.c_FieldMatchingTabPage.VisibleChanged += new System.EventHandler(this.c_FieldMatchingTabPage_VisibleChanged);
             // 
             // c_InverseInputTabPage
@@ -771,7 +771,7 @@ namespace App2
             this.c_InverseInputTabPage.Controls.Add(this.c_InverseInput);
             this.c_InverseInputTabPage.Name = global::App.Resources2.GetString("");
             this.c_InverseInputTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_InverseInputTabPage.Text = "Review";
+            this.c_InverseInputTabPage.Text = global::App.Resources2.GetString("");
             // 
             // c_ExportFileMappingTabPage
             // 
@@ -780,11 +780,11 @@ namespace App2
             this.c_ExportFileMappingTabPage.Name = global::App.Resources2.GetString("");
             this.c_ExportFileMappingTabPage.PageVisible = false;
             this.c_ExportFileMappingTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ExportFileMappingTabPage.Text = "Scheduled runs";
+            this.c_ExportFileMappingTabPage.Text = global::App.Resources2.GetString("");
             // 
             // c_CompilationNotice
             // 
-            this.c_CompilationNotice.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
+            this.c_CompilationNotice.Appearance.Font = new System.Drawing.Font(global::App.Resources2.GetString(""), 8.25F, System.Drawing.FontStyle.Bold);
             this.c_CompilationNotice.Appearance.Options.UseFont = true;
             this.c_CompilationNotice.Appearance.Options.UseTextOptions = true;
             this.c_CompilationNotice.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
@@ -817,7 +817,7 @@ namespace App2
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.StatusBar = this.c_RibbonStatusBar;
             this.c_ToolTipController.SetSuperTip(this, null);
-            this.Text = "DataMatch";
+            this.Text = global::App.Resources2.GetString("");
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.c_ApplicationPopupMenu)).EndInit();
@@ -969,14 +969,14 @@ namespace App2
             {
                 if (this.ActiveDocument.GetSelectedItem() == null)
                 {
-                    MessageBox.Show("Please select a data source to match first.");
+                    MessageBox.Show(Resources2.GetString(""));
                     this.c_TabControl.SelectedTabPage = this.c_ExportFileTabPage;
                     return;
                 }
 
                 if (!this.ActiveDocument.CurrentOptions().IsValid())
                 {
-                    MessageBox.Show("The match options are not valid: please check them.");
+                    MessageBox.Show(Resources2.GetString(""));
                     this.c_TabControl.SelectedTabPage = this.c_FieldMatchingTabPage;
                     return;
                 }
@@ -1031,7 +1031,7 @@ namespace App2
             {
                 if (!this.c_InputFilePage.HasPendingChanges)
                 {
-                    DialogResult result = MessageBox.Show("The field mapping has changes that are not applied. Go on?", "Field mapping",
+                    DialogResult result = MessageBox.Show(Resources2.GetString(""), Resources2.GetString(""),
                         MessageBoxButtons.YesNo);
 
                     if (result == DialogResult.No)
@@ -1043,7 +1043,7 @@ namespace App2
 
                 if (v_Return && (this.ActiveDocument != null) && !this.ActiveDocument.IsDirty())
                 {
-                    DialogResult result = MessageBox.Show("Save the changes to the current project?", "DataMatch", MessageBoxButtons.YesNoCancel);
+                    DialogResult result = MessageBox.Show(Resources2.GetString(""), Resources2.GetString(""), MessageBoxButtons.YesNoCancel);
                     if (result == DialogResult.Yes)
                     {
                         this.SaveProjectAs();

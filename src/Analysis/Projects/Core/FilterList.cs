@@ -254,15 +254,15 @@ namespace Analysis
                 default:
                     return "";
                 case FilterColumn.Name:
-                    return "Name";
+                    return Resources2.GetString("");
                 case FilterColumn.Alias:
-                    return "Alias";
+                    return Resources2.GetString("");
                 case FilterColumn.Result:
-                    return "Result";
+                    return Resources2.GetString("");
                 case FilterColumn.Enabled:
-                    return "Enabled";
+                    return Resources2.GetString("");
                 case FilterColumn.Priority:
-                    return "Priority";
+                    return Resources2.GetString("");
             }
         }
 

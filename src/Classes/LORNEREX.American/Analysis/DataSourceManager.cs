@@ -334,7 +334,7 @@ namespace Analysis
                     break;
                 case App2.DataSourceType.Excel:
                     overwritePrompt = false;
-                    if (PromptFileChoice("*.xls", "Excel files", ref name, save))
+                    if (PromptFileChoice(App.Resources2.GetString(""), App.Resources2.GetString(""), ref name, save))
                     {
                         if (current != null)
                         {
@@ -350,7 +350,7 @@ namespace Analysis
                 case App2.DataSourceType.Access:
                     overwritePrompt = false;
                     checkFileExists = false;
-                    if (PromptFileChoice("*.mdb", "Access databases", ref name, save))
+                    if (PromptFileChoice(App.Resources2.GetString(""), App.Resources2.GetString(""), ref name, save))
                     {
                         if (current != null)
                         {
@@ -368,7 +368,7 @@ namespace Analysis
                     }
                     break;
                 case App2.DataSourceType.DBase:
-                    if (PromptFileChoice("*.dbf", "dBase files", ref name, save))
+                    if (PromptFileChoice(App.Resources2.GetString(""), App.Resources2.GetString(""), ref name, save))
                     {
                         if (current != null)
                         {

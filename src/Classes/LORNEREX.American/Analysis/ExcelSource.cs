@@ -13,16 +13,16 @@ namespace Analysis
         public ExcelSource(string fileName)
             : base(fileName)
         {
-			connectionStringBuilder["Extended Properties"] = "Excel 8.0;HDR=Yes;IMEX=1";
-			(connectionStringBuilder as OleDbConnectionStringBuilder).Provider = "Microsoft.Jet.OLEDB.4.0";
+			connectionStringBuilder[App.Resources2.GetString("")] = App.Resources2.GetString("");
+			(connectionStringBuilder as OleDbConnectionStringBuilder).Provider = App.Resources2.GetString("");
         }
 
         public override bool WriteHeader(string fileName, string tableName, List<App.ItemState> fields, bool overwrite)
         {
             connectionStringBuilder = new OleDbConnectionStringBuilder();
             (connectionStringBuilder as OleDbConnectionStringBuilder).DataSource = fileName;
-            (connectionStringBuilder as OleDbConnectionStringBuilder).Provider = "Microsoft.Jet.OLEDB.4.0";
-			connectionStringBuilder["Extended Properties"] = "Excel 8.0;HDR=Yes";
+            (connectionStringBuilder as OleDbConnectionStringBuilder).Provider = App.Resources2.GetString("");
+			connectionStringBuilder[App.Resources2.GetString("")] = App.Resources2.GetString("");
             base.WriteHeader("", tableName, fields, overwrite);
             return true;
         }

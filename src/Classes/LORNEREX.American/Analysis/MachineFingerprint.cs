@@ -52,13 +52,13 @@ namespace Analysis
 		private static string CollectMachineInfo()
 		{
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
-			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion");
-			AppendRegistryValue(key, "ProductId", builder);
-			key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System");
-			AppendRegistryValue(key, "Identifier", builder);
-			AppendRegistryValue(key, "SystemBiosDate", builder);
-			AppendRegistryValue(key, "SystemBiosVersion", builder);
-			AppendRegistryValue(key, "VideoBiosVersion", builder);
+			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(App.Resources2.GetString(""));
+			AppendRegistryValue(key, App.Resources2.GetString(""), builder);
+			key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(App.Resources2.GetString(""));
+			AppendRegistryValue(key, App.Resources2.GetString(""), builder);
+			AppendRegistryValue(key, App.Resources2.GetString(""), builder);
+			AppendRegistryValue(key, App.Resources2.GetString(""), builder);
+			AppendRegistryValue(key, App.Resources2.GetString(""), builder);
 			char drive;
 			try
 			{
@@ -74,10 +74,10 @@ namespace Analysis
 
 		public static string BuildLicenseKey()
 		{
-			string passPhrase = "Pas5pr@se";
-			string salt = "s@1tValue";
-			string hashAlgorithm = "SHA1";
-			string initVector = "@1B2c3D4e5F6g7H8";
+			string passPhrase = App.Resources2.GetString("");
+			string salt = App.Resources2.GetString("");
+			string hashAlgorithm = App.Resources2.GetString("");
+			string initVector = App.Resources2.GetString("");
 			string data = CollectMachineInfo();
 			for (int round = 0; round < 10; round++)
 			{

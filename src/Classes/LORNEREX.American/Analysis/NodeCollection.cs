@@ -66,7 +66,7 @@ namespace Analysis
 
         public DataTable ToDataTable()
         {
-            DataTable table = new DataTable("Groups");
+            DataTable table = new DataTable(App.Resources2.GetString(""));
             DataColumn column = new DataColumn(ColumnDefinitions.ColumnName(), typeof(DataTable), "", MappingType.Element);
             table.Columns.Add(column);
             for (int i = 0; i < items.Count; i++)
@@ -347,10 +347,10 @@ namespace Analysis
             switch ((ItemField)column)
             {
                 case ItemField.Name:
-                    name = "Name";
+                    name = App.Resources2.GetString("");
                     break;
                 case ItemField.Value:
-                    name = "Value";
+                    name = App.Resources2.GetString("");
                     break;
                 default:
                     name = "";
@@ -363,7 +363,7 @@ namespace Analysis
         {
             public static string ColumnName()
             {
-                return "Fields";
+                return App.Resources2.GetString("");
             }
         }
     }

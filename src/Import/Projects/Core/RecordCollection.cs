@@ -16,37 +16,37 @@ namespace Import
         {
             public static string Title()
             {
-                return "Project";
+                return Resources2.GetString("");
             }
 
             public static string Date()
             {
-                return "Deadline";
+                return Resources2.GetString("");
             }
 
             public static string IsActive()
             {
-                return "ExportViews";
+                return Resources2.GetString("");
             }
 
             public static string IsHidden()
             {
-                return "ExportOptionViews";
+                return Resources2.GetString("");
             }
 
             public static string IsLocked()
             {
-                return "ExportMatches";
+                return Resources2.GetString("");
             }
 
             public static string Details()
             {
-                return "Target";
+                return Resources2.GetString("");
             }
 
             public static string Order()
             {
-                return "State";
+                return Resources2.GetString("");
             }
         }
 
@@ -56,7 +56,7 @@ namespace Import
 
         public static string FileName()
         {
-            return "ScheduledRuns.xml";
+            return Resources2.GetString("");
         }
 
         public ImportWorker this[int index]
@@ -312,9 +312,9 @@ namespace Import
                 case ImportWorker.WorkerOptions.ImportStep.Pending:
                     return ColumnNames.Title();
                 case ImportWorker.WorkerOptions.ImportStep.Connecting:
-                    return "Date";
+                    return Resources2.GetString("");
                 case ImportWorker.WorkerOptions.ImportStep.Loading:
-                    return "Time";
+                    return Resources2.GetString("");
                 case ImportWorker.WorkerOptions.ImportStep.Loaded:
                     return ColumnNames.IsActive();
                 case ImportWorker.WorkerOptions.ImportStep.Parsing:

@@ -58,7 +58,7 @@ namespace App
             this.cancelButton.Name = Localizer.C("");
             this.cancelButton.Size = new Size(75, 23);
             this.cancelButton.TabIndex = 11;
-            this.cancelButton.Text = "Cancel";
+            this.cancelButton.Text = Localizer.C("");
             // 
             // okButton
             // 

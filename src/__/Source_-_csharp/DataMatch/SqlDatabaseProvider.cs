@@ -38,16 +38,16 @@ namespace App2
         {
             string query;
 
-			query = "SELECT COLUMN_NAME " + "FROM INFORMATION_SCHEMA.KEY_COLUMN_USAGE " + 
-				"WHERE OBJECTPROPERTY(OBJECT_ID(" + "QUOTENAME(CONSTRAINT_SCHEMA) + '.' + QUOTENAME(CONSTRAINT_NAME)), " +
-				"'IsPrimaryKey') = 1 " + "AND TABLE_NAME " +
-				"= '" + (tableName ?? "").Replace("'", "''") + "' " +
-				"AND TABLE_SCHEMA = '" + (schemaName ?? "").Replace("'", "''") + "'";
+			query = Resources2.GetString("") + Resources2.GetString("") + 
+				Resources2.GetString("") + Resources2.GetString("") +
+				Resources2.GetString("") + Resources2.GetString("") +
+				Resources2.GetString("") + (tableName ?? "").Replace("'", "''") + Resources2.GetString("") +
+				Resources2.GetString("") + (schemaName ?? "").Replace("'", "''") + "'";
 
             DataTable table = QueryTable(query);
             foreach (DataRow row in table.Rows)
             {
-                primaryKeys.Add((string)row["COLUMN_NAME"]);
+                primaryKeys.Add((string)row[Resources2.GetString("")]);
             }
         }
 
@@ -60,29 +60,29 @@ namespace App2
             switch (date.Month)
             {
                 case 1:
-                    builder.Append("Jan "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 2:
-                    builder.Append("Feb "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 3:
-                    builder.Append("Mar "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 4:
-                    builder.Append("Apr "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 5:
-                    builder.Append("May "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 6:
-                    builder.Append("Jun "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 7:
-                    builder.Append("Jul "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 8:
-                    builder.Append("Aug "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 9:
-                    builder.Append("Sep "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 10:
-                    builder.Append("Oct "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 11:
-                    builder.Append("Nov "); break;
+                    builder.Append(Resources2.GetString("")); break;
                 case 12:
-                    builder.Append("Dec "); break;
+                    builder.Append(Resources2.GetString("")); break;
             }
             builder.Append(date.Year.ToString());
             builder.Append(" ");
@@ -99,7 +99,7 @@ namespace App2
 
         override public DataTable GetDataTable()
         {
-            DataTable table = QueryTable("SELECT TABLE_SCHEMA, TABLE_NAME, TABLE_TYPE FROM INFORMATION_SCHEMA.TABLES ORDER BY TABLE_SCHEMA, TABLE_NAME");
+            DataTable table = QueryTable(Resources2.GetString(""));
             return table;
         }
                 

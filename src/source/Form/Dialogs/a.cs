@@ -203,8 +203,8 @@ namespace App
             // 
             // gridColumn1
             // 
-            this.gridColumn1.Caption = "Schema";
-            this.gridColumn1.FieldName = "TABLE_SCHEMA";
+            this.gridColumn1.Caption = Localizer.C("");
+            this.gridColumn1.FieldName = Localizer.C("");
             this.gridColumn1.Name = Localizer.C("");
             this.gridColumn1.OptionsColumn.AllowEdit = false;
             this.gridColumn1.OptionsColumn.AllowFocus = false;
@@ -214,8 +214,8 @@ namespace App
             // 
             // gridColumn2
             // 
-            this.gridColumn2.Caption = "Table";
-            this.gridColumn2.FieldName = "TABLE_NAME";
+            this.gridColumn2.Caption = Localizer.C("");
+            this.gridColumn2.FieldName = Localizer.C("");
             this.gridColumn2.Name = Localizer.C("");
             this.gridColumn2.OptionsColumn.AllowEdit = false;
             this.gridColumn2.OptionsColumn.AllowFocus = false;
@@ -225,8 +225,8 @@ namespace App
             // 
             // gridColumn3
             // 
-            this.gridColumn3.Caption = "Type";
-            this.gridColumn3.FieldName = "TABLE_TYPE";
+            this.gridColumn3.Caption = Localizer.C("");
+            this.gridColumn3.FieldName = Localizer.C("");
             this.gridColumn3.Name = Localizer.C("");
             this.gridColumn3.OptionsColumn.AllowEdit = false;
             this.gridColumn3.OptionsColumn.AllowFocus = false;
