@@ -49,6 +49,9 @@ namespace App
             return Transform(data, false);
         }
 
+        /// <summary>
+        /// The licence dates' name for Decode.
+        /// </summary>
         public static byte[] a(byte[] data)
         {
             return Decode(data);
@@ -93,7 +96,7 @@ namespace App
         }
 
         /// <summary>
-        /// Rijndael encryption of a text with a key derived from a pass phrase; returns Base64.
+        /// The licence's name for Encrypt.
         /// </summary>
         public static string A(string plainText, string passPhrase, string saltValue, string hashAlgorithm,
             int passwordIterations, string initVector, int keySize)
@@ -101,6 +104,9 @@ namespace App
             return Encrypt(plainText, passPhrase, saltValue, hashAlgorithm, passwordIterations, initVector, keySize);
         }
 
+        /// <summary>
+        /// Rijndael encryption of a text with a key derived from a pass phrase; returns Base64.
+        /// </summary>
         public static string Encrypt(string plainText, string passPhrase, string saltValue, string hashAlgorithm,
             int passwordIterations, string initVector, int keySize)
         {
