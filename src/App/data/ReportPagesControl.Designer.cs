@@ -206,7 +206,7 @@ namespace App
             this.removeGroupControl.Name = "removeGroupControl";
             this.removeGroupControl.Size = new System.Drawing.Size(806, 220);
             this.removeGroupControl.TabIndex = 3;
-            this.removeGroupControl.Text = "Field rules";
+            this.removeGroupControl.Text = "removeGroupControl";
             // 
             // removeGridControl
             // 
@@ -298,7 +298,7 @@ namespace App
             this.selectedGroupControl.Name = "selectedGroupControl";
             this.selectedGroupControl.Size = new System.Drawing.Size(806, 108);
             this.selectedGroupControl.TabIndex = 0;
-            this.selectedGroupControl.Text = "Project rules";
+            this.selectedGroupControl.Text = "null";
             // 
             // summaryGridControl
             // 

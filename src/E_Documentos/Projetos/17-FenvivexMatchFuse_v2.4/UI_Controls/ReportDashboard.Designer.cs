@@ -106,14 +106,14 @@ namespace App2
             // 
             // barLinkContainerItem1
             // 
-            this.barLinkContainerItem1.Caption = "Sources";
+            this.barLinkContainerItem1.Caption = "global::A.F.D(\"\")";
             this.barLinkContainerItem1.Glyph = ((System.Drawing.Image)(resources.GetObject("barLinkContainerItem1.Glyph")));
             this.barLinkContainerItem1.Hint = "global::A.F.D(\"\")";
             this.barLinkContainerItem1.Id = 2;
             this.barLinkContainerItem1.Name = "global::A.F.D(\"\")";
             this.barLinkContainerItem1.OwnFont = new System.Drawing.Font("global::A.F.D(\"\")", 22F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
             this.barLinkContainerItem1.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-            toolTipItem3.Text = "Compute the statistics of a source, or of all sources";
+            toolTipItem3.Text = "global::A.F.D(\"\")";
             superToolTip3.Items.Add(toolTipItem3);
             this.barLinkContainerItem1.SuperTip = superToolTip3;
             this.barLinkContainerItem1.UseOwnFont = true;
@@ -126,7 +126,7 @@ namespace App2
             this.groupControl1.Name = "global::A.F.D(\"\")";
             this.groupControl1.Size = new System.Drawing.Size(557, 244);
             this.groupControl1.TabIndex = 6;
-            this.groupControl1.Text = "Charts";
+            this.groupControl1.Text = "global::A.F.D(\"\")";
             // 
             // splitContainerControl2
             // 
@@ -136,10 +136,10 @@ namespace App2
             this.splitContainerControl2.Name = "global::A.F.D(\"\")";
             this.splitContainerControl2.Panel1.Controls.Add(this.chartControlFocusedRow);
             this.splitContainerControl2.Panel1.ShowCaption = true;
-            this.splitContainerControl2.Panel1.Text = "Focused row";
+            this.splitContainerControl2.Panel1.Text = "global::A.F.D(\"\")";
             this.splitContainerControl2.Panel2.Controls.Add(this.chartControlFocusdColumn);
             this.splitContainerControl2.Panel2.ShowCaption = true;
-            this.splitContainerControl2.Panel2.Text = "Focused column";
+            this.splitContainerControl2.Panel2.Text = "global::A.F.D(\"\")";
             this.splitContainerControl2.Size = new System.Drawing.Size(553, 222);
             this.splitContainerControl2.SplitterPosition = 273;
             this.splitContainerControl2.TabIndex = 2;
@@ -260,7 +260,7 @@ namespace App2
             this.labelControlUsabilidade.Name = "global::A.F.D(\"\")";
             this.labelControlUsabilidade.Size = new System.Drawing.Size(557, 18);
             this.labelControlUsabilidade.TabIndex = 9;
-            this.labelControlUsabilidade.Text = "Press a source to compute its statistics; focus a row or a column to chart it";
+            this.labelControlUsabilidade.Text = "global::A.F.D(\"\")";
             // 
             // panelControl1
             // 
@@ -277,11 +277,11 @@ namespace App2
             this.labelControl1.Location = new System.Drawing.Point(26, 9);
             this.labelControl1.Name = "global::A.F.D(\"\")";
             this.labelControl1.Size = new System.Drawing.Size(143, 13);
-            toolTipItem2.Text = "Cells in this colour show possible data problems";
+            toolTipItem2.Text = "global::A.F.D(\"\")";
             superToolTip2.Items.Add(toolTipItem2);
             this.labelControl1.SuperTip = superToolTip2;
             this.labelControl1.TabIndex = 1;
-            this.labelControl1.Text = "Possible data problems";
+            this.labelControl1.Text = "global::A.F.D(\"\")";
             // 
             // panelControlColor
             // 
