@@ -85,6 +85,7 @@ namespace App
                  gridDataDict.Reset();
                  this.CurrentView.GridControl.DataSource = new Analysis.BindableRowList(gridDataDict);
 
+                 this.CurrentView.GridControl.SizeChanged -= new System.EventHandler(GridHelper.AutoFitColumns);
                  this.CurrentView.GridControl.SizeChanged += new System.EventHandler(GridHelper.AutoFitColumns);
                  GridHelper.AutoFitColumns(this.CurrentView.GridControl, null);
                  GridHelper.ShowSummary(this.CurrentView);
@@ -238,6 +239,10 @@ namespace App
         // Event Method
         private void xtraTabPage_VisibleChanged(object sender, System.EventArgs e)
         {
+            if (!(sender as XtraTabPage).Visible)
+            {
+                return;
+            }
             string text = (sender as XtraTabPage).Text;
             //tap selectEd Eventt        
             this.groupControl2.Text = text;

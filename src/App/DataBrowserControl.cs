@@ -119,6 +119,7 @@ namespace App
                 if (this.Catalog.LoadProject(fileName) == true)
                 {
                     this.Catalog.GetMasterDataSet().ColumnChanged += new DataColumnChangeEventHandler(this.MasterTable_ColumnChanged);
+                    this.fileName = fileName;
                     RefreshView();
                 }
             }
@@ -127,7 +128,10 @@ namespace App
         public void OpenCatalog()
         {
             String name = ChooseFileName();
-            this.LoadCatalog(name);
+            if (name != "")
+            {
+                this.LoadCatalog(name);
+            }
         }
 
         public void RefreshCatalog()
@@ -149,6 +153,7 @@ namespace App
 				Application.DoEvents();
 				fileName = dialog.FileName;
             } 
+            dialog.Dispose();
             return fileName;
         }
         #endregion
@@ -186,6 +191,7 @@ namespace App
                 {
                     view.Columns.Clear();
                     grid.DataSource = new BindableRowList(source.View());
+                    grid.SizeChanged -= new EventHandler(GridHelper.AutoFitColumns);
                     grid.SizeChanged += new EventHandler(GridHelper.AutoFitColumns);
                     GridHelper.AutoFitColumns(grid, null);
                     GridHelper.ShowSummary(view);
@@ -273,7 +279,9 @@ namespace App
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 Catalog.SaveProject(dialog.FileName);
+                this.fileName = dialog.FileName;
             }
+            dialog.Dispose();
         }
         #endregion
 

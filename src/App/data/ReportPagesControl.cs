@@ -36,6 +36,7 @@ namespace App
             {
                 this.SelectedIndex = i;
                 this.summaryGridControl.DataSource = new BindableRowList(this.CurrentPages.CleaningCollection());
+                this.summaryGridControl.SizeChanged -= new EventHandler(this.SummaryGridControl_SizeChanged);
                 this.summaryGridControl.SizeChanged += new EventHandler(this.SummaryGridControl_SizeChanged);
                 this.CurrentPages.GetItem(i).Mappings().IsSelected = true;
                 this.installGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).Mappings());
@@ -202,6 +203,8 @@ namespace App
         //-------------------------------------------------------------------------------------------------
         private void TabPage_VisibleChanged(object sender1, EventArgs e)
         {
+            if (!(sender1 as XtraTabPage).Visible)
+                return;
             string str = (sender1 as XtraTabPage).Text;
             this.installGroupControl.Text = str;
             this.calculateChange.Caption = "Calculate" + str + "Question";

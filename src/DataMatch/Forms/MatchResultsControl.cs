@@ -261,6 +261,7 @@ namespace Analysis
                         (IValueSource)Matcher.MatchView,
                         worksheetName, dlg.FileName);
                 }
+                dlg.Dispose();
             }
         }
 
@@ -318,6 +319,8 @@ namespace Analysis
                                                 "Group: The match group number assigned to like records";
             gridView_GroupCounts.Columns[GroupMode.Counted.ToString()].ToolTip =
                                                 "Number of matches in the group";
+            m_gridControl_MatchGroup.SizeChanged -=
+                                    new EventHandler(GridHelper.AutoFitColumns);
             m_gridControl_MatchGroup.SizeChanged +=
                                     new EventHandler(GridHelper.AutoFitColumns);
         }
@@ -330,6 +333,8 @@ namespace Analysis
             gridControl_Leaders.DataSource = m_groupRecordsList;
             gridView_Leaders.Columns[4].Visible = false;    // hide Match Group column
             gridView_Leaders.Columns[1].Visible = false;    // hide Match Count column
+            gridControl_Leaders.SizeChanged -=
+                            new EventHandler(GridHelper.AutoFitColumns);
             gridControl_Leaders.SizeChanged +=
                             new EventHandler(GridHelper.AutoFitColumns);
             gridView_Leaders.FocusedRowHandle = 0;
@@ -352,6 +357,8 @@ namespace Analysis
             m_gridView_Records.Columns[1].Visible = false;
 
             // start listening for resize events on the grid control (so it can autosize)
+            m_gridControl_Records.SizeChanged -=
+                        new EventHandler(GridHelper.AutoFitColumns);
             m_gridControl_Records.SizeChanged +=
                         new EventHandler(GridHelper.AutoFitColumns);
 
@@ -386,6 +393,8 @@ namespace Analysis
             m_gridControl_Pairs.RepositoryItems.Add(progressBar);
             m_gridView_Pairs.Columns[column].ColumnEdit = progressBar;
 
+            m_gridControl_Pairs.SizeChanged -=
+                            new EventHandler(GridHelper.AutoFitColumns);
             m_gridControl_Pairs.SizeChanged +=
                             new EventHandler(GridHelper.AutoFitColumns);
         }

@@ -467,6 +467,11 @@ namespace App {
 		}
 		
 		private void FillComboEditors ( ) {
+			for ( int i = this.gridFields.RepositoryItems.Count - 1; i >= 0; i-- ) {
+				if ( this.gridFields.RepositoryItems[ i ] is DevExpress.XtraEditors.Repository.RepositoryItemComboBox ) {
+					this.gridFields.RepositoryItems.RemoveAt ( i );
+				}
+			}
 			for ( int i = 0; i < this.Model ( ).CurrentOptions ( ).Sources ( ).Count; i++ ) {
 				DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryItemComboBox = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox ( );
 				this.gridFields.RepositoryItems.Add ( repositoryItemComboBox );
@@ -520,7 +525,7 @@ namespace App {
 				if ( flag ) {
 					e.Appearance.BackColor = System.Drawing.Color.Red;
 					e.Appearance.ForeColor = System.Drawing.Color.White;
-					e.Appearance.Font = new System.Drawing.Font ( e.Appearance.Font, System.Drawing.FontStyle.Bold );
+					e.Appearance.Font = this.boldFont ?? ( this.boldFont = new System.Drawing.Font ( e.Appearance.Font, System.Drawing.FontStyle.Bold ) );
 				}
 			}
 		}
@@ -658,6 +663,8 @@ namespace App {
 		private DevExpress.Utils.ToolTipController toolTipController;
 		
 		private global::App2.Project model;
+		
+		private System.Drawing.Font boldFont;
 		
 		public OptionsPanel.RefreshHandler onRefresh;
 	}

@@ -859,6 +859,7 @@ namespace App2
                 Project v_Return = null;
                 if (this.c_ExportFilePage.Catalog != null)
                 {
+                    this.c_ExportFilePage.Catalog.DirtyChanged -= new Project.FlagChangedHandler(this.project_DirtyChanged);
                     this.c_ExportFilePage.Catalog.DirtyChanged += new Project.FlagChangedHandler(this.project_DirtyChanged);
                     v_Return = this.c_ExportFilePage.Catalog;
                 }
@@ -964,9 +965,9 @@ namespace App2
         /// </summary>
         private void RunMatch()
         {
-            this.ActiveDocument.MatchMode(false);
             if (this.ActiveDocument != null)
             {
+                this.ActiveDocument.MatchMode(false);
                 if (this.ActiveDocument.GetSelectedItem() == null)
                 {
                     MessageBox.Show(Resources2.GetString(""));
@@ -1157,7 +1158,10 @@ namespace App2
 
         private void c_FieldMatchingTabPage_VisibleChanged(object sender, EventArgs e)
         {
-            this.c_FieldMatching.LoadModel();
+            if (this.c_FieldMatchingTabPage.Visible)
+            {
+                this.c_FieldMatching.LoadModel();
+            }
         }
 
 
@@ -1192,7 +1196,7 @@ namespace App2
 
             StringBuilder v_MailProperties = new StringBuilder();
             v_MailProperties.Append("?subject=data match question&body=I have a data match question for Alex Sample.");
-            String v_cmdLine = String.Format("mailto:{0}{1}?{2}", developer, email, v_MailProperties.ToString());
+            String v_cmdLine = String.Format("mailto:{1}{2}", developer, email, v_MailProperties.ToString());
             System.Diagnostics.Process.Start(v_cmdLine);
         }
 

@@ -42,6 +42,7 @@ namespace App2
         ///////////////////////////////////////////
 
         private Color rowColor = Color.Yellow;
+        private Font boldFont;
         private Project m_cResult;
 
         public Project Report
@@ -97,7 +98,6 @@ namespace App2
             for (int i = 0; i < result.ItemCount(); i++)
             {
                 _LoadTabPage(i);
-                _LinkGridWithChart(i);
             }
         }
 
@@ -114,6 +114,7 @@ namespace App2
         {
             DataSourceManager table = Report.GetItem(i);                     
             XtraTabPage page = tabControl.TabPages[i];
+            page.Controls.Clear();
             GridControl grid = new GridControl();
             page.Controls.Add(grid);
             grid.VisibleChanged += new EventHandler(grid_VisibleChanged);
@@ -285,7 +286,7 @@ namespace App2
                         {
                             e.Appearance.BackColor = rowColor;
                             e.Appearance.ForeColor = Color.DarkBlue;
-                            e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                            e.Appearance.Font = boldFont ?? (boldFont = new Font(e.Appearance.Font, FontStyle.Bold));
                         }
                     }
                     else if (e.Column.AbsoluteIndex == 10)  // Progress Bar
@@ -294,7 +295,7 @@ namespace App2
                         if (value < 100)
                         {
                             e.Appearance.BackColor = rowColor;
-                            e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                            e.Appearance.Font = boldFont ?? (boldFont = new Font(e.Appearance.Font, FontStyle.Bold));
                         }
                         else
                         {
