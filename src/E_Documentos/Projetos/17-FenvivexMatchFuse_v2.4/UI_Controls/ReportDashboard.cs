@@ -98,6 +98,7 @@ namespace App2
             for (int i = 0; i < result.ItemCount(); i++)
             {
                 _LoadTabPage(i);
+                _LinkGridWithChart(i);
             }
         }
 
