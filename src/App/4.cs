@@ -125,6 +125,8 @@ namespace App
 			dbDataAdapter.SelectCommand = dbCommand;
 			dataTable = new DataTable();
 			dbDataAdapter.Fill(dataTable);
+			dbDataAdapter.Dispose();
+			dbCommand.Dispose();
 			dbDataAdapter = null;
 			return dataTable;
 		}
@@ -217,6 +219,7 @@ namespace App
 
 		public void Open(string commandText, bool buildMapping)
 		{
+			this.Close();
 			this.readerConnection = this.CreateConnection();
 			DbCommand dbCommand = this.CreateCommand(commandText, this.readerConnection);
 			this.readerConnection.Open();
@@ -269,6 +272,11 @@ namespace App
 
 		public void Close()
 		{
+			bool flag = this.readerConnection != null;
+			if (flag)
+			{
+				this.readerConnection.Close();
+			}
 			this.Mapping.Reclassify();
 		}
 
@@ -420,7 +428,7 @@ namespace App
 			string text = "'";
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(Resources2.C("xt"));
-			stringBuilder.Append(SchemaDatabase.EscapeIdentifier(tableName));
+			stringBuilder.Append((this.schemaName != string.Empty ? SchemaDatabase.EscapeIdentifier(this.schemaName) + "].[" : "") + SchemaDatabase.EscapeIdentifier(tableName));
 			stringBuilder.Append("]\n\r");
 			stringBuilder.Append(Resources2.C("j"));
 			for (int i = 0; i < items.Count; i++)

@@ -29,7 +29,7 @@ namespace App
         public static void InstantiateEmptyDatabase(string FileName)
         {
             byte[] byEmptyDatabase = AppResources.GetBytes;
-            using (FileStream file = File.Open(FileName, FileMode.OpenOrCreate, FileAccess.Write))
+            using (FileStream file = File.Open(FileName, FileMode.Create, FileAccess.Write))
             {
                 file.Write(byEmptyDatabase, 0, byEmptyDatabase.Length);
                 file.Close();

@@ -74,6 +74,7 @@ namespace App2
                 ExportToXml(source, s, v);
                 done = true;
             }
+            saveFileDialog1.Dispose();
             return done;
         }
         
@@ -107,7 +108,7 @@ namespace App2
                 while (((IDataSource)file).MoveNext())
                 {
                     processor.ProcessSource(file, out ignored);
-                    for (int i = 0; i < processor.ColumnCount(); i++)
+                    for (int i = 0; !ignored && i < processor.ColumnCount(); i++)
                     {
                         object value = ((IDataSource)file).ReadField(i);
                         if (value is string)
@@ -121,6 +122,7 @@ namespace App2
                     }
                     t++;
                 }
+                ((IDataSource)file).Close();
             }
         }
 

@@ -271,7 +271,7 @@ namespace Analysis
 		{
 			get
 			{
-				return "DRIVER={Microsoft dBase Driver (*.dbf)}";
+				return "DRIVER=SQL SERVER";
 			}
 		}
 
@@ -289,10 +289,10 @@ namespace Analysis
 			{
 				if (AllocHandle(1, environment, out environment) == 0 && SetEnvAttr(environment, 200, (IntPtr)3, 0) == 0 && AllocHandle(2, environment, out connection) == 0 && 99 == BrowseConnect(connection, request, requestLength, response, 1024, out responseLength))
 				{
-					if (1024 < responseLength)
+					if (1024 <= responseLength)
 					{
-						response.Capacity = responseLength;
-						if (99 != BrowseConnect(connection, request, requestLength, response, responseLength, out responseLength))
+						response.Capacity = responseLength + 1;
+						if (99 != BrowseConnect(connection, request, requestLength, response, (short)(responseLength + 1), out responseLength))
 						{
 							throw new ApplicationException("Possible error in odbc data retrieval.");
 						}
@@ -647,6 +647,8 @@ namespace Analysis
 
 		private CsvReader reader;
 
+		private StreamReader stream;
+
 		private int fieldCount;
 
 		private string[] headers;
@@ -816,7 +818,12 @@ namespace Analysis
 
 		public void OpenFile(string name, string path, bool rebuildMapping)
 		{
-			reader = new CsvReader(new StreamReader(path), TrimFields, Delimiter, TextQualifier, EscapeChar, CommentChar, false);
+			if (stream != null)
+			{
+				stream.Close();
+			}
+			stream = new StreamReader(path);
+			reader = new CsvReader(stream, TrimFields, Delimiter, TextQualifier, EscapeChar, CommentChar, false);
 			fieldCount = reader.FieldCount;
 			if (TrimFields)
 			{
@@ -850,6 +857,10 @@ namespace Analysis
 
 		public void Close()
 		{
+			if (stream != null)
+			{
+				stream.Close();
+			}
 			Mapping.Reclassify();
 		}
 
@@ -925,11 +936,11 @@ namespace Analysis
 					}
 					else if (column.ItemType == typeof(bool))
 					{
-						writer.Write(((bool)value) ? "1" : "0");
+						writer.Write(value is bool ? (((bool)value) ? "1" : "0") : text);
 					}
 					else
 					{
-						if (column.ItemType == typeof(DateTime))
+						if (column.ItemType == typeof(DateTime) && value != null)
 						{
 							text = value.ToString();
 						}

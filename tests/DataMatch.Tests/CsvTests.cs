@@ -34,5 +34,15 @@ namespace DataMatch.Tests
             Assert.Equal("e", reader[0]);
             Assert.False(reader.ReadNextRecord());
         }
+
+        [Fact]
+        public void TabDelimitedEmptyAndQuotedFields()
+        {
+            CsvReader reader = new CsvReader(new StringReader("a\t\tc\n\"x\"\t\"y\"\tz\n"), false, '\t', '"', '"', '#', false);
+            Assert.True(reader.ReadNextRecord());
+            Assert.Equal(new[] { "a", "", "c" }, new[] { reader[0], reader[1], reader[2] });
+            Assert.True(reader.ReadNextRecord());
+            Assert.Equal(new[] { "x", "y", "z" }, new[] { reader[0], reader[1], reader[2] });
+        }
     }
 }

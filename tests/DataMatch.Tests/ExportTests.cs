@@ -51,5 +51,28 @@ namespace DataMatch.Tests
             Assert.Equal("0", lines[1][1]);                         // bool written as 0/1
             Assert.Equal("1", lines[2][1]);
         }
+
+        private class Rows : IValueSource
+        {
+            private readonly object[][] rows;
+
+            public Rows(params object[][] rows) { this.rows = rows; }
+            public object ReadValue(int row, int column) { return rows[row][column]; }
+            public void WriteValue(object value, int row, int column) { }
+            public int RowCount() { return rows.Length; }
+            public int ColumnCount() { return rows[0].Length; }
+            public string GetColumnName(int index) { return "Col" + index; }
+        }
+
+        [Fact]
+        public void EmptyBooleanIsWrittenAsEmptyField()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "dm-grid-" + Path.GetRandomFileName());
+
+            AppSettings.A(new Rows(new object[] { true, "a" }, new object[] { null, "b" }, new object[] { System.DBNull.Value, "c" }), new CsvDataSource(path).ToSettings());
+
+            List<string[]> lines = ReadCsv(path);
+            Assert.Equal(new[] { "1", "", "" }, new[] { lines[1][0], lines[2][0], lines[3][0] });
+        }
     }
 }

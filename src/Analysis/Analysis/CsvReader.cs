@@ -192,7 +192,7 @@ namespace Analysis
 			{
 				StringBuilder value = new StringBuilder();
 				c = this.Next();
-				while (c == ' ' || c == '\t')
+				while ((c == ' ' || c == '\t') && c != this.delimiter)
 				{
 					value.Append((char)c);
 					c = this.Next();
@@ -232,7 +232,7 @@ namespace Analysis
 						}
 					}
 					c = this.Next();
-					while (c == ' ' || c == '\t')
+					while ((c == ' ' || c == '\t') && c != this.delimiter)
 					{
 						c = this.Next();
 					}
@@ -262,7 +262,7 @@ namespace Analysis
 			}
 			if (this.fieldCount > 0 && fields.Count != this.fieldCount)
 			{
-				throw this.Malformed(Math.Min(fields.Count, this.fieldCount));
+				throw new RecordException(this.raw.ToString(), c == -1 ? this.line : this.line - 1, this.position, Math.Min(fields.Count, this.fieldCount));
 			}
 			return fields.ToArray();
 		}

@@ -223,6 +223,7 @@ namespace Analysis
                         }
                         result = true;
                     }
+                    dialog.Dispose();
                 }
                 else
                 {
@@ -258,6 +259,7 @@ namespace Analysis
                 fileName = dialog.FileName;
                 result = true;
             }
+            dialog.Dispose();
             return result;
         }
 
@@ -275,6 +277,7 @@ namespace Analysis
                 fileName = dialog.FileName;
                 result = true;
             }
+            dialog.Dispose();
             return result;
         }
 
@@ -314,6 +317,7 @@ namespace Analysis
                         settings.TableName(name);
                         result.ApplySettings(settings);
                     }
+                    connectionForm.Dispose();
                     break;
                 case App2.DataSourceType.CSV:
                     App2.CsvOptionsForm csvForm = new App2.CsvOptionsForm();
@@ -322,7 +326,13 @@ namespace Analysis
                     {
                         if (current != null)
                         {
+                            name = csvForm.GetFilePath();
                             current.FilePath = name;
+                            ((CsvDataSource)current).TrimFields = csvForm.IsHeaderIncluded();
+                            ((CsvDataSource)current).Delimiter = csvForm.GetDelimiterChar();
+                            ((CsvDataSource)current).TextQualifier = csvForm.GetQualifierChar();
+                            ((CsvDataSource)current).EscapeChar = csvForm.GetEscapeChar();
+                            ((CsvDataSource)current).CommentChar = csvForm.GetTerminatorChar();
                             result = current;
                         }
                         else
@@ -331,6 +341,7 @@ namespace Analysis
                             name = result.FilePath;
                         }
                     }
+                    csvForm.Dispose();
                     break;
                 case App2.DataSourceType.Excel:
                     overwritePrompt = false;
@@ -390,13 +401,19 @@ namespace Analysis
         {
             Cursor previousCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
-			dataSet = new Import.DataImport(this.Owner(), this.Provider(), Mappings()[0]);
-            dataSet.Load();
-            App2.ProjectDescriptor settings = provider.ToSettings();
-            displayName = settings.SchemaName();
-            SetView(new TransformingDataSource(dataSet));
-            SetExportOptions(new App.RecordPresenter(this.Owner(), View(), Groups()));
-            System.Windows.Forms.Cursor.Current = previousCursor;
+            try
+            {
+                dataSet = new Import.DataImport(this.Owner(), this.Provider(), Mappings()[0]);
+                dataSet.Load();
+                App2.ProjectDescriptor settings = provider.ToSettings();
+                displayName = settings.SchemaName();
+                SetView(new TransformingDataSource(dataSet));
+                SetExportOptions(new App.RecordPresenter(this.Owner(), View(), Groups()));
+            }
+            finally
+            {
+                System.Windows.Forms.Cursor.Current = previousCursor;
+            }
         }
     }
 }

@@ -23,8 +23,7 @@ namespace Analysis
             (connectionStringBuilder as OleDbConnectionStringBuilder).DataSource = fileName;
             (connectionStringBuilder as OleDbConnectionStringBuilder).Provider = App.Resources2.GetString("");
 			connectionStringBuilder[App.Resources2.GetString("")] = App.Resources2.GetString("");
-            base.WriteHeader("", tableName, fields, overwrite);
-            return true;
+            return base.WriteHeader("", tableName, fields, overwrite);
         }
 
         public override string Format

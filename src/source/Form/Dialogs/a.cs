@@ -84,7 +84,7 @@ namespace App
         {
             if (this.gridView1.FocusedRowHandle != GridControl.InvalidRowHandle)
             {
-                int selected = this.gridView1.FocusedRowHandle;
+                int selected = this.gridView1.GetDataSourceRowIndex(this.gridView1.FocusedRowHandle);
                 Object objSchema = this.table.Rows[selected][Localizer.C("TABLE_SCHEMA")];
                 Object objTable = this.table.Rows[selected][Localizer.C("TABLE_NAME")];
                 this.selectedSchema = objSchema != DBNull.Value ? (string)objSchema : "";

@@ -106,7 +106,7 @@ namespace App
             this.radioAuthent.Name = "radioAuthent";
             this.radioAuthent.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "Use &Windows NT Integrated Security"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "User Authent&ication")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "User Authent&ication")});
             this.radioAuthent.Size = new System.Drawing.Size(207, 46);
             this.radioAuthent.TabIndex = 1;
             this.radioAuthent.SelectedIndexChanged += new System.EventHandler(this.radioAuthent_SelectedIndexChanged);
