@@ -519,6 +519,8 @@ namespace App2
             }
             catch (Exception er)
             {
+                this.items.Clear();
+                this.CreateProjectTable();
                 MessageBox.Show("Problem: " + er.Message);
             }
             return bLoadOK;

@@ -77,19 +77,22 @@ namespace App
 			if (obj is String) {
 				String textIn = (String) input;
 				String[] searchItems = textIn.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+				int start = 0;	// where the next word is searched from
 
 				foreach (String item in searchItems) {
 					String itemKey = item.ToLower();
+					start = textIn.IndexOf(item, start, StringComparison.Ordinal);
 
 					// is is a substitute?
 					String sub = this.Document().GetCache().a(itemKey);
 
 					if (sub != null) {
-						int idx = textIn.IndexOf(itemKey, StringComparison.OrdinalIgnoreCase);
+						int idx = start;
 						int len = itemKey.Length;
 						textIn = textIn.Remove(idx, len);
 						textIn = textIn.Insert(idx, sub);
 					}
+					start += (sub ?? item).Length;
 				}
 
 				obj = textIn;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using App;
 using App2;
+using Import;
 using Xunit;
 
 namespace DataMatch.Tests
@@ -35,6 +36,47 @@ namespace DataMatch.Tests
             {
                 File.Delete(list.FullPath());
             }
+        }
+
+        [Fact]
+        public void ReplacedMappingKeepsOnlyItsOwnSelectedFields()
+        {
+            MappingSet mapping = new MappingSet();
+            ItemState name = new ItemState();
+            name.Text("Name");
+            name.SetIsVisible(true);
+            mapping.AddItem(name);
+            mapping.Reclassify();
+
+            MappingSet saved = new MappingSet();
+            ItemState city = new ItemState();
+            city.Text("City");
+            city.SetIsVisible(true);
+            saved.AddItem(city);
+
+            mapping.ReplaceFromTable(saved.ToDataTable());
+            Assert.Equal(new[] { "City" }, mapping.SelectedItems().ConvertAll(item => item.HasItems()));
+        }
+
+        [Fact]
+        public void WordListEntriesKeepTheirValuesWhenRenamed()
+        {
+            Analysis.NodeCollection column = new Analysis.NodeCollection(new Project(), "City", false);
+            ProjectFieldSet entry;
+            column.ResolveOrCreateEntry("north", "", "n", out entry);
+            column.ResolveOrCreateEntry("north", "", "nth", out entry);
+
+            // one of the two values moves to a new name
+            column.ResolveOrCreateEntry("upper", "north", "nth", out entry);
+            Assert.Equal(2, column.RowCount());
+            Assert.Same(column[1], entry);
+            Assert.True(entry.DocumentText().ContainsTag("nth"));
+            Assert.False(((ProjectFieldSet)column[0]).DocumentText().ContainsTag("nth"));
+
+            // the name is kept as it was
+            column.ResolveOrCreateEntry("upper", "upper", "nth", out entry);
+            Assert.Equal(2, column.RowCount());
+            Assert.Same(column[1], entry);
         }
     }
 }

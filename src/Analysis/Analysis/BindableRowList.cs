@@ -112,7 +112,7 @@ namespace Analysis
 		{
 			get
 			{
-				return true;
+				return false;
 			}
 		}
 		bool System.ComponentModel.IBindingList.AllowRemove
@@ -216,14 +216,14 @@ namespace Analysis
 		{
 			get
 			{
-				return true;
+				return false;
 			}
 		}
 		public virtual System.Object SyncRoot
 		{
 			get
 			{
-				return true;
+				return this;
 			}
 		}
 		public virtual bool IsReadOnly

@@ -167,12 +167,16 @@ namespace Analysis
                     else
                     {
 						previous.DocumentText().Remove(value);
+                        if (!string.IsNullOrEmpty(name))
+                        {
+                            result = this.ResolveOrCreateEntry(name, null, value, out entry);
+                        }
                     }
                 }
             }
             else
             {
-                if (previous != null)
+                if (previous != null && previous != match)
                 {
                     if (previous.DocumentText().RowCount() <= 1)
                     {

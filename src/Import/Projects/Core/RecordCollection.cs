@@ -288,7 +288,10 @@ namespace Import
                     this[row].Options.AutoDetect = Convert.ToBoolean(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Saving:
-                    this[row].Options.HeaderColumn.DisplayName = Convert.ToString(value);
+                    if (this[row].Options.HeaderColumn != null)
+                    {
+                        this[row].Options.HeaderColumn.DisplayName = Convert.ToString(value);
+                    }
                     return;
             }
         }

@@ -273,6 +273,7 @@ namespace Import
                 ApplyRow(row, state);
                 AddItem(state);
             }
+            Reclassify();
         }
 
         private static void ApplyRow(DataRow row, ItemState state)
