@@ -262,7 +262,7 @@ namespace Analysis
 			}
 			if (this.fieldCount > 0 && fields.Count != this.fieldCount)
 			{
-				throw new RecordException(this.raw.ToString(), c == -1 ? this.line : this.line - 1, this.position, Math.Min(fields.Count, this.fieldCount));
+				throw this.Malformed(Math.Min(fields.Count, this.fieldCount));
 			}
 			return fields.ToArray();
 		}
