@@ -6,16 +6,16 @@ namespace App2
 {
     class PageState
     {
-        Dictionary<int, int> totalscoredtranspose = new Dictionary<int, int>();
+        Dictionary<int, int> pages = new Dictionary<int, int>();
 
         public int Count
         {
-            get { return totalscoredtranspose.Count; }
+            get { return pages.Count; }
         }
         public Dictionary<int, int> Pages
         {
-            get { return totalscoredtranspose; }
-            set { totalscoredtranspose = value; }
+            get { return pages; }
+            set { pages = value; }
         }
         public int PageIndex
         {

@@ -24,8 +24,8 @@ namespace App2
                 rh.Activate();
             }
 
-            SplashForm ei = new SplashForm();
-            ei.ShowDialog();
+            SplashForm splash = new SplashForm();
+            splash.ShowDialog();
 
             PathHelper.Initialize();
 
@@ -33,8 +33,7 @@ namespace App2
 
             if (args.Length > 0)
             {
-                string dmDFN = args[0];
-                frm.OpenFile(dmDFN);
+                frm.OpenFile(args[0]);
             }
 
             rh = new LicenseManager();
