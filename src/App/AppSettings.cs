@@ -33,7 +33,7 @@ namespace App
                 IFileDataSource target = Analysis.DataSourceManager.OpenSource(null, type, ref name, LookAndFeel, true);
                 if (target != null)
                 {
-                    A(grid, target.ToSettings());
+                    WriteGrid(grid, target.ToSettings());
                 }
             }
         }
@@ -65,7 +65,7 @@ namespace App
         /// <summary>
         /// Writes every row of a grid to the data source the settings describe.
         /// </summary>
-        public static void A(IValueSource grid, ProjectDescriptor target)
+        public static void WriteGrid(IValueSource grid, ProjectDescriptor target)
         {
             IFileDataSource file = DataSourceFactory.CreateFromSettings(target);
             List<ItemState> columns = new List<ItemState>();

@@ -28,7 +28,7 @@ namespace App
 
         public static void InstantiateEmptyDatabase(string FileName)
         {
-            byte[] byEmptyDatabase = AppResources.GetBytes;
+            byte[] byEmptyDatabase = AppResources.EmptyDatabase;
             using (FileStream file = File.Open(FileName, FileMode.Create, FileAccess.Write))
             {
                 file.Write(byEmptyDatabase, 0, byEmptyDatabase.Length);

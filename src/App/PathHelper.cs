@@ -31,7 +31,7 @@ namespace App
         /// <summary>
         /// The data folder with a trailing separator, for file names built by concatenation.
         /// </summary>
-        public static string B()
+        public static string DataFolderWithSeparator()
         {
             return DataFolder() + Path.DirectorySeparatorChar;
         }

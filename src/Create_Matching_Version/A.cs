@@ -104,7 +104,7 @@ namespace App2
 
 		public void SetFilePath(string name)
 		{
-			string path = PathHelper.B() + name + FileExtension();
+			string path = PathHelper.DataFolderWithSeparator() + name + FileExtension();
 
 			if (!this.IsSaved() && MessageBox.Show(
 				Resources2.C(""), Resources2.C(""), MessageBoxButtons.YesNo) == DialogResult.No) {
@@ -126,7 +126,7 @@ namespace App2
 
 		public string FullPath()
 		{
-			return PathHelper.B() + this.FilePath() + FileExtension();
+			return PathHelper.DataFolderWithSeparator() + this.FilePath() + FileExtension();
 		}
 
 		#region Overrides

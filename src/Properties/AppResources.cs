@@ -41,7 +41,7 @@ namespace App
             }
         }
 
-        internal static byte[] GetBytes
+        internal static byte[] EmptyDatabase
         {
             get
             {

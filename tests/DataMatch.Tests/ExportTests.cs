@@ -42,7 +42,7 @@ namespace DataMatch.Tests
             grid.AddItem(key);
             string path = Path.Combine(Path.GetTempPath(), "dm-grid-" + Path.GetRandomFileName());
 
-            AppSettings.A(grid, new CsvDataSource(path).ToSettings());
+            AppSettings.WriteGrid(grid, new CsvDataSource(path).ToSettings());
 
             List<string[]> lines = ReadCsv(path);
             Assert.Equal(3, lines.Count);
@@ -69,7 +69,7 @@ namespace DataMatch.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "dm-grid-" + Path.GetRandomFileName());
 
-            AppSettings.A(new Rows(new object[] { true, "a" }, new object[] { null, "b" }, new object[] { System.DBNull.Value, "c" }), new CsvDataSource(path).ToSettings());
+            AppSettings.WriteGrid(new Rows(new object[] { true, "a" }, new object[] { null, "b" }, new object[] { System.DBNull.Value, "c" }), new CsvDataSource(path).ToSettings());
 
             List<string[]> lines = ReadCsv(path);
             Assert.Equal(new[] { "1", "", "" }, new[] { lines[1][0], lines[2][0], lines[3][0] });

@@ -23,7 +23,7 @@ namespace DataMatch.Tests
             try
             {
                 Assert.True(File.Exists(list.FullPath()));
-                Assert.StartsWith(PathHelper.B(), list.FullPath());
+                Assert.StartsWith(PathHelper.DataFolderWithSeparator(), list.FullPath());
 
                 TagEditor again = new TagEditor(new Project());
                 again.SetFilePath(name);

@@ -428,7 +428,7 @@ namespace Import
                 string originalName = this.Options.HeaderColumn.c();
                 ProjectDescriptor target = this.Options.HeaderColumn;
                 target.D(target.c() + " " + sourceDescriptor.c() + " Data");
-                AppSettings.A((IValueSource)source.View(), this.Options.HeaderColumn);
+                AppSettings.WriteGrid((IValueSource)source.View(), this.Options.HeaderColumn);
                 this.Options.HeaderColumn.D(originalName);
             }
             return;
@@ -443,7 +443,7 @@ namespace Import
                 string originalName = this.Options.HeaderColumn.c();
                 ProjectDescriptor target = this.Options.HeaderColumn;
                 target.D(target.c() + " " + sourceDescriptor.c() + " Fields");
-                AppSettings.A((IValueSource)source.ExportOptions(), this.Options.HeaderColumn);
+                AppSettings.WriteGrid((IValueSource)source.ExportOptions(), this.Options.HeaderColumn);
                 this.Options.HeaderColumn.D(originalName);
             }
             return;
@@ -458,7 +458,7 @@ namespace Import
             string originalName = this.Options.HeaderColumn.c();
             ProjectDescriptor target = this.Options.HeaderColumn;
             target.D(target.c() + " Matches");
-            AppSettings.A((IValueSource)matcher.MatchView, this.Options.HeaderColumn);
+            AppSettings.WriteGrid((IValueSource)matcher.MatchView, this.Options.HeaderColumn);
             this.Options.HeaderColumn.D(originalName);
             return;
         }
