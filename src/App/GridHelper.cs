@@ -38,8 +38,7 @@ namespace App {
         }
 
         public static void AddCheckEditors(GridView view) {
-            object obj = view.DataSource;
-            if (obj is BindableRowList list) {
+            if (view.DataSource is BindableRowList list) {
                 if (list.GetRowCount() > 0 && !HasColumnEditors(view)) {
                     view.GridControl.BeginInit();
                     view.BeginInit();

@@ -160,8 +160,8 @@ namespace App
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(TabbedPanel));
-			global::DevExpress.Utils.SuperToolTip superToolTip_ = new global::DevExpress.Utils.SuperToolTip();
-			global::DevExpress.Utils.ToolTipItem toolTipItem_ = new global::DevExpress.Utils.ToolTipItem();
+			global::DevExpress.Utils.SuperToolTip superToolTip1 = new global::DevExpress.Utils.SuperToolTip();
+			global::DevExpress.Utils.ToolTipItem toolTipItem1 = new global::DevExpress.Utils.ToolTipItem();
 			global::DevExpress.Utils.SuperToolTip superToolTip2 = new global::DevExpress.Utils.SuperToolTip();
 			global::DevExpress.Utils.ToolTipItem toolTipItem2 = new global::DevExpress.Utils.ToolTipItem();
 			global::DevExpress.Utils.SuperToolTip superToolTip3 = new global::DevExpress.Utils.SuperToolTip();
@@ -229,9 +229,9 @@ namespace App
 			this.mainItem.Name = "itm_main";
 			this.mainItem.OwnFont = new System.Drawing.Font("Tahoma", 22F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
 			this.mainItem.PaintStyle = global::DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
-			toolTipItem_.Text = "Main data";
-			superToolTip_.Items.Add(toolTipItem_);
-			this.mainItem.SuperTip = superToolTip_;
+			toolTipItem1.Text = "Main data";
+			superToolTip1.Items.Add(toolTipItem1);
+			this.mainItem.SuperTip = superToolTip1;
 			this.mainItem.UseOwnFont = true;
 			this.mainItem.ItemClick += new global::DevExpress.XtraBars.ItemClickEventHandler(this.MainItemClick);
 			// 

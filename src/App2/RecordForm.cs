@@ -171,8 +171,7 @@ namespace App2
 							visibleRecords.AddItem(records[i]);
 						}
 					}
-					BindableRowList rowList = new BindableRowList(visibleRecords);
-					gridControl.DataSource = rowList;
+					gridControl.DataSource = new BindableRowList(visibleRecords);
 				}
 			}
 		}
@@ -203,7 +202,7 @@ namespace App2
 		// удалить правило
 		private void OnRemoveClick(object sender, ItemClickEventArgs e)
 		{
-			if (this.gridView.FocusedRowHandle != -2147483648)
+			if (this.gridView.FocusedRowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle)
 			{
 				HashFieldSet rule = visibleRecords[this.gridView.FocusedRowHandle] as HashFieldSet;
 				visibleRecords.RemoveItem(rule);
