@@ -258,7 +258,7 @@ namespace Analysis
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     DataTransfer.ExportToXml(
-                        (IValueSource)Matcher.MatchView,
+                        Matcher.MatchView,
                         worksheetName, dlg.FileName);
                 }
                 dlg.Dispose();
@@ -542,15 +542,15 @@ namespace Analysis
             {
                 if (m_gridControl_Status.Visible)
                 {
-                    AppSettings.SaveGrid((IValueSource)Matcher.Status);
+                    AppSettings.SaveGrid(Matcher.Status);
                 }
                 else if (gridControl_Leaders.Visible || m_gridControl_Records.Visible)
                 {
-                    AppSettings.SaveGrid((IValueSource)Matcher.MatchView);
+                    AppSettings.SaveGrid(Matcher.MatchView);
                 }
                 else if (m_gridControl_Pairs.Visible)
                 {
-                    AppSettings.SaveGrid((IValueSource)m_gridStatus);
+                    AppSettings.SaveGrid(m_gridStatus);
                 }
             }
         }

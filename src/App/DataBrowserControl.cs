@@ -168,11 +168,11 @@ namespace App
             {
                 if (selected == null )
                 {
-                    ((IDataSource)source.Provider()).StartRow = 0;
+                    source.Provider().StartRow = 0;
                 }
                 else
                 {
-                    ((IDataSource)source.Provider()).StartRow = -1;
+                    source.Provider().StartRow = -1;
 
                 }
                 Catalog.AddItem(source);

@@ -166,7 +166,7 @@ namespace App
             {
                 this.CurrentPages.GetItem(this.SelectedIndex).Provider().ToSettings();
                 this.Validate();
-                AppSettings.SaveGrid((IValueSource)this.CurrentPages.GetItem(this.SelectedIndex).View());
+                AppSettings.SaveGrid(this.CurrentPages.GetItem(this.SelectedIndex).View());
             }
         }  // saveChanges()
         //-------------------------------------------------------------------------------------------------

@@ -1181,7 +1181,7 @@ namespace App2
         private void UserGuideBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             String v_HelpManualName = Path.GetFileName(this.c_HelpProvider.HelpNamespace);
-            Help.ShowHelp((Control)this, v_HelpManualName, HelpNavigator.TableOfContents); 
+            Help.ShowHelp(this, v_HelpManualName, HelpNavigator.TableOfContents); 
         }
 
         private void barButton_Click_Help_HelpLinkReferences(object sender, ItemClickEventArgs e)
