@@ -16,7 +16,7 @@ namespace App
         private DevExpress.XtraEditors.SplitContainerControl splitContainerDetail;
         private DevExpress.XtraTab.XtraTabControl xtraTabControl1;
         private DevExpress.XtraTab.XtraTabPage tabPage1;
-        private global::Analysis.MainView undecontarol1;
+        private global::Analysis.MainView mainView;
         private DevExpress.XtraEditors.GroupControl groupControl1;
         private DevExpress.XtraGrid.GridControl dataGridControl1;
         private DevExpress.XtraGrid.Views.Grid.GridView dataGridView1;
@@ -41,8 +41,8 @@ namespace App
             this.InitializeComponent();
 
             BarStyler.ConfigureBar(bar);
-            undecontarol1.SelectionChanged += new global::Analysis.MainView.SelectionHandler(this.UpdateCurrentView);
-            undecontarol1.RecordChanged += new global::Analysis.MainView.RecordHandler(this.HighlightView);
+            mainView.SelectionChanged += new global::Analysis.MainView.SelectionHandler(this.UpdateCurrentView);
+            mainView.RecordChanged += new global::Analysis.MainView.RecordHandler(this.HighlightView);
         }
         protected override void Dispose(bool disposing)
         {
@@ -80,7 +80,7 @@ namespace App
             this.dataGridControl2 = new DevExpress.XtraGrid.GridControl();
             this.view3 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.undecontarol1 = new global::Analysis.MainView();
+            this.mainView = new global::Analysis.MainView();
             this.spanLabel1 = new DevExpress.XtraEditors.LabelControl();
 
             ((System.ComponentModel.ISupportInitialize)(this.barManager)).BeginInit();
@@ -176,7 +176,7 @@ namespace App
             this.splitContainerDetail.Panel1.Controls.Add(this.groupControl3);
             this.splitContainerDetail.Panel1.Text = global::Localizer.GetString("");            
             this.splitContainerDetail.Panel2.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.splitContainerDetail.Panel2.Controls.Add(this.undecontarol1);
+            this.splitContainerDetail.Panel2.Controls.Add(this.mainView);
             this.splitContainerDetail.Panel2.Text = global::Localizer.GetString("");
             this.splitContainerDetail.Size = new System.Drawing.Size(884, 339);
             this.splitContainerDetail.SplitterPosition = 261;
@@ -293,14 +293,14 @@ namespace App
             this.repositoryItemCheckEdit1.AutoHeight = false;
             this.repositoryItemCheckEdit1.Name = global::Localizer.GetString("");
 
-            // undecontarol1
-            this.undecontarol1.CurrentItem = null;
-            this.undecontarol1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.undecontarol1.Location = new System.Drawing.Point(0, 0);
-            this.undecontarol1.Name = global::Localizer.GetString("");
-            ((ModelHostControl)this.undecontarol1).ActiveModel = null;
-            this.undecontarol1.Size = new System.Drawing.Size(617, 339);
-            this.undecontarol1.TabIndex = 0;
+            // mainView
+            this.mainView.CurrentItem = null;
+            this.mainView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mainView.Location = new System.Drawing.Point(0, 0);
+            this.mainView.Name = global::Localizer.GetString("");
+            this.mainView.ActiveModel = null;
+            this.mainView.Size = new System.Drawing.Size(617, 339);
+            this.mainView.TabIndex = 0;
 
             // spanLabel1
             this.spanLabel1.Appearance.Font = new System.Drawing.Font(global::Localizer.GetString("EqIYSJ8qFWgK2m9BP7+n2zyF"), 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Regular | System.Drawing.FontStyle.Bold))));

@@ -36,7 +36,7 @@ namespace App
             }
             
         }        // set datasourece on all tag 
-        private void alltabclick()
+        private void SubscribeTabPages()
         {
             foreach (XtraTabPage xtraTabPage in xtraTabControl1.TabPages)
             {
@@ -130,24 +130,24 @@ namespace App
         }
         private void LoadMasterRecord()
         {           
-            if (dataGridView1.FocusedRowHandle != int.MinValue)
+            if (dataGridView1.FocusedRowHandle != GridControl.InvalidRowHandle)
             {
                 // master record to select mapping
                 Analysis.NodeCollection rw = this.dataDictionary.GetItem(currentTableIndex).ExportOptions().Model.GetCollection(dataGridView1.FocusedRowHandle);
-                undecontarol1.CurrentItem = rw;
+                mainView.CurrentItem = rw;
                 UpdateCurrentView();    // refresh feild info
             }
         }
         private void LoadLinkRecord()
         {
             Analysis.NodeCollection rw =  this.dataDictionary.GetItem(currentTableIndex).Groups().GetCollection(0);
-            undecontarol1.CurrentItem = rw;
+            mainView.CurrentItem = rw;
             UpdateCurrentView();
         } // load child event
         private void LoadFormatRecord()
         {
             Analysis.NodeCollection rw = this.dataDictionary.FormatTree().GetCollection(0);
-            undecontarol1.CurrentItem = rw;
+            mainView.CurrentItem = rw;
             UpdateCurrentView();            
         }
         private void SaveCurrentMapping()
@@ -175,7 +175,7 @@ namespace App
                     this.dataDictionary = value;
                     App2.ReportDashboard.PopulateTabs(xtraTabControl1, this.dataDictionary);
 
-                    this.alltabclick();
+                    this.SubscribeTabPages();
                     this.BuildTabGrids();
                     App2.ReportDashboard.SetTabTooltips(xtraTabControl1, global::Localizer.GetString("Ufeez1kuz9uyzyk8zCy/yybu"));
 
@@ -185,8 +185,8 @@ namespace App
                     this.view3.Columns[1].ToolTip = global::Localizer.GetString("Ufeez1kuz9uyzyk8zCy/yyZuyd3LEVLpIzd+lJh+aKSi44PQl6TyKRhvhwUf0EYN8f1awWgwbSs=");
                     this.view3.Columns[2].ToolTip = global::Localizer.GetString("Ufeez1kuz9uyzyk8zCy/yyZuyWJfaBAKRMncJ7lEFEY4Y/jksL2UGm3S+AYUJBBiGbmgRBBg8ls=");
                     
-                    undecontarol1.DataReloaded += new global::Analysis.MainView.ReloadHandler(this.RefreshCurrentView);
-                    ((ModelHostControl)undecontarol1).ActiveModel = this.dataModel;
+                    mainView.DataReloaded += new global::Analysis.MainView.ReloadHandler(this.RefreshCurrentView);
+                    mainView.ActiveModel = this.dataModel;
                     currentTableIndex = 0;
                     this.LoadFormatRecord();
                 }
@@ -224,7 +224,7 @@ namespace App
             set
             {
                 this.barManager.Controller = value;
-                this.undecontarol1.BarController = value;
+                this.mainView.BarController = value;
             }
         }
 
@@ -232,7 +232,7 @@ namespace App
         {
             get
             {
-                return this.undecontarol1.HasChanges;
+                return this.mainView.HasChanges;
             }
         }
         
