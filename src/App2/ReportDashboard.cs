@@ -183,8 +183,7 @@ namespace App2
                     }
                     else if (value.GetType() == typeof(int))
                     {
-                        int temp = (int)value;
-                        number = temp;
+                        number = (int)value;
                     }
                     string argument = data.GetColumnName(column);
                     double normalizeNumberPercent = 0;
@@ -196,7 +195,7 @@ namespace App2
                     {
                         if (normalizeColumn != 0)
                         {
-                            normalizeNumberPercent = number / (double)normalizeColumn;
+                            normalizeNumberPercent = number / normalizeColumn;
                         }
                     }
                     chartControlFocusedRow.Series[0].Points.Add(new SeriesPoint(column, normalizeNumberPercent));
@@ -231,8 +230,7 @@ namespace App2
                     }
                     else if (value.GetType() == typeof(int))
                     {
-                        int temp = (int)value;
-                        number = temp;
+                        number = (int)value;
                     }
                     chartControlFocusdColumn.Series[0].Points.Add(new SeriesPoint(i, number));
                     diagram.AxisX.CustomLabels.Add(new CustomAxisLabel((string)data.GetSource().ReadValue(i, 0), i));
