@@ -136,9 +136,7 @@ namespace App {
 			this.labelFastLeft.Size = new System.Drawing.Size ( 22, 13 );
 			this.labelFastLeft.TabIndex = 4;
 			this.labelFastLeft.Text = Localizer.Get("");
-			DevExpress.XtraEditors.SpinEdit fastSpin = this.spinFast;
-			int[ ] fastBits = new int[4];
-			fastSpin.EditValue = new decimal ( fastBits );
+			this.spinFast.EditValue = new decimal ( new int[4] );
 			this.spinFast.Location = new System.Drawing.Point ( 162, 1 );
 			this.spinFast.Name = Localizer.Get("");
 			this.spinFast.Properties.Buttons.AddRange ( new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton ( ) } );
@@ -194,9 +192,7 @@ namespace App {
 			this.labelFuzzyLeft.Size = new System.Drawing.Size ( 67, 13 );
 			this.labelFuzzyLeft.TabIndex = 4;
 			this.labelFuzzyLeft.Text = Localizer.Get("");
-			DevExpress.XtraEditors.SpinEdit fuzzySpin = this.spinFuzzy;
-			int[ ] fuzzyBits = new int[4];
-			fuzzySpin.EditValue = new decimal ( fuzzyBits );
+			this.spinFuzzy.EditValue = new decimal ( new int[4] );
 			this.spinFuzzy.Location = new System.Drawing.Point ( 166, 1 );
 			this.spinFuzzy.Name = Localizer.Get("");
 			this.spinFuzzy.Properties.Buttons.AddRange ( new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton ( ) } );
@@ -477,7 +473,7 @@ namespace App {
 				this.gridFields.RepositoryItems.Add ( repositoryItemComboBox );
 				this.viewFields.Columns[ i + global::App2.FirstColumnSet.FixedColumnCount ( ) ].ColumnEdit = repositoryItemComboBox;
 				global::Analysis.DataSourceManager source = this.Model ( ).CurrentOptions ( ).Sources ( )[ i ];
-				for ( int j = 0; j < ( int ) source.ExportOptions ( ).OutputMapping ( ).RowCount ( ); j++ ) {
+				for ( int j = 0; j < source.ExportOptions ( ).OutputMapping ( ).RowCount ( ); j++ ) {
 					ItemState item = source.ExportOptions ( ).OutputMapping ( )[ j ];
 					if ( repositoryItemComboBox.Items.IndexOf ( item.HasItems ( ) ) == -1 ) {
 						repositoryItemComboBox.Items.Add ( item.HasItems ( ) );
@@ -504,25 +500,25 @@ namespace App {
 		}
 		
 		private void viewFields_CustomDrawCell ( object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e ) {
-			if ( this.Model ( ).CurrentOptions ( ).MasterSource ( ) != null && e.RowHandle != int.MinValue ) {
-				bool flag = false;
+			if ( this.Model ( ).CurrentOptions ( ).MasterSource ( ) != null && e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle ) {
+				bool missing = false;
 				string text;
-				if ( e.Column.AbsoluteIndex == 2 ) {
-					flag = ( this.Model ( ).CurrentOptions ( ).MarkedRowCount ( ) == 0 );
+				if ( e.Column.AbsoluteIndex == ( int ) global::App2.FirstColumnSet.FirstColumnKind.UseForMatch ) {
+					missing = ( this.Model ( ).CurrentOptions ( ).MarkedRowCount ( ) == 0 );
 				} else {
-					int num = e.Column.AbsoluteIndex - global::App2.FirstColumnSet.FixedColumnCount ( );
-					if ( num >= 0 && num < this.Model ( ).CurrentOptions ( ).Sources ( ).Count ) {
-						global::Analysis.DataSourceManager source = this.Model ( ).CurrentOptions ( ).Sources ( )[ num ];
-						bool flag2 = ( bool ) this.Model ( ).CurrentOptions ( ).GetValue ( e.RowHandle, 2 );
-						bool flag3 = ( bool ) this.Model ( ).CurrentOptions ( ).GetValue ( e.RowHandle, 3 );
+					int sourceIndex = e.Column.AbsoluteIndex - global::App2.FirstColumnSet.FixedColumnCount ( );
+					if ( sourceIndex >= 0 && sourceIndex < this.Model ( ).CurrentOptions ( ).Sources ( ).Count ) {
+						global::Analysis.DataSourceManager source = this.Model ( ).CurrentOptions ( ).Sources ( )[ sourceIndex ];
+						bool useForMatch = ( bool ) this.Model ( ).CurrentOptions ( ).GetValue ( e.RowHandle, ( int ) global::App2.FirstColumnSet.FirstColumnKind.UseForMatch );
+						bool useForGroup = ( bool ) this.Model ( ).CurrentOptions ( ).GetValue ( e.RowHandle, ( int ) global::App2.FirstColumnSet.FirstColumnKind.UseForGroup );
 						text = ( string ) this.Model ( ).CurrentOptions ( ).GetValue ( e.RowHandle, e.Column.AbsoluteIndex );
-						flag = ( ( flag2 || flag3 ) && string.IsNullOrEmpty ( text ) );
-						if ( flag ) {
+						missing = ( ( useForMatch || useForGroup ) && string.IsNullOrEmpty ( text ) );
+						if ( missing ) {
 							e.DisplayText = Localizer.Get("");
 						}
 					}
 				}
-				if ( flag ) {
+				if ( missing ) {
 					e.Appearance.BackColor = System.Drawing.Color.Red;
 					e.Appearance.ForeColor = System.Drawing.Color.White;
 					e.Appearance.Font = this.boldFont ?? ( this.boldFont = new System.Drawing.Font ( e.Appearance.Font, System.Drawing.FontStyle.Bold ) );
@@ -532,7 +528,7 @@ namespace App {
 		
 		private void trackFuzzy_EditValueChanged ( object sender, System.EventArgs e ) {
 			if ( this.Model ( ) != null ) {
-				this.Model ( ).FuzzyLevel ( ( float ) this.trackFuzzy.Value / 100f );
+				this.Model ( ).FuzzyLevel ( this.trackFuzzy.Value / 100f );
 				if ( this.spinFuzzy.Value != this.trackFuzzy.Value ) {
 					this.spinFuzzy.Value = this.trackFuzzy.Value;
 				}
