@@ -59,28 +59,28 @@ namespace App2
         private DevExpress.XtraBars.BarButtonItem              c_ViewGridBarButtonItem;
         private System.Windows.Forms.HelpProvider c_HelpProvider;
         private XtraTabPage c_ProcessTabPage;
-        private global::Analysis.MatchResultsControl c_InverseInputControl;
+        private global::Analysis.MatchResultsControl c_ProcessPage;
         private XtraTabPage c_ImportFileGridTabPage;
         private DevExpress.XtraGrid.GridControl     c_ImportFileGridControl;
         private DevExpress.XtraGrid.Views.Grid.GridView c_ImportFileGridView;
         private XtraTabPage c_ExportFileGridTabPage;
         private DevExpress.XtraGrid.GridControl     c_ExportFileGridControl;
         private DevExpress.XtraGrid.Views.Grid.GridView c_ExportFileGridView;
-        private XtraTabPage c_InputFileTabPage;
-        private TabbedGridControl                   c_InputFilePage;
-        private XtraTabPage c_ImportFileTabPage;
-        private ReportPagesControl                  c_ImportFilePage;
-        private XtraTabPage c_ImportFileMappingTabPage;
-        private ReportDashboard                     c_ImportFileMapping;
-        private XtraTabPage c_ExportFileTabPage;
-        private DataBrowserControl                  c_ExportFilePage;
+        private XtraTabPage c_FieldMappingTabPage;
+        private TabbedGridControl                   c_FieldMappingPage;
+        private XtraTabPage c_CleaningTabPage;
+        private ReportPagesControl                  c_CleaningPage;
+        private XtraTabPage c_ProfileTabPage;
+        private ReportDashboard                     c_ProfilePage;
+        private XtraTabPage c_DataSourcesTabPage;
+        private DataBrowserControl                  c_DataSourcesPage;
         private XtraTabControl c_TabControl;
         private XtraTabPage c_FieldMatchingTabPage;
         private OptionsPanel                        c_FieldMatching;
-        private XtraTabPage c_ExportFileMappingTabPage;
-        private RecordsControl                      c_ExportFileMapping;
-        private XtraTabPage c_InverseInputTabPage;
-        private TabbedPanel                         c_InverseInput;
+        private XtraTabPage c_ScheduledRunsTabPage;
+        private RecordsControl                      c_ScheduledRunsPage;
+        private XtraTabPage c_ReviewTabPage;
+        private TabbedPanel                         c_ReviewPage;
         private DevExpress.XtraBars.BarButtonItem c_RegisterBarButtonItem;
         private System.Windows.Forms.Timer threadTimer;
         private DevExpress.XtraEditors.LabelControl c_CompilationNotice;
@@ -108,9 +108,9 @@ namespace App2
         {
             this.InitializeComponent();
 
-            #region Mark the input file tab page
+            #region Mark the field mapping tab page
 
-            this.c_InputFileTabPage.Text += '™';
+            this.c_FieldMappingTabPage.Text += '™';
 
             #endregion
 
@@ -126,12 +126,12 @@ namespace App2
 
             {
                 /// Connect forms with Bar Controllers
-                this.c_ExportFilePage.barManager.Controller             = this.c_BarAndDockingController;
-                this.c_ImportFileMapping.ToolbarManager.Controller      = this.c_BarAndDockingController;
-                this.c_ImportFilePage.ToolBarManager.Controller         = this.c_BarAndDockingController;
-                this.c_ExportFileMapping.barManager.Controller          = this.c_BarAndDockingController;
-                this.c_InputFilePage.BarController                      = this.c_BarAndDockingController;
-                this.c_InverseInputControl.BarController                = this.c_BarAndDockingController;
+                this.c_DataSourcesPage.barManager.Controller            = this.c_BarAndDockingController;
+                this.c_ProfilePage.ToolbarManager.Controller            = this.c_BarAndDockingController;
+                this.c_CleaningPage.ToolBarManager.Controller           = this.c_BarAndDockingController;
+                this.c_ScheduledRunsPage.barManager.Controller          = this.c_BarAndDockingController;
+                this.c_FieldMappingPage.BarController                   = this.c_BarAndDockingController;
+                this.c_ProcessPage.BarController                        = this.c_BarAndDockingController;
 
                 global::App.AppSettings.LookAndFeel = this.c_BarAndDockingController.LookAndFeel;
             }
@@ -145,12 +145,12 @@ namespace App2
                 this.c_FieldMatching.onRefresh += new OptionsPanel.RefreshHandler(this.RunMatch);
 
                 /// Creates association between form and the data browser
-                this.c_ExportFilePage.CloseRequested += new DataBrowserControl.CloseRequestedHandler(this.RefreshProject);
-                this.c_ExportFilePage.DataChanged    += new DataBrowserControl.DataChangedHandler(this.UpdateChildForms);
+                this.c_DataSourcesPage.CloseRequested += new DataBrowserControl.CloseRequestedHandler(this.RefreshProject);
+                this.c_DataSourcesPage.DataChanged    += new DataBrowserControl.DataChangedHandler(this.UpdateChildForms);
 
                 /// Creates association between form and match results
-                this.c_InverseInputControl.ResultsCallback += new global::Analysis.MatchResultsControl.ResultsCallbackDelegate(this.c_FieldMatching.BindSecondGrid);
-                this.c_InverseInputControl.ResultsCallback += new global::Analysis.MatchResultsControl.ResultsCallbackDelegate(this.SelectReportTab);
+                this.c_ProcessPage.ResultsCallback += new global::Analysis.MatchResultsControl.ResultsCallbackDelegate(this.c_FieldMatching.BindSecondGrid);
+                this.c_ProcessPage.ResultsCallback += new global::Analysis.MatchResultsControl.ResultsCallbackDelegate(this.SelectReportTab);
             }
 
             #endregion
@@ -235,14 +235,14 @@ namespace App2
             this.c_SaveBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.c_ViewRibbonPageCategory = new DevExpress.XtraBars.Ribbon.RibbonPageCategory();
             this.c_ToolTipController = new DevExpress.Utils.ToolTipController(this.icoContainer);
-            this.c_InverseInputControl = new global::Analysis.MatchResultsControl();
-            this.c_InputFilePage = new TabbedGridControl();
-            this.c_ImportFilePage = new ReportPagesControl();
-            this.c_ImportFileMapping = new ReportDashboard();
-            this.c_ExportFilePage = new DataBrowserControl();
+            this.c_ProcessPage = new global::Analysis.MatchResultsControl();
+            this.c_FieldMappingPage = new TabbedGridControl();
+            this.c_CleaningPage = new ReportPagesControl();
+            this.c_ProfilePage = new ReportDashboard();
+            this.c_DataSourcesPage = new DataBrowserControl();
             this.c_FieldMatching = new OptionsPanel();
-            this.c_ExportFileMapping = new RecordsControl();
-            this.c_InverseInput = new TabbedPanel();
+            this.c_ScheduledRunsPage = new RecordsControl();
+            this.c_ReviewPage = new TabbedPanel();
             this.c_HelpProvider = new System.Windows.Forms.HelpProvider();
             this.c_ProcessTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.c_ImportFileGridTabPage = new DevExpress.XtraTab.XtraTabPage();
@@ -251,14 +251,14 @@ namespace App2
             this.c_ExportFileGridTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.c_ExportFileGridControl = new DevExpress.XtraGrid.GridControl();
             this.c_ExportFileGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.c_InputFileTabPage = new DevExpress.XtraTab.XtraTabPage();
-            this.c_ImportFileTabPage = new DevExpress.XtraTab.XtraTabPage();
-            this.c_ImportFileMappingTabPage = new DevExpress.XtraTab.XtraTabPage();
-            this.c_ExportFileTabPage = new DevExpress.XtraTab.XtraTabPage();
+            this.c_FieldMappingTabPage = new DevExpress.XtraTab.XtraTabPage();
+            this.c_CleaningTabPage = new DevExpress.XtraTab.XtraTabPage();
+            this.c_ProfileTabPage = new DevExpress.XtraTab.XtraTabPage();
+            this.c_DataSourcesTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.c_TabControl = new DevExpress.XtraTab.XtraTabControl();
             this.c_FieldMatchingTabPage = new DevExpress.XtraTab.XtraTabPage();
-            this.c_InverseInputTabPage = new DevExpress.XtraTab.XtraTabPage();
-            this.c_ExportFileMappingTabPage = new DevExpress.XtraTab.XtraTabPage();
+            this.c_ReviewTabPage = new DevExpress.XtraTab.XtraTabPage();
+            this.c_ScheduledRunsTabPage = new DevExpress.XtraTab.XtraTabPage();
             this.c_CompilationNotice = new DevExpress.XtraEditors.LabelControl();
             this.threadTimer = new System.Windows.Forms.Timer(this.icoContainer);
             ((System.ComponentModel.ISupportInitialize)(this.c_ApplicationPopupMenu)).BeginInit();
@@ -273,15 +273,15 @@ namespace App2
             this.c_ExportFileGridTabPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.c_ExportFileGridControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.c_ExportFileGridView)).BeginInit();
-            this.c_InputFileTabPage.SuspendLayout();
-            this.c_ImportFileTabPage.SuspendLayout();
-            this.c_ImportFileMappingTabPage.SuspendLayout();
-            this.c_ExportFileTabPage.SuspendLayout();
+            this.c_FieldMappingTabPage.SuspendLayout();
+            this.c_CleaningTabPage.SuspendLayout();
+            this.c_ProfileTabPage.SuspendLayout();
+            this.c_DataSourcesTabPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.c_TabControl)).BeginInit();
             this.c_TabControl.SuspendLayout();
             this.c_FieldMatchingTabPage.SuspendLayout();
-            this.c_InverseInputTabPage.SuspendLayout();
-            this.c_ExportFileMappingTabPage.SuspendLayout();
+            this.c_ReviewTabPage.SuspendLayout();
+            this.c_ScheduledRunsTabPage.SuspendLayout();
             this.SuspendLayout();
             // 
             // c_RibbonControl
@@ -290,7 +290,7 @@ namespace App2
             this.c_RibbonControl.ApplicationButtonKeyTip = "";
             this.c_RibbonControl.ApplicationIcon = ((System.Drawing.Bitmap)(resources.GetObject(global::App.Resources2.GetString(""))));
             this.c_RibbonControl.AutoSizeItems = true;
-            this.c_RibbonControl.Controller = this.c_BarAndDockingController;
+            this.c_RibbonControl.Controller                             = this.c_BarAndDockingController;
             this.c_HelpProvider.SetHelpKeyword(this.c_RibbonControl, global::App.Resources2.GetString(""));
             this.c_HelpProvider.SetHelpNavigator(this.c_RibbonControl, System.Windows.Forms.HelpNavigator.Topic);
             this.c_RibbonControl.Images = this.c_SmallImageCollection;
@@ -534,76 +534,76 @@ namespace App2
             this.c_ViewRibbonPageCategory.Color = System.Drawing.Color.Empty;
             this.c_ViewRibbonPageCategory.Name = global::App.Resources2.GetString("");
             // 
-            // c_InverseInputControl
+            // c_ProcessPage
             // 
-            this.c_InverseInputControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c_InverseInputControl.SelectedGroup = null;
-            this.c_HelpProvider.SetHelpKeyword(this.c_InverseInputControl, global::App.Resources2.GetString(""));
-            this.c_HelpProvider.SetHelpNavigator(this.c_InverseInputControl, System.Windows.Forms.HelpNavigator.Topic);
-            this.c_InverseInputControl.Matcher = null;
-            this.c_InverseInputControl.Location = new System.Drawing.Point(0, 0);
-            this.c_InverseInputControl.Name = global::App.Resources2.GetString("");
-            this.c_InverseInputControl.Session = null;
-            this.c_HelpProvider.SetShowHelp(this.c_InverseInputControl, true);
-            this.c_InverseInputControl.Size = new System.Drawing.Size(1007, 565);
-            this.c_InverseInputControl.StartTime = new System.DateTime(((long)(0)));
-            this.c_ToolTipController.SetSuperTip(this.c_InverseInputControl, null);
-            this.c_InverseInputControl.TabIndex = 0;
+            this.c_ProcessPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c_ProcessPage.SelectedGroup = null;
+            this.c_HelpProvider.SetHelpKeyword(this.c_ProcessPage, global::App.Resources2.GetString(""));
+            this.c_HelpProvider.SetHelpNavigator(this.c_ProcessPage, System.Windows.Forms.HelpNavigator.Topic);
+            this.c_ProcessPage.Matcher = null;
+            this.c_ProcessPage.Location = new System.Drawing.Point(0, 0);
+            this.c_ProcessPage.Name = global::App.Resources2.GetString("");
+            this.c_ProcessPage.Session = null;
+            this.c_HelpProvider.SetShowHelp(this.c_ProcessPage, true);
+            this.c_ProcessPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ProcessPage.StartTime = new System.DateTime(((long)(0)));
+            this.c_ToolTipController.SetSuperTip(this.c_ProcessPage, null);
+            this.c_ProcessPage.TabIndex = 0;
             // 
-            // c_InputFilePage
+            // c_FieldMappingPage
             // 
-            this.c_InputFilePage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c_HelpProvider.SetHelpKeyword(this.c_InputFilePage, global::App.Resources2.GetString(""));
-            this.c_HelpProvider.SetHelpNavigator(this.c_InputFilePage, System.Windows.Forms.HelpNavigator.Topic);
-            this.c_InputFilePage.Location = new System.Drawing.Point(0, 0);
-            this.c_InputFilePage.Name = global::App.Resources2.GetString("");
-            this.c_InputFilePage.dataModel = null;
-            this.c_HelpProvider.SetShowHelp(this.c_InputFilePage, true);
-            this.c_InputFilePage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ToolTipController.SetSuperTip(this.c_InputFilePage, null);
-            this.c_InputFilePage.TabIndex = 0;
-            this.c_InputFilePage.selectedTabIndex = 0;
+            this.c_FieldMappingPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c_HelpProvider.SetHelpKeyword(this.c_FieldMappingPage, global::App.Resources2.GetString(""));
+            this.c_HelpProvider.SetHelpNavigator(this.c_FieldMappingPage, System.Windows.Forms.HelpNavigator.Topic);
+            this.c_FieldMappingPage.Location = new System.Drawing.Point(0, 0);
+            this.c_FieldMappingPage.Name = global::App.Resources2.GetString("");
+            this.c_FieldMappingPage.dataModel = null;
+            this.c_HelpProvider.SetShowHelp(this.c_FieldMappingPage, true);
+            this.c_FieldMappingPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ToolTipController.SetSuperTip(this.c_FieldMappingPage, null);
+            this.c_FieldMappingPage.TabIndex = 0;
+            this.c_FieldMappingPage.selectedTabIndex = 0;
             // 
-            // c_ImportFilePage
+            // c_CleaningPage
             // 
-            this.c_ImportFilePage.SelectedView = null;
-            this.c_ImportFilePage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c_HelpProvider.SetHelpKeyword(this.c_ImportFilePage, global::App.Resources2.GetString(""));
-            this.c_HelpProvider.SetHelpNavigator(this.c_ImportFilePage, System.Windows.Forms.HelpNavigator.Topic);
-            this.c_ImportFilePage.Location = new System.Drawing.Point(0, 0);
-            this.c_ImportFilePage.Name = global::App.Resources2.GetString("");
-            this.c_ImportFilePage.CurrentPages = null;
-            this.c_HelpProvider.SetShowHelp(this.c_ImportFilePage, true);
-            this.c_ImportFilePage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ToolTipController.SetSuperTip(this.c_ImportFilePage, null);
-            this.c_ImportFilePage.TabIndex = 0;
-            this.c_ImportFilePage.SelectedIndex = 0;
+            this.c_CleaningPage.SelectedView = null;
+            this.c_CleaningPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c_HelpProvider.SetHelpKeyword(this.c_CleaningPage, global::App.Resources2.GetString(""));
+            this.c_HelpProvider.SetHelpNavigator(this.c_CleaningPage, System.Windows.Forms.HelpNavigator.Topic);
+            this.c_CleaningPage.Location = new System.Drawing.Point(0, 0);
+            this.c_CleaningPage.Name = global::App.Resources2.GetString("");
+            this.c_CleaningPage.CurrentPages = null;
+            this.c_HelpProvider.SetShowHelp(this.c_CleaningPage, true);
+            this.c_CleaningPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ToolTipController.SetSuperTip(this.c_CleaningPage, null);
+            this.c_CleaningPage.TabIndex = 0;
+            this.c_CleaningPage.SelectedIndex = 0;
             // 
-            // c_ImportFileMapping
+            // c_ProfilePage
             // 
-            this.c_ImportFileMapping.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c_HelpProvider.SetHelpKeyword(this.c_ImportFileMapping, global::App.Resources2.GetString(""));
-            this.c_HelpProvider.SetHelpNavigator(this.c_ImportFileMapping, System.Windows.Forms.HelpNavigator.Topic);
-            this.c_ImportFileMapping.Location = new System.Drawing.Point(0, 0);
-            this.c_ImportFileMapping.Name = global::App.Resources2.GetString("");
-            this.c_ImportFileMapping.Report = null;
-            this.c_HelpProvider.SetShowHelp(this.c_ImportFileMapping, true);
-            this.c_ImportFileMapping.Size = new System.Drawing.Size(1007, 565);
-            this.c_ToolTipController.SetSuperTip(this.c_ImportFileMapping, null);
-            this.c_ImportFileMapping.TabIndex = 0;
+            this.c_ProfilePage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c_HelpProvider.SetHelpKeyword(this.c_ProfilePage, global::App.Resources2.GetString(""));
+            this.c_HelpProvider.SetHelpNavigator(this.c_ProfilePage, System.Windows.Forms.HelpNavigator.Topic);
+            this.c_ProfilePage.Location = new System.Drawing.Point(0, 0);
+            this.c_ProfilePage.Name = global::App.Resources2.GetString("");
+            this.c_ProfilePage.Report = null;
+            this.c_HelpProvider.SetShowHelp(this.c_ProfilePage, true);
+            this.c_ProfilePage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ToolTipController.SetSuperTip(this.c_ProfilePage, null);
+            this.c_ProfilePage.TabIndex = 0;
             // 
-            // c_ExportFilePage
+            // c_DataSourcesPage
             // 
-            this.c_ExportFilePage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c_HelpProvider.SetHelpKeyword(this.c_ExportFilePage, global::App.Resources2.GetString(""));
-            this.c_HelpProvider.SetHelpNavigator(this.c_ExportFilePage, System.Windows.Forms.HelpNavigator.Topic);
-            this.c_ExportFilePage.Location = new System.Drawing.Point(0, 0);
-            this.c_ExportFilePage.Name = global::App.Resources2.GetString("");
-            this.c_ExportFilePage.Catalog = null;
-            this.c_HelpProvider.SetShowHelp(this.c_ExportFilePage, true);
-            this.c_ExportFilePage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ToolTipController.SetSuperTip(this.c_ExportFilePage, null);
-            this.c_ExportFilePage.TabIndex = 0;
+            this.c_DataSourcesPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c_HelpProvider.SetHelpKeyword(this.c_DataSourcesPage, global::App.Resources2.GetString(""));
+            this.c_HelpProvider.SetHelpNavigator(this.c_DataSourcesPage, System.Windows.Forms.HelpNavigator.Topic);
+            this.c_DataSourcesPage.Location = new System.Drawing.Point(0, 0);
+            this.c_DataSourcesPage.Name = global::App.Resources2.GetString("");
+            this.c_DataSourcesPage.Catalog = null;
+            this.c_HelpProvider.SetShowHelp(this.c_DataSourcesPage, true);
+            this.c_DataSourcesPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ToolTipController.SetSuperTip(this.c_DataSourcesPage, null);
+            this.c_DataSourcesPage.TabIndex = 0;
             // 
             // c_FieldMatching
             // 
@@ -618,31 +618,31 @@ namespace App2
             this.c_ToolTipController.SetSuperTip(this.c_FieldMatching, null);
             this.c_FieldMatching.TabIndex = 0;
             // 
-            // c_ExportFileMapping
+            // c_ScheduledRunsPage
             // 
-            this.c_ExportFileMapping.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c_ExportFileMapping.Location = new System.Drawing.Point(0, 13);
-            this.c_ExportFileMapping.Name = global::App.Resources2.GetString("");
-            this.c_ExportFileMapping.SetModel(Config);
-            this.c_ExportFileMapping.Size = new System.Drawing.Size(1007, 552);
-            this.c_ToolTipController.SetSuperTip(this.c_ExportFileMapping, null);
-            this.c_ExportFileMapping.TabIndex = 0;
+            this.c_ScheduledRunsPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c_ScheduledRunsPage.Location = new System.Drawing.Point(0, 13);
+            this.c_ScheduledRunsPage.Name = global::App.Resources2.GetString("");
+            this.c_ScheduledRunsPage.SetModel(Config);
+            this.c_ScheduledRunsPage.Size = new System.Drawing.Size(1007, 552);
+            this.c_ToolTipController.SetSuperTip(this.c_ScheduledRunsPage, null);
+            this.c_ScheduledRunsPage.TabIndex = 0;
             // 
-            // c_InverseInput
+            // c_ReviewPage
             // 
-            this.c_InverseInput.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c_InverseInput.Scale = 0F;
-            this.c_InverseInput.Document = null;
-            this.c_HelpProvider.SetHelpKeyword(this.c_InverseInput, global::App.Resources2.GetString(""));
-            this.c_HelpProvider.SetHelpNavigator(this.c_InverseInput, System.Windows.Forms.HelpNavigator.Topic);
-            this.c_InverseInput.Options = null;
-            this.c_InverseInput.Location = new System.Drawing.Point(0, 0);
-            this.c_InverseInput.Name = global::App.Resources2.GetString("");
-            this.c_InverseInput.Model = null;
-            this.c_HelpProvider.SetShowHelp(this.c_InverseInput, true);
-            this.c_InverseInput.Size = new System.Drawing.Size(1007, 565);
-            this.c_ToolTipController.SetSuperTip(this.c_InverseInput, null);
-            this.c_InverseInput.TabIndex = 0;
+            this.c_ReviewPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c_ReviewPage.Scale = 0F;
+            this.c_ReviewPage.Document = null;
+            this.c_HelpProvider.SetHelpKeyword(this.c_ReviewPage, global::App.Resources2.GetString(""));
+            this.c_HelpProvider.SetHelpNavigator(this.c_ReviewPage, System.Windows.Forms.HelpNavigator.Topic);
+            this.c_ReviewPage.Options = null;
+            this.c_ReviewPage.Location = new System.Drawing.Point(0, 0);
+            this.c_ReviewPage.Name = global::App.Resources2.GetString("");
+            this.c_ReviewPage.Model = null;
+            this.c_HelpProvider.SetShowHelp(this.c_ReviewPage, true);
+            this.c_ReviewPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ToolTipController.SetSuperTip(this.c_ReviewPage, null);
+            this.c_ReviewPage.TabIndex = 0;
             // 
             // c_HelpProvider
             // 
@@ -650,7 +650,7 @@ namespace App2
             // 
             // c_ProcessTabPage
             // 
-            this.c_ProcessTabPage.Controls.Add(this.c_InverseInputControl);
+            this.c_ProcessTabPage.Controls.Add(this.c_ProcessPage);
             this.c_ProcessTabPage.Name = global::App.Resources2.GetString("");
             this.c_ProcessTabPage.Size = new System.Drawing.Size(1007, 565);
             this.c_ProcessTabPage.Text = global::App.Resources2.GetString("");
@@ -705,37 +705,37 @@ namespace App2
             this.c_ExportFileGridView.GridControl = this.c_ExportFileGridControl;
             this.c_ExportFileGridView.Name = global::App.Resources2.GetString("");
             // 
-            // c_InputFileTabPage
+            // c_FieldMappingTabPage
             // 
-            this.c_InputFileTabPage.Controls.Add(this.c_InputFilePage);
-            this.c_InputFileTabPage.Name = global::App.Resources2.GetString("");
-            this.c_InputFileTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_InputFileTabPage.Text = global::App.Resources2.GetString("");
-            this.c_InputFileTabPage.Tooltip = global::App.Resources2.GetString("");
+            this.c_FieldMappingTabPage.Controls.Add(this.c_FieldMappingPage);
+            this.c_FieldMappingTabPage.Name = global::App.Resources2.GetString("");
+            this.c_FieldMappingTabPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_FieldMappingTabPage.Text = global::App.Resources2.GetString("");
+            this.c_FieldMappingTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
-            // c_ImportFileTabPage
+            // c_CleaningTabPage
             // 
-            this.c_ImportFileTabPage.Controls.Add(this.c_ImportFilePage);
-            this.c_ImportFileTabPage.Name = global::App.Resources2.GetString("");
-            this.c_ImportFileTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ImportFileTabPage.Text = global::App.Resources2.GetString("");
-            this.c_ImportFileTabPage.Tooltip = global::App.Resources2.GetString("");
+            this.c_CleaningTabPage.Controls.Add(this.c_CleaningPage);
+            this.c_CleaningTabPage.Name = global::App.Resources2.GetString("");
+            this.c_CleaningTabPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_CleaningTabPage.Text = global::App.Resources2.GetString("");
+            this.c_CleaningTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
-            // c_ImportFileMappingTabPage
+            // c_ProfileTabPage
             // 
-            this.c_ImportFileMappingTabPage.Controls.Add(this.c_ImportFileMapping);
-            this.c_ImportFileMappingTabPage.Name = global::App.Resources2.GetString("");
-            this.c_ImportFileMappingTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ImportFileMappingTabPage.Text = global::App.Resources2.GetString("");
-            this.c_ImportFileMappingTabPage.Tooltip = global::App.Resources2.GetString("");
+            this.c_ProfileTabPage.Controls.Add(this.c_ProfilePage);
+            this.c_ProfileTabPage.Name = global::App.Resources2.GetString("");
+            this.c_ProfileTabPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ProfileTabPage.Text = global::App.Resources2.GetString("");
+            this.c_ProfileTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
-            // c_ExportFileTabPage
+            // c_DataSourcesTabPage
             // 
-            this.c_ExportFileTabPage.Controls.Add(this.c_ExportFilePage);
-            this.c_ExportFileTabPage.Name = global::App.Resources2.GetString("");
-            this.c_ExportFileTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ExportFileTabPage.Text = global::App.Resources2.GetString("");
-            this.c_ExportFileTabPage.Tooltip = global::App.Resources2.GetString("");
+            this.c_DataSourcesTabPage.Controls.Add(this.c_DataSourcesPage);
+            this.c_DataSourcesTabPage.Name = global::App.Resources2.GetString("");
+            this.c_DataSourcesTabPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_DataSourcesTabPage.Text = global::App.Resources2.GetString("");
+            this.c_DataSourcesTabPage.Tooltip = global::App.Resources2.GetString("");
             // 
             // c_TabControl
             // 
@@ -744,18 +744,18 @@ namespace App2
             this.c_TabControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.c_TabControl.Location = new System.Drawing.Point(0, 149);
             this.c_TabControl.Name = global::App.Resources2.GetString("");
-            this.c_TabControl.SelectedTabPage = this.c_ExportFileTabPage;
+            this.c_TabControl.SelectedTabPage = this.c_DataSourcesTabPage;
             this.c_TabControl.Size = new System.Drawing.Size(1016, 595);
             this.c_TabControl.TabIndex = 3;
             this.c_TabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
-            this.c_ExportFileTabPage,
-            this.c_ImportFileMappingTabPage,
-            this.c_ImportFileTabPage,
-            this.c_InputFileTabPage,
+            this.c_DataSourcesTabPage,
+            this.c_ProfileTabPage,
+            this.c_CleaningTabPage,
+            this.c_FieldMappingTabPage,
             this.c_FieldMatchingTabPage,
             this.c_ProcessTabPage,
-            this.c_InverseInputTabPage,
-            this.c_ExportFileMappingTabPage});
+            this.c_ReviewTabPage,
+            this.c_ScheduledRunsTabPage});
             this.c_TabControl.Text = global::App.Resources2.GetString("");
             // 
             // c_FieldMatchingTabPage
@@ -766,21 +766,21 @@ namespace App2
             this.c_FieldMatchingTabPage.Text = global::App.Resources2.GetString("");
             this.c_FieldMatchingTabPage.VisibleChanged += new System.EventHandler(this.c_FieldMatchingTabPage_VisibleChanged);
             // 
-            // c_InverseInputTabPage
+            // c_ReviewTabPage
             // 
-            this.c_InverseInputTabPage.Controls.Add(this.c_InverseInput);
-            this.c_InverseInputTabPage.Name = global::App.Resources2.GetString("");
-            this.c_InverseInputTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_InverseInputTabPage.Text = global::App.Resources2.GetString("");
+            this.c_ReviewTabPage.Controls.Add(this.c_ReviewPage);
+            this.c_ReviewTabPage.Name = global::App.Resources2.GetString("");
+            this.c_ReviewTabPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ReviewTabPage.Text = global::App.Resources2.GetString("");
             // 
-            // c_ExportFileMappingTabPage
+            // c_ScheduledRunsTabPage
             // 
-            this.c_ExportFileMappingTabPage.Controls.Add(this.c_ExportFileMapping);
-            this.c_ExportFileMappingTabPage.Controls.Add(this.c_CompilationNotice);
-            this.c_ExportFileMappingTabPage.Name = global::App.Resources2.GetString("");
-            this.c_ExportFileMappingTabPage.PageVisible = false;
-            this.c_ExportFileMappingTabPage.Size = new System.Drawing.Size(1007, 565);
-            this.c_ExportFileMappingTabPage.Text = global::App.Resources2.GetString("");
+            this.c_ScheduledRunsTabPage.Controls.Add(this.c_ScheduledRunsPage);
+            this.c_ScheduledRunsTabPage.Controls.Add(this.c_CompilationNotice);
+            this.c_ScheduledRunsTabPage.Name = global::App.Resources2.GetString("");
+            this.c_ScheduledRunsTabPage.PageVisible = false;
+            this.c_ScheduledRunsTabPage.Size = new System.Drawing.Size(1007, 565);
+            this.c_ScheduledRunsTabPage.Text = global::App.Resources2.GetString("");
             // 
             // c_CompilationNotice
             // 
@@ -832,15 +832,15 @@ namespace App2
             this.c_ExportFileGridTabPage.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.c_ExportFileGridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.c_ExportFileGridView)).EndInit();
-            this.c_InputFileTabPage.ResumeLayout(false);
-            this.c_ImportFileTabPage.ResumeLayout(false);
-            this.c_ImportFileMappingTabPage.ResumeLayout(false);
-            this.c_ExportFileTabPage.ResumeLayout(false);
+            this.c_FieldMappingTabPage.ResumeLayout(false);
+            this.c_CleaningTabPage.ResumeLayout(false);
+            this.c_ProfileTabPage.ResumeLayout(false);
+            this.c_DataSourcesTabPage.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.c_TabControl)).EndInit();
             this.c_TabControl.ResumeLayout(false);
             this.c_FieldMatchingTabPage.ResumeLayout(false);
-            this.c_InverseInputTabPage.ResumeLayout(false);
-            this.c_ExportFileMappingTabPage.ResumeLayout(false);
+            this.c_ReviewTabPage.ResumeLayout(false);
+            this.c_ScheduledRunsTabPage.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -857,11 +857,11 @@ namespace App2
             get
             {
                 Project v_Return = null;
-                if (this.c_ExportFilePage.Catalog != null)
+                if (this.c_DataSourcesPage.Catalog != null)
                 {
-                    this.c_ExportFilePage.Catalog.DirtyChanged -= new Project.FlagChangedHandler(this.project_DirtyChanged);
-                    this.c_ExportFilePage.Catalog.DirtyChanged += new Project.FlagChangedHandler(this.project_DirtyChanged);
-                    v_Return = this.c_ExportFilePage.Catalog;
+                    this.c_DataSourcesPage.Catalog.DirtyChanged -= new Project.FlagChangedHandler(this.project_DirtyChanged);
+                    this.c_DataSourcesPage.Catalog.DirtyChanged += new Project.FlagChangedHandler(this.project_DirtyChanged);
+                    v_Return = this.c_DataSourcesPage.Catalog;
                 }
                 
                 return v_Return;
@@ -897,8 +897,8 @@ namespace App2
         {
             if (this.ConfirmPendingChanges())
             {
-                this.c_ExportFilePage.NewCatalog();
-                this.c_TabControl.SelectedTabPage = this.c_ExportFileTabPage;
+                this.c_DataSourcesPage.NewCatalog();
+                this.c_TabControl.SelectedTabPage = this.c_DataSourcesTabPage;
                 this.ActiveDocument.IsDirty(true);
             }
         }
@@ -908,7 +908,7 @@ namespace App2
         /// </summary>
         private void SaveProjectAs()
         {
-            this.c_ExportFilePage.SaveAs();
+            this.c_DataSourcesPage.SaveAs();
             this.UpdateCaption();
         }
 
@@ -920,8 +920,8 @@ namespace App2
         {
             if (File.Exists(path))
             {
-                this.c_ExportFilePage.LoadCatalog(path);
-                this.c_TabControl.SelectedTabPage = this.c_ExportFileTabPage;
+                this.c_DataSourcesPage.LoadCatalog(path);
+                this.c_TabControl.SelectedTabPage = this.c_DataSourcesTabPage;
                 this.UpdateCaption();
             }
         }
@@ -934,8 +934,8 @@ namespace App2
             if (this.ConfirmPendingChanges())
             {
                 this.c_FieldMatching.ClearSecondGrid();
-                this.c_ExportFilePage.OpenCatalog();
-                this.c_TabControl.SelectedTabPage = this.c_ExportFileTabPage;
+                this.c_DataSourcesPage.OpenCatalog();
+                this.c_TabControl.SelectedTabPage = this.c_DataSourcesTabPage;
                 this.UpdateCaption();
             }
         }
@@ -945,7 +945,7 @@ namespace App2
         /// </summary>
         private void UpdateCaption()
         {
-            this.Text = this.Title + " - " + this.c_ExportFilePage.Catalog.ProjectName();
+            this.Text = this.Title + " - " + this.c_DataSourcesPage.Catalog.ProjectName();
         }
 
         /// <summary>
@@ -953,7 +953,7 @@ namespace App2
         /// </summary>
         private void RefreshProject()
         {
-            this.c_ExportFilePage.RefreshCatalog();
+            this.c_DataSourcesPage.RefreshCatalog();
         }
 
         #endregion
@@ -971,7 +971,7 @@ namespace App2
                 if (this.ActiveDocument.GetSelectedItem() == null)
                 {
                     MessageBox.Show(Resources2.GetString(""));
-                    this.c_TabControl.SelectedTabPage = this.c_ExportFileTabPage;
+                    this.c_TabControl.SelectedTabPage = this.c_DataSourcesTabPage;
                     return;
                 }
 
@@ -983,8 +983,8 @@ namespace App2
                 }
                 this.c_TabControl.SelectedTabPage = this.c_ProcessTabPage;
                 Application.DoEvents();
-                this.c_InverseInputControl.RunMatch(
-                    this.c_InverseInput,
+                this.c_ProcessPage.RunMatch(
+                    this.c_ReviewPage,
                     this.ActiveDocument.FuzzyLevel(), 
                     this.ActiveDocument.FastCandidateLevel(), 
                     this.ActiveDocument.ExcludeZeroScores(),
@@ -998,10 +998,10 @@ namespace App2
         /// </summary>
         private void UpdateChildForms()
         {
-            this.c_ImportFileMapping.Report = this.ActiveDocument;
-            this.c_ImportFilePage.CurrentPages = this.ActiveDocument;
-            this.c_InputFilePage.dataModel = this.ActiveDocument;
-            this.c_InverseInputControl.Session = this.ActiveDocument;
+            this.c_ProfilePage.Report = this.ActiveDocument;
+            this.c_CleaningPage.CurrentPages = this.ActiveDocument;
+            this.c_FieldMappingPage.dataModel = this.ActiveDocument;
+            this.c_ProcessPage.Session = this.ActiveDocument;
             this.c_FieldMatching.SetModel(this.ActiveDocument);
         }
 
@@ -1010,7 +1010,7 @@ namespace App2
         /// </summary>
         private void ExportResults()
         {
-            this.c_InverseInputControl.ExportResults();
+            this.c_ProcessPage.ExportResults();
         }
 
         #endregion
@@ -1030,7 +1030,7 @@ namespace App2
 
             if (v_Return)
             {
-                if (!this.c_InputFilePage.HasPendingChanges)
+                if (!this.c_FieldMappingPage.HasPendingChanges)
                 {
                     DialogResult result = MessageBox.Show(Resources2.GetString(""), Resources2.GetString(""),
                         MessageBoxButtons.YesNo);
@@ -1038,7 +1038,7 @@ namespace App2
                     if (result == DialogResult.No)
                     {
                         v_Return = false;
-                        this.c_TabControl.SelectedTabPage = this.c_InputFileTabPage;
+                        this.c_TabControl.SelectedTabPage = this.c_FieldMappingTabPage;
                     }
                 }
 
@@ -1143,7 +1143,7 @@ namespace App2
         /// <param name="e"></param>
         private void MainForm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
-            this.c_ExportFileMapping.GetModel().Save();
+            this.c_ScheduledRunsPage.GetModel().Save();
         }
         #region Wizard steps
 
