@@ -26,7 +26,7 @@ namespace App
         private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
         public DevExpress.XtraBars.BarManager ToolBarManager;
         private DevExpress.XtraEditors.LabelControl label;
-        private App2.SelectionPanel removeFlipButton;
+        private App2.SelectionPanel removeSelectionPanel;
 
         /// <summary> 
         /// Clean up any resources being used.
@@ -67,7 +67,7 @@ namespace App
             this.removeGridControl = new DevExpress.XtraGrid.GridControl();
             this.removeColumnView = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.removeRepositoryItemCheckEdit = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-            this.removeFlipButton = new App2.SelectionPanel();
+            this.removeSelectionPanel = new App2.SelectionPanel();
             this.installGroupControl = new DevExpress.XtraEditors.GroupControl();
             this.installGridControl = new DevExpress.XtraGrid.GridControl();
             this.installColumnView = new DevExpress.XtraGrid.Views.Grid.GridView();
@@ -200,7 +200,7 @@ namespace App
             // removeGroupControl
             // 
             this.removeGroupControl.Controls.Add(this.removeGridControl);
-            this.removeGroupControl.Controls.Add(this.removeFlipButton);
+            this.removeGroupControl.Controls.Add(this.removeSelectionPanel);
             this.removeGroupControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.removeGroupControl.Location = new System.Drawing.Point(0, 154);
             this.removeGroupControl.Name = "removeGroupControl";
@@ -239,15 +239,15 @@ namespace App
             this.removeRepositoryItemCheckEdit.AutoHeight = false;
             this.removeRepositoryItemCheckEdit.Name = "removeRepositoryItemCheckEdit";
             // 
-            // removeFlipButton
+            // removeSelectionPanel
             // 
-            this.removeFlipButton.SelectedIndices = new System.Collections.Generic.List<int>();
-            this.removeFlipButton.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.removeFlipButton.View = this.removeColumnView;
-            this.removeFlipButton.Location = new System.Drawing.Point(2, 193);
-            this.removeFlipButton.Name = "removeFlipButton";
-            this.removeFlipButton.Size = new System.Drawing.Size(802, 25);
-            this.removeFlipButton.TabIndex = 3;
+            this.removeSelectionPanel.SelectedIndices = new System.Collections.Generic.List<int>();
+            this.removeSelectionPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.removeSelectionPanel.View = this.removeColumnView;
+            this.removeSelectionPanel.Location = new System.Drawing.Point(2, 193);
+            this.removeSelectionPanel.Name = "removeFlipButton";
+            this.removeSelectionPanel.Size = new System.Drawing.Size(802, 25);
+            this.removeSelectionPanel.TabIndex = 3;
             // 
             // installGroupControl
             // 

@@ -30,27 +30,27 @@ namespace App
             BarStyler.ConfigureBar(this.bar);
         }  // Constructor
         //-------------------------------------------------------------------------------------------------
-        private void viewChoose(int i)
+        private void SelectSource(int i)
         {
-            if (i >= 0 && this.CurrentPages.ItemCount() > 0)
+            if (i >= 0 && this.CurrentProject.ItemCount() > 0)
             {
                 this.SelectedIndex = i;
-                this.summaryGridControl.DataSource = new BindableRowList(this.CurrentPages.CleaningCollection());
+                this.summaryGridControl.DataSource = new BindableRowList(this.CurrentProject.CleaningCollection());
                 this.summaryGridControl.SizeChanged -= new EventHandler(this.SummaryGridControl_SizeChanged);
                 this.summaryGridControl.SizeChanged += new EventHandler(this.SummaryGridControl_SizeChanged);
-                this.CurrentPages.GetItem(i).Mappings().IsSelected = true;
-                this.installGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).Mappings());
-                this.CurrentPages.GetItem(i).DataSet().FieldsCleaning().IsSelected = true;
-                this.removeGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).DataSet().FieldsCleaning());
-                this.columnChanges();
+                this.CurrentProject.GetItem(i).Mappings().IsSelected = true;
+                this.installGridControl.DataSource = new BindableRowList(this.CurrentProject.GetItem(i).Mappings());
+                this.CurrentProject.GetItem(i).DataSet().FieldsCleaning().IsSelected = true;
+                this.removeGridControl.DataSource = new BindableRowList(this.CurrentProject.GetItem(i).DataSet().FieldsCleaning());
+                this.SetRuleTooltips();
                 GridHelper.AddCheckEditors(this.installColumnView);
                 GridHelper.AddCheckEditors(this.removeColumnView);
                 GridHelper.AddCheckEditors(this.summaryColumnView);
                 this.summaryColumnView.Columns[0].Width = 150;
             }
-        }  // viewChoose()
+        }  // SelectSource()
         //-------------------------------------------------------------------------------------------------
-        private void columnChanges()
+        private void SetRuleTooltips()
         {
             for (int index = 0; index < this.removeColumnView.Columns.Count; ++index)
             {
@@ -93,7 +93,7 @@ namespace App
                 }  // switch (index)
                 this.summaryColumnView.Columns[index].ToolTip = tip;
             }  // for(index < ...)
-        }  // columnChanges()
+        }  // SetRuleTooltips()
         //-------------------------------------------------------------------------------------------------
         private void subscribeTabPages()
         {
@@ -101,14 +101,14 @@ namespace App
                 page.VisibleChanged += new EventHandler(this.TabPage_VisibleChanged);
         }
         //-------------------------------------------------------------------------------------------------
-        private void subscribeGridLevelNodes()
+        private void AddSourceGrids()
         {
-            if (this.CurrentPages != null)
+            if (this.CurrentProject != null)
             {
-                for (int i = 0; i < this.CurrentPages.ItemCount(); ++i)
+                for (int i = 0; i < this.CurrentProject.ItemCount(); ++i)
                 {
-                    DataSourceManager dataInfo = this.CurrentPages.GetItem(i);
-                    TransformingDataSource view = this.CurrentPages.GetItem(i).View();
+                    DataSourceManager dataInfo = this.CurrentProject.GetItem(i);
+                    TransformingDataSource view = this.CurrentProject.GetItem(i).View();
 
                     XtraTabPage page = this.dataTabControl.TabPages[i];
                     GridControl gridControl = new GridControl();
@@ -127,10 +127,10 @@ namespace App
                     GridHelper.ShowSummary(gridView);
                     gridControl.SizeChanged += new EventHandler(GridHelper.AutoFitColumns);
                 }  // for (i < ...)
-            }  // if (this.CurrentPages != null)
-        }  // subscribeGridLevelNodes()
+            }  // if (this.CurrentProject != null)
+        }  // AddSourceGrids()
         //-------------------------------------------------------------------------------------------------
-        private void makeColumnsRightwayWithWidthPropagation(GridView gridView)
+        private void CopyColumnWidths(GridView gridView)
         {
             ((ISupportInitialize)gridView.GridControl).BeginInit();
             ((ISupportInitialize)gridView).BeginInit();
@@ -138,23 +138,23 @@ namespace App
                 gridView.Columns[i].Width = this.summaryColumnView.Columns[i].VisibleWidth;
             ((ISupportInitialize)gridView).EndInit();
             ((ISupportInitialize)gridView.GridControl).EndInit();
-        }  // makeColumnsRightwayWithWidthPropagation()
+        }  // CopyColumnWidths()
         //-------------------------------------------------------------------------------------------------
-        private void makeColumnsRightwayWithCorrectText()
+        private void AlignColumnWidths()
         {
-            this.makeColumnsRightwayWithWidthPropagation(this.installColumnView);
-            this.makeColumnsRightwayWithWidthPropagation(this.removeColumnView);
-        }  // makeColumnsRightwayWithCorrectText()
+            this.CopyColumnWidths(this.installColumnView);
+            this.CopyColumnWidths(this.removeColumnView);
+        }  // AlignColumnWidths()
         //-------------------------------------------------------------------------------------------------
-        private void onChanged(object sender1, 
+        private void onChanged(object sender, 
             DevExpress.XtraGrid.Columns.GridColumn column)
         {
             bool checkEdit = column.ColumnEdit is RepositoryItemCheckEdit;
-            if (checkEdit || sender1 != this.summaryColumnView)
+            if (checkEdit || sender != this.summaryColumnView)
                 this.summaryColumnView.RefreshData();
-            if (checkEdit || sender1 != this.installColumnView)
+            if (checkEdit || sender != this.installColumnView)
                 this.installColumnView.RefreshData();
-            if (checkEdit || sender1 != this.removeColumnView)
+            if (checkEdit || sender != this.removeColumnView)
                 this.removeColumnView.RefreshData();
             if (this.SelectedView != null)
                 this.SelectedView.RefreshData();
@@ -164,27 +164,27 @@ namespace App
         {
             if (this.SelectedIndex >= 0)
             {
-                this.CurrentPages.GetItem(this.SelectedIndex).Provider().ToSettings();
+                this.CurrentProject.GetItem(this.SelectedIndex).Provider().ToSettings();
                 this.Validate();
-                AppSettings.SaveGrid(this.CurrentPages.GetItem(this.SelectedIndex).View());
+                AppSettings.SaveGrid(this.CurrentProject.GetItem(this.SelectedIndex).View());
             }
         }  // saveChanges()
         //-------------------------------------------------------------------------------------------------
         //-------------------------------------------------------------------------------------------------
         // Properties
         //-------------------------------------------------------------------------------------------------
-        public Project CurrentPages
+        public Project CurrentProject
         {
             get { return this.dataManager; }
             set
             {
                 this.dataManager = value;
-                ReportDashboard.PopulateTabs(this.dataTabControl, this.CurrentPages);
+                ReportDashboard.PopulateTabs(this.dataTabControl, this.CurrentProject);
                 ReportDashboard.SetTabTooltips(this.dataTabControl, string.Empty);
                 this.subscribeTabPages();
-                this.subscribeGridLevelNodes();
+                this.AddSourceGrids();
             }
-        }  // CurrentPages
+        }  // CurrentProject
         //-------------------------------------------------------------------------------------------------
         public GridView SelectedView
         {
@@ -201,51 +201,51 @@ namespace App
         //-------------------------------------------------------------------------------------------------
         // Event handlers
         //-------------------------------------------------------------------------------------------------
-        private void TabPage_VisibleChanged(object sender1, EventArgs e)
+        private void TabPage_VisibleChanged(object sender, EventArgs e)
         {
-            if (!(sender1 as XtraTabPage).Visible)
+            if (!(sender as XtraTabPage).Visible)
                 return;
-            string str = (sender1 as XtraTabPage).Text;
+            string str = (sender as XtraTabPage).Text;
             this.installGroupControl.Text = str;
             this.calculateChange.Caption = "Calculate" + str + "Question";
-            int index = this.dataTabControl.TabPages.IndexOf(sender1 as XtraTabPage);
-            this.viewChoose(index);
+            int index = this.dataTabControl.TabPages.IndexOf(sender as XtraTabPage);
+            this.SelectSource(index);
         }  // TabPage_VisibleChanged()
         //-------------------------------------------------------------------------------------------------
-        private void SummaryGridControl_SizeChanged(object sender1, EventArgs e)
+        private void SummaryGridControl_SizeChanged(object sender, EventArgs e)
         {
-            this.makeColumnsRightwayWithCorrectText();
+            this.AlignColumnWidths();
         }  // SummaryGridControl_SizeChanged()
         //-------------------------------------------------------------------------------------------------
-        private void GridControl_VisibleChanged(object sender1, EventArgs e)
+        private void GridControl_VisibleChanged(object sender, EventArgs e)
         {
-            GridControl gridControl1 = sender1 as GridControl;
+            GridControl gridControl1 = sender as GridControl;
             if (gridControl1.Views.Count > 0)
                 this.SelectedView = gridControl1.Views[0] as GridView;
             else
                 this.SelectedView = null;
-            this.makeColumnsRightwayWithCorrectText();
+            this.AlignColumnWidths();
         }  // GridControl_VisibleChanged()
         //-------------------------------------------------------------------------------------------------
-        private void SummaryColumnView_CellValueChanging(object sender1, CellValueChangedEventArgs e)
+        private void SummaryColumnView_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentPages.CleaningCollection();
+            IValueSource values = this.CurrentProject.CleaningCollection();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
-            this.onChanged(sender1, e.Column);
+            this.onChanged(sender, e.Column);
         }  // SummaryColumnView_CellValueChanging()
         //-------------------------------------------------------------------------------------------------
-        private void InstallColumnView_CellValueChanging(object sender1, CellValueChangedEventArgs e)
+        private void InstallColumnView_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).Mappings();
+            IValueSource values = this.CurrentProject.GetItem(this.SelectedIndex).Mappings();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
-            this.onChanged(sender1, e.Column);
+            this.onChanged(sender, e.Column);
         }  // InstallColumnView_CellValueChanging()
         //-------------------------------------------------------------------------------------------------
-        private void RemoveColumnView_CellValueChanging(object sender1, CellValueChangedEventArgs e)
+        private void RemoveColumnView_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).DataSet().FieldsCleaning();
+            IValueSource values = this.CurrentProject.GetItem(this.SelectedIndex).DataSet().FieldsCleaning();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
-            this.onChanged(sender1, e.Column);
+            this.onChanged(sender, e.Column);
         }  // RemoveColumnView_CellValueChanging()
         //-------------------------------------------------------------------------------------------------
         private void CalculateChange_ItemClick(object sender, ItemClickEventArgs e)

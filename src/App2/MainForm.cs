@@ -572,7 +572,7 @@ namespace App2
             this.c_HelpProvider.SetHelpNavigator(this.c_CleaningPage, System.Windows.Forms.HelpNavigator.Topic);
             this.c_CleaningPage.Location = new System.Drawing.Point(0, 0);
             this.c_CleaningPage.Name = global::App.Resources2.GetString("");
-            this.c_CleaningPage.CurrentPages = null;
+            this.c_CleaningPage.CurrentProject = null;
             this.c_HelpProvider.SetShowHelp(this.c_CleaningPage, true);
             this.c_CleaningPage.Size = new System.Drawing.Size(1007, 565);
             this.c_ToolTipController.SetSuperTip(this.c_CleaningPage, null);
@@ -999,7 +999,7 @@ namespace App2
         private void UpdateChildForms()
         {
             this.c_ProfilePage.Report = this.ActiveDocument;
-            this.c_CleaningPage.CurrentPages = this.ActiveDocument;
+            this.c_CleaningPage.CurrentProject = this.ActiveDocument;
             this.c_FieldMappingPage.dataModel = this.ActiveDocument;
             this.c_ProcessPage.Session = this.ActiveDocument;
             this.c_FieldMatching.SetModel(this.ActiveDocument);
