@@ -79,12 +79,12 @@ namespace App2
 			{
 				if (base.Opacity < 1.0)
 				{
-					base.Opacity += 0.019999999552965164;
+					base.Opacity += OpacityStep;
 				}
 			}
 			else if (base.Opacity > 0.0)
 			{
-				base.Opacity -= 0.019999999552965164;
+				base.Opacity -= OpacityStep;
 			}
 		}
 
