@@ -7,15 +7,15 @@ namespace App
     public class BarStyler
     {
         //setting look and feel of application
-        public static void ConfigureBar(Bar bar1)
+        public static void ConfigureBar(Bar bar)
         {
-            bar1.OptionsBar.AllowQuickCustomization = false;
-            bar1.OptionsBar.AllowRename = true;
-            bar1.OptionsBar.DisableClose = true;
-            bar1.OptionsBar.DisableCustomization = true;
-            bar1.OptionsBar.MultiLine = true;
-            bar1.OptionsBar.UseWholeRow = true;
-            bar1.OptionsBar.AllowDelete = false;
+            bar.OptionsBar.AllowQuickCustomization = false;
+            bar.OptionsBar.AllowRename = true;
+            bar.OptionsBar.DisableClose = true;
+            bar.OptionsBar.DisableCustomization = true;
+            bar.OptionsBar.MultiLine = true;
+            bar.OptionsBar.UseWholeRow = true;
+            bar.OptionsBar.AllowDelete = false;
         }
 
     }
