@@ -89,7 +89,7 @@ namespace DevExpress.XtraCharts
         private SeriesLabelBase label = new SideBySideBarSeriesLabel();
         internal ChartControl Chart;
 
-        public Series() { points.Changed = delegate { if (Chart != null) Chart.Refresh_(); }; }
+        public Series() { points.Changed = delegate { if (Chart != null) Chart.Repaint(); }; }
 
         public string Name { get; set; }
         public SeriesPointCollection Points { get { return points; } }
@@ -227,8 +227,8 @@ namespace DevExpress.XtraCharts
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
             BackColor = Color.White;
-            series.Changed = delegate { foreach (Series s in series) s.Chart = this; Refresh_(); };
-            titles.Changed = Refresh_;
+            series.Changed = delegate { foreach (Series s in series) s.Chart = this; Repaint(); };
+            titles.Changed = Repaint;
         }
 
         public SeriesCollection Series { get { return series; } }
@@ -240,7 +240,7 @@ namespace DevExpress.XtraCharts
         }
 
         public SeriesBase SeriesTemplate { get { return seriesTemplate; } }
-        public Diagram Diagram { get { return diagram; } set { diagram = value; Refresh_(); } }
+        public Diagram Diagram { get { return diagram; } set { diagram = value; Repaint(); } }
         public ChartTitleCollection Titles { get { return titles; } }
         public Legend Legend { get { return legend; } }
         public RectangleFillStyle FillStyle { get { return fillStyle; } }
@@ -250,7 +250,7 @@ namespace DevExpress.XtraCharts
         public void BeginInit() { initializing++; }
         public void EndInit() { if (--initializing <= 0) { initializing = 0; Invalidate(); } }
 
-        internal void Refresh_() { if (initializing == 0) Invalidate(); }
+        internal void Repaint() { if (initializing == 0) Invalidate(); }
 
         private Color SeriesColor(int index)
         {
