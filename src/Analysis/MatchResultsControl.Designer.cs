@@ -61,7 +61,7 @@ namespace Analysis
             this.m_gridView_Status = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.m_panelControl_Progress = new DevExpress.XtraEditors.PanelControl();
             this.sButton_Abort = new DevExpress.XtraEditors.CheckButton();
-            this.labelControl_Hyphen = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl_Time = new DevExpress.XtraEditors.LabelControl();
             this.labelControl_Pass = new DevExpress.XtraEditors.LabelControl();
             this.labelControl_Count = new DevExpress.XtraEditors.LabelControl();
             this.progressBar_Pass = new DevExpress.XtraEditors.ProgressBarControl();
@@ -292,7 +292,7 @@ namespace Analysis
             // m_panelControl_Progress
             // 
             this.m_panelControl_Progress.Controls.Add(this.sButton_Abort);
-            this.m_panelControl_Progress.Controls.Add(this.labelControl_Hyphen);
+            this.m_panelControl_Progress.Controls.Add(this.labelControl_Time);
             this.m_panelControl_Progress.Controls.Add(this.labelControl_Pass);
             this.m_panelControl_Progress.Controls.Add(this.labelControl_Count);
             this.m_panelControl_Progress.Controls.Add(this.progressBar_Pass);
@@ -314,13 +314,13 @@ namespace Analysis
             this.sButton_Abort.TabIndex = 6;
             this.sButton_Abort.Text = "Abort";
             // 
-            // labelControl_Hyphen
+            // labelControl_Time
             // 
-            this.labelControl_Hyphen.Location = new System.Drawing.Point(142, 7);
-            this.labelControl_Hyphen.Name = "labelControl_Hyphen";
-            this.labelControl_Hyphen.Size = new System.Drawing.Size(26, 13);
-            this.labelControl_Hyphen.TabIndex = 4;
-            this.labelControl_Hyphen.Text = "dash";
+            this.labelControl_Time.Location = new System.Drawing.Point(142, 7);
+            this.labelControl_Time.Name = "labelControl_Hyphen";
+            this.labelControl_Time.Size = new System.Drawing.Size(26, 13);
+            this.labelControl_Time.TabIndex = 4;
+            this.labelControl_Time.Text = "dash";
             // 
             // labelControl_Pass
             // 
@@ -410,7 +410,7 @@ namespace Analysis
             this.gridView_Leaders.GridControl = this.gridControl_Leaders;
             this.gridView_Leaders.Name = "gridView_Leaders";
             this.gridView_Leaders.OptionsView.ColumnAutoWidth = false;
-            this.gridView_Leaders.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_MatchRecords_CellValueChanging);
+            this.gridView_Leaders.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_Leaders_CellValueChanging);
             // 
             // m_gridControl_MatchGroup
             // 
@@ -429,7 +429,7 @@ namespace Analysis
             this.gridView_GroupCounts.GridControl = this.m_gridControl_MatchGroup;
             this.gridView_GroupCounts.Name = "gridView_GroupCounts";
             this.gridView_GroupCounts.OptionsView.ColumnAutoWidth = false;
-            this.gridView_GroupCounts.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.this_FocusedRowChanged);
+            this.gridView_GroupCounts.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gridView_GroupCounts_FocusedRowChanged);
             // 
             // xtraTabPage_ByGroup
             // 
@@ -455,7 +455,7 @@ namespace Analysis
             this.m_gridView_Records.GridControl = this.m_gridControl_Records;
             this.m_gridView_Records.Name = "m_gridView_Records";
             this.m_gridView_Records.OptionsView.ColumnAutoWidth = false;
-            this.m_gridView_Records.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_Pairs_CellValueChanging);
+            this.m_gridView_Records.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_Records_CellValueChanging);
             // 
             // xtraTabPage_ByRecord
             // 
@@ -481,7 +481,7 @@ namespace Analysis
             this.m_gridView_Pairs.GridControl = this.m_gridControl_Pairs;
             this.m_gridView_Pairs.Name = "m_gridView_Pairs";
             this.m_gridView_Pairs.OptionsView.ColumnAutoWidth = false;
-            this.m_gridView_Pairs.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.this_CellValueChanging);
+            this.m_gridView_Pairs.CellValueChanging += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_Pairs_CellValueChanging);
             this.m_gridView_Pairs.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.gridView_Pairs_CustomDrawCell);
             // 
             // m_labelControl_Disclaimer
@@ -574,7 +574,7 @@ namespace Analysis
         private DevExpress.XtraTab.XtraTabPage xtraTabPage_ByRecord;
         private DevExpress.XtraGrid.GridControl m_gridControl_Pairs;
         private DevExpress.XtraGrid.Views.Grid.GridView m_gridView_Pairs;
-        private DevExpress.XtraEditors.LabelControl labelControl_Hyphen;
+        private DevExpress.XtraEditors.LabelControl labelControl_Time;
         private DevExpress.XtraBars.BarButtonItem barButton_Match;
         private DevExpress.XtraEditors.CheckButton sButton_Abort;
         private DevExpress.XtraBars.BarCheckItem barCheck_SelectAll;

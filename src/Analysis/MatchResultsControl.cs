@@ -421,7 +421,7 @@ namespace Analysis
             DateTime now = DateTime.Now;
             TimeSpan elapsedTime = now.Subtract(m_lastEventMatchStarted);
 
-            labelControl_Hyphen.Text =
+            labelControl_Time.Text =
                 "Time: " + elapsedTime.Hours.ToString("D2") + ":" +
                 elapsedTime.Minutes.ToString("D2") + ":" + elapsedTime.Seconds.ToString("D2");
             Application.DoEvents();
@@ -454,7 +454,7 @@ namespace Analysis
             updateElapsedTime();
         }
 
-        private void gridView_MatchRecords_CellValueChanging(object sender, CellValueChangedEventArgs e)
+        private void gridView_Leaders_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
             if (e.Column.FieldName == MatchField.Master.ToString() ||
                 e.Column.FieldName == MatchField.Selected.ToString())
@@ -470,7 +470,7 @@ namespace Analysis
             }
         }
 
-        private void gridView_Pairs_CellValueChanging(object sender, CellValueChangedEventArgs e)
+        private void gridView_Records_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
             if (e.Column.FieldName == MatchField.Master.ToString() ||
                 e.Column.FieldName == MatchField.Selected.ToString())
@@ -486,7 +486,7 @@ namespace Analysis
             }
         }
 
-        private void this_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
+        private void gridView_GroupCounts_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
             if (e.FocusedRowHandle != GridControl.InvalidRowHandle)
             {
@@ -522,7 +522,7 @@ namespace Analysis
             }
         }
 
-        private void this_CellValueChanging(object sender, CellValueChangedEventArgs e)
+        private void gridView_Pairs_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
             int dataSourceRowIndex =
                             m_gridView_Pairs.GetDataSourceRowIndex(e.RowHandle);
