@@ -287,8 +287,8 @@ namespace Analysis
             {
                 GridHelper.MakeReadOnly(view);
                 view.Columns[0].Visible = false;
-                GridHelper.SetEditable(view, 6);
-                GridHelper.SetEditable(view, 7);
+                GridHelper.SetEditable(view, (int)MatchField.Selected);
+                GridHelper.SetEditable(view, (int)MatchField.Master);
             }
 
             GridHelper.AddCheckEditors(view);

@@ -82,7 +82,7 @@ namespace App
 			bool result = true;
 			if(row.Values != null)
 			{
-				result = (bool) row.Values[7];
+				result = (bool) row.Values[(int) global::Analysis.MatchField.Master];
 			}
 			return result;
 		}
@@ -91,7 +91,7 @@ namespace App
 			bool result = true;
 			if(row.Values != null)
 			{
-				result = !(bool) row.Values[7];
+				result = !(bool) row.Values[(int) global::Analysis.MatchField.Master];
 			}
 			return result;
 		}
@@ -100,7 +100,7 @@ namespace App
 			bool result = true;
 			if(row.Values != null)
 			{
-				result = !(bool) row.Values[6];
+				result = !(bool) row.Values[(int) global::Analysis.MatchField.Selected];
 			}
 			return result;
 		}
