@@ -45,8 +45,7 @@ namespace App
 					this.primaryKeys.Clear();
 					foreach (DataRow dataRow in oleDbSchemaTable.Rows)
 					{
-						bool flag = dataRow[Resources2.C("tl")] != DBNull.Value && dataRow[Resources2.C("w")] != DBNull.Value && (string)dataRow[Resources2.C("w")] == schemaName && (string)dataRow[Resources2.C("tl")] == tableName;
-						if (flag)
+						if (dataRow[Resources2.C("tl")] != DBNull.Value && dataRow[Resources2.C("w")] != DBNull.Value && (string)dataRow[Resources2.C("w")] == schemaName && (string)dataRow[Resources2.C("tl")] == tableName)
 						{
 							this.primaryKeys.Add((string)dataRow[Resources2.C("w")]);
 						}
@@ -62,36 +61,31 @@ namespace App
 		public override DataTable GetDataTable()
 		{
 			DataTable dataTable = null;
-			DataTable result;
 			try
 			{
 				using (DbConnection dbConnection = this.CreateConnection())
 				{
 					dbConnection.Open();
 					dataTable = (dbConnection as OleDbConnection).GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
-					bool flag = dataTable.Rows.Count > 0;
-					if (flag)
+					if (dataTable.Rows.Count > 0)
 					{
 						for (int i = dataTable.Rows.Count - 1; i >= 0; i--)
 						{
 							DataRow dataRow = dataTable.Rows[i];
 							string name = (string)dataRow[Resources2.C("w")];
-							bool flag2 = !this.IsTableIncluded(name);
-							if (flag2)
+							if (!this.IsTableIncluded(name))
 							{
 								dataTable.Rows.RemoveAt(i);
 							}
 						}
 					}
-					result = dataTable;
 				}
 			}
 			catch (OleDbException ex)
 			{
 				this.ShowError(ex);
-				result = dataTable;
 			}
-			return result;
+			return dataTable;
 		}
 	}
 }

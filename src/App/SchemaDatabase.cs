@@ -95,8 +95,7 @@ namespace App
 		private void BuildMapping(string schemaName, string tableName)
 		{
 			this.mapping.ClearItems();
-			bool flag = tableName != "";
-			if (flag)
+			if (tableName != "")
 			{
 				this.LoadPrimaryKeys(schemaName, tableName);
 			}
@@ -106,8 +105,7 @@ namespace App
 				item.Text(this.reader.GetName(i));
 				for (int j = 0; j < this.primaryKeys.Count; j++)
 				{
-					bool flag2 = this.primaryKeys[j] == item.HasItems();
-					if (flag2)
+					if (this.primaryKeys[j] == item.HasItems())
 					{
 						item.SetEnabled(true);
 						item.SetIsVisible(false);
@@ -119,27 +117,23 @@ namespace App
 
 		protected DataTable FillTable(string commandText, DbConnection connection)
 		{
-			DataTable dataTable = null;
 			DbCommand dbCommand = this.CreateCommand(commandText, connection);
 			DbDataAdapter dbDataAdapter = this.CreateDataAdapter();
 			dbDataAdapter.SelectCommand = dbCommand;
-			dataTable = new DataTable();
+			DataTable dataTable = new DataTable();
 			dbDataAdapter.Fill(dataTable);
 			dbDataAdapter.Dispose();
 			dbCommand.Dispose();
-			dbDataAdapter = null;
 			return dataTable;
 		}
 
 		protected DataTable QueryTable(string commandText)
 		{
-			DataTable result;
 			using (DbConnection dbConnection = this.CreateConnection())
 			{
 				dbConnection.Open();
-				result = this.FillTable(commandText, dbConnection);
+				return this.FillTable(commandText, dbConnection);
 			}
-			return result;
 		}
 
 		protected virtual bool IsTableIncluded(string name)
@@ -156,24 +150,20 @@ namespace App
 		{
 			bool result = false;
 			DataTable dataTable = this.GetDataTable();
-			bool flag = dataTable != null;
-			if (flag)
+			if (dataTable != null)
 			{
 				foreach (DataRow dataRow in dataTable.Rows)
 				{
-					bool flag2 = dataRow[Resources2.C("q")] == DBNull.Value;
-					bool flag3 = dataRow[Resources2.C("tl")] != DBNull.Value;
-					if (flag3)
+					bool noSchema = dataRow[Resources2.C("q")] == DBNull.Value;
+					if (dataRow[Resources2.C("tl")] != DBNull.Value)
 					{
-						bool flag4 = true;
-						bool flag5 = !flag2;
-						if (flag5)
+						bool matches = true;
+						if (!noSchema)
 						{
-							flag4 &= ((string)dataRow[Resources2.C("q")] == schemaName);
+							matches &= ((string)dataRow[Resources2.C("q")] == schemaName);
 						}
-						flag4 &= ((string)dataRow[Resources2.C("tl")] == tableName);
-						bool flag6 = flag4;
-						if (flag6)
+						matches &= ((string)dataRow[Resources2.C("tl")] == tableName);
+						if (matches)
 						{
 							result = true;
 							break;
@@ -186,8 +176,7 @@ namespace App
 
 		protected virtual string FormatDate(DateTime value)
 		{
-			string text = value.ToString();
-			return text;
+			return value.ToString();
 		}
 
 		public ProjectDescriptor ToSettings()
@@ -224,8 +213,7 @@ namespace App
 			DbCommand dbCommand = this.CreateCommand(commandText, this.readerConnection);
 			this.readerConnection.Open();
 			this.reader = dbCommand.ExecuteReader();
-			bool flag = buildMapping;
-			if (flag)
+			if (buildMapping)
 			{
 				this.BuildMapping("", "");
 			}
@@ -234,10 +222,9 @@ namespace App
 		public void OpenFile(string schemaName, string tableName, bool buildMapping)
 		{
 			this.filter = tableName;
-			string cmdText = SchemaDatabase.QuoteTableName(schemaName, tableName);
-			this.Open(Resources2.C("l") + cmdText, buildMapping);
-			bool flag = buildMapping;
-			if (flag)
+			string quotedName = SchemaDatabase.QuoteTableName(schemaName, tableName);
+			this.Open(Resources2.C("l") + quotedName, buildMapping);
+			if (buildMapping)
 			{
 				this.BuildMapping(schemaName, tableName);
 			}
@@ -245,13 +232,12 @@ namespace App
 
 		private static string QuoteTableName(string schemaName, string tableName)
 		{
-			string text = "[" + SchemaDatabase.EscapeIdentifier(tableName) + "]";
-			bool flag = schemaName != string.Empty;
-			if (flag)
+			string quotedName = "[" + SchemaDatabase.EscapeIdentifier(tableName) + "]";
+			if (schemaName != string.Empty)
 			{
-				text = "[" + SchemaDatabase.EscapeIdentifier(schemaName) + "]." + text;
+				quotedName = "[" + SchemaDatabase.EscapeIdentifier(schemaName) + "]." + quotedName;
 			}
-			return text;
+			return quotedName;
 		}
 
 		private static string EscapeIdentifier(string name)
@@ -272,8 +258,7 @@ namespace App
 
 		public void Close()
 		{
-			bool flag = this.readerConnection != null;
-			if (flag)
+			if (this.readerConnection != null)
 			{
 				this.readerConnection.Close();
 			}
@@ -282,25 +267,22 @@ namespace App
 
 		public bool MoveNext()
 		{
-			bool flag = false;
-			bool flag2 = this.reader != null;
-			if (flag2)
+			bool result = false;
+			if (this.reader != null)
 			{
-				flag = this.reader.Read();
+				result = this.reader.Read();
 			}
-			bool flag3 = !flag;
-			if (flag3)
+			if (!result)
 			{
 				this.readerConnection.Close();
 			}
-			return flag;
+			return result;
 		}
 
 		public object ReadField(int index)
 		{
 			object result = null;
-			bool flag = this.reader != null;
-			if (flag)
+			if (this.reader != null)
 			{
 				result = this.reader[index];
 			}
@@ -312,8 +294,7 @@ namespace App
 			get
 			{
 				int result = 0;
-				bool flag = this.reader != null;
-				if (flag)
+				if (this.reader != null)
 				{
 					result = this.reader.FieldCount;
 				}
@@ -331,101 +312,89 @@ namespace App
 
 		public virtual bool WriteHeader(string schemaName, string tableName, List<ItemState> items, bool confirmOverwrite)
 		{
-			bool flag = true;
-			string text = SchemaDatabase.QuoteTableName(schemaName, tableName);
-			bool flag2 = this.HasPrimaryKey(schemaName, tableName);
-			if (flag2)
+			bool result = true;
+			string quotedName = SchemaDatabase.QuoteTableName(schemaName, tableName);
+			if (this.HasPrimaryKey(schemaName, tableName))
 			{
-				bool flag3 = confirmOverwrite && MessageBox.Show(Resources2.C("a") + text + Resources2.C("["), Resources2.C(""), MessageBoxButtons.OKCancel) == DialogResult.OK;
-				if (flag3)
+				if (confirmOverwrite && MessageBox.Show(Resources2.C("a") + quotedName + Resources2.C("["), Resources2.C(""), MessageBoxButtons.OKCancel) == DialogResult.OK)
 				{
-					string cmdText = Resources2.C("ig") + text;
+					string cmdText = Resources2.C("ig") + quotedName;
 					this.QueryTable(cmdText);
 				}
 				else
 				{
-					flag = false;
+					result = false;
 				}
 			}
-			bool flag4 = flag;
-			if (flag4)
+			if (result)
 			{
 				StringBuilder stringBuilder = new StringBuilder();
-				stringBuilder.Append(Resources2.C("k") + text + " (");
+				stringBuilder.Append(Resources2.C("k") + quotedName + " (");
 				for (int i = 0; i < items.Count; i++)
 				{
-					ItemState o = items[i];
+					ItemState item = items[i];
 					stringBuilder.Append("  [");
-					string text2 = o.HasItems();
-					bool flag5 = this is Analysis.OleDbSource;
-					if (flag5)
+					string columnName = item.HasItems();
+					if (this is Analysis.OleDbSource)
 					{
-						text2 = text2.Replace(' ', '_');
-						bool flag6 = text2.Length > 10;
-						if (flag6)
+						columnName = columnName.Replace(' ', '_');
+						if (columnName.Length > 10)
 						{
-							text2 = "_" + i.ToString() + "_" + text2;
+							columnName = "_" + i.ToString() + "_" + columnName;
 						}
 					}
-					stringBuilder.Append(SchemaDatabase.EscapeIdentifier(text2));
+					stringBuilder.Append(SchemaDatabase.EscapeIdentifier(columnName));
 					stringBuilder.Append("]");
 					stringBuilder.Append(" ");
-					bool flag7 = o.ItemType == typeof(decimal) || o.ItemType == typeof(double) || o.ItemType == typeof(float);
-					if (flag7)
+					if (item.ItemType == typeof(decimal) || item.ItemType == typeof(double) || item.ItemType == typeof(float))
 					{
 						stringBuilder.Append(Resources2.C("fv"));
 					}
 					else
 					{
-						bool flag8 = o.ItemType == typeof(int) || o.ItemType == typeof(byte);
-						if (flag8)
+						if (item.ItemType == typeof(int) || item.ItemType == typeof(byte))
 						{
 							stringBuilder.Append("int");
 						}
 						else
 						{
-							bool flag9 = o.ItemType == typeof(bool);
-							if (flag9)
+							if (item.ItemType == typeof(bool))
 							{
 								stringBuilder.Append("bit");
 							}
 							else
 							{
-								bool flag10 = o.ItemType == typeof(DateTime);
-								if (flag10)
+								if (item.ItemType == typeof(DateTime))
 								{
 									stringBuilder.Append(Resources2.C("0m f"));
 								}
 								else
 								{
-									bool flag11 = o.ItemType == typeof(string) || o.ItemType == typeof(byte[]);
-									if (flag11)
+									if (item.ItemType == typeof(string) || item.ItemType == typeof(byte[]))
 									{
 										stringBuilder.Append(Resources2.C("xi "));
-										stringBuilder.Append(o.Priority().ToString());
+										stringBuilder.Append(item.Priority().ToString());
 										stringBuilder.Append(")");
 									}
 								}
 							}
 						}
 					}
-					bool flag12 = i < items.Count - 1;
-					if (flag12)
+					if (i < items.Count - 1)
 					{
 						stringBuilder.Append(",");
 					}
 					stringBuilder.Append("\r\n");
 				}
 				stringBuilder.Append(")");
-				DataTable obj = this.QueryTable(stringBuilder.ToString());
-				flag = (obj != null);
+				result = this.QueryTable(stringBuilder.ToString()) != null;
 			}
-			return flag;
+			return result;
 		}
 
 		public void WriteRows(string tableName, List<object> values, List<ItemState> items)
 		{
-			string text = "'";
+			string quote = "'";
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(Resources2.C("xt"));
 			stringBuilder.Append((this.schemaName != string.Empty ? SchemaDatabase.EscapeIdentifier(this.schemaName) + "].[" : "") + SchemaDatabase.EscapeIdentifier(tableName));
@@ -433,79 +402,72 @@ namespace App
 			stringBuilder.Append(Resources2.C("j"));
 			for (int i = 0; i < items.Count; i++)
 			{
-				ItemState o = items[i];
-				object obj = values[i];
-				bool flag = obj == DBNull.Value || obj == null;
-				if (flag)
+				ItemState item = items[i];
+				object value = values[i];
+				if (value == DBNull.Value || value == null)
 				{
 					stringBuilder.Append(Resources2.C(""));
 				}
 				else
 				{
-					string text2 = obj.ToString();
-					text2 = text2.Replace(text, text + text);
-					bool flag2 = o.ItemType == typeof(decimal) || o.ItemType == typeof(double) || o.ItemType == typeof(float);
-					if (flag2)
+					string text = value.ToString();
+					text = text.Replace(quote, quote + quote);
+					if (item.ItemType == typeof(decimal) || item.ItemType == typeof(double) || item.ItemType == typeof(float))
 					{
-						text2 = text2.Replace(',', '.');
-						if (SchemaDatabase.IsNumericLiteral(text2))
+						text = text.Replace(',', '.');
+						if (SchemaDatabase.IsNumericLiteral(text))
 						{
-							stringBuilder.Append(text2);
+							stringBuilder.Append(text);
 						}
 						else
 						{
+							stringBuilder.Append(quote);
 							stringBuilder.Append(text);
-							stringBuilder.Append(text2);
-							stringBuilder.Append(text);
+							stringBuilder.Append(quote);
 						}
 					}
 					else
 					{
-						bool flag3 = o.ItemType == typeof(int) || o.ItemType == typeof(byte);
-						if (flag3)
+						if (item.ItemType == typeof(int) || item.ItemType == typeof(byte))
 						{
-							if (SchemaDatabase.IsNumericLiteral(text2))
+							if (SchemaDatabase.IsNumericLiteral(text))
 							{
-								stringBuilder.Append(text2);
+								stringBuilder.Append(text);
 							}
 							else
 							{
+								stringBuilder.Append(quote);
 								stringBuilder.Append(text);
-								stringBuilder.Append(text2);
-								stringBuilder.Append(text);
+								stringBuilder.Append(quote);
 							}
 						}
 						else
 						{
-							bool flag4 = o.ItemType == typeof(bool);
-							if (flag4)
+							if (item.ItemType == typeof(bool))
 							{
-								stringBuilder.Append((bool)obj ? "1" : "0");
+								stringBuilder.Append((bool)value ? "1" : "0");
 							}
 							else
 							{
-								bool flag5 = obj == DBNull.Value;
-								if (flag5)
+								if (value == DBNull.Value)
 								{
 									stringBuilder.Append(Resources2.C(""));
 								}
 								else
 								{
-									bool flag6 = o.ItemType == typeof(DateTime);
-									if (flag6)
+									if (item.ItemType == typeof(DateTime))
 									{
-										text2 = this.FormatDate((DateTime)obj);
+										text = this.FormatDate((DateTime)value);
 									}
+									stringBuilder.Append(quote);
 									stringBuilder.Append(text);
-									stringBuilder.Append(text2);
-									stringBuilder.Append(text);
+									stringBuilder.Append(quote);
 								}
 							}
 						}
 					}
 				}
-				bool flag7 = i < items.Count - 1;
-				if (flag7)
+				if (i < items.Count - 1)
 				{
 					stringBuilder.Append(",");
 				}

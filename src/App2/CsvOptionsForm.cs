@@ -54,8 +54,7 @@ namespace App2
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -249,8 +248,7 @@ namespace App2
 		private void browseButton_Click(object sender, global::System.EventArgs e)
 		{
 			this.openFileDialog.InitialDirectory = PathHelper.InputDirectory();
-			bool flag = this.openFileDialog.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (this.openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.filePathEdit.Text = this.openFileDialog.FileName;
 			}
@@ -260,8 +258,7 @@ namespace App2
 		{
 			char result = defaultChar;
 			text = text.Trim();
-			bool flag = text.Length > 0;
-			if (flag)
+			if (text.Length > 0)
 			{
 				result = text[0];
 			}
@@ -271,8 +268,7 @@ namespace App2
 		private void okButton_Click(object sender, global::System.EventArgs e)
 		{
 			this.DialogResult = DialogResult.None;
-			bool flag = global::System.IO.File.Exists(this.GetFilePath());
-			if (flag)
+			if (global::System.IO.File.Exists(this.GetFilePath()))
 			{
 				this.DialogResult = DialogResult.OK;
 			}
