@@ -328,16 +328,16 @@ namespace Analysis
                         {
                             name = csvForm.GetFilePath();
                             current.FilePath = name;
-                            ((CsvDataSource)current).TrimFields = csvForm.IsHeaderIncluded();
+                            ((CsvDataSource)current).UseHeaders = csvForm.IsHeaderIncluded();
                             ((CsvDataSource)current).Delimiter = csvForm.GetDelimiterChar();
                             ((CsvDataSource)current).TextQualifier = csvForm.GetQualifierChar();
                             ((CsvDataSource)current).EscapeChar = csvForm.GetEscapeChar();
-                            ((CsvDataSource)current).CommentChar = csvForm.GetTerminatorChar();
+                            ((CsvDataSource)current).CommentChar = csvForm.GetCommentChar();
                             result = current;
                         }
                         else
                         {
-                            result = new CsvDataSource(csvForm.GetFilePath(), csvForm.IsHeaderIncluded(), csvForm.GetDelimiterChar(), csvForm.GetQualifierChar(), csvForm.GetEscapeChar(), csvForm.GetTerminatorChar());
+                            result = new CsvDataSource(csvForm.GetFilePath(), csvForm.IsHeaderIncluded(), csvForm.GetDelimiterChar(), csvForm.GetQualifierChar(), csvForm.GetEscapeChar(), csvForm.GetCommentChar());
                             name = result.FilePath;
                         }
                     }

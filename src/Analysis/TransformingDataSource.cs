@@ -78,7 +78,7 @@ namespace Analysis
 			StringBuilder stringBuilder = new StringBuilder(value);
 			for (int i = 0; i < whitespace.Length; i++)
 			{
-				string oldValue = whitespace[i].ToString() + "";
+				string oldValue = whitespace[i].ToString();
 				stringBuilder.Replace(oldValue, replacement);
 			}
 			return stringBuilder.ToString();
@@ -89,7 +89,7 @@ namespace Analysis
 			StringBuilder stringBuilder = new StringBuilder(value);
 			for (int i = 0; i < chars.Length; i++)
 			{
-				string oldValue = chars[i].ToString() + "";
+				string oldValue = chars[i].ToString();
 				stringBuilder.Replace(oldValue, null);
 			}
 			return stringBuilder.ToString();
@@ -282,17 +282,17 @@ namespace Analysis
 			IntPtr environment = IntPtr.Zero;
 			IntPtr connection = IntPtr.Zero;
 			StringBuilder request = new StringBuilder(ConnectionString);
-			StringBuilder response = new StringBuilder(1024);
+			StringBuilder response = new StringBuilder(BufferSize);
 			short requestLength = (short)request.Length;
 			short responseLength = 0;
 			try
 			{
-				if (AllocHandle(1, environment, out environment) == 0 && SetEnvAttr(environment, 200, (IntPtr)3, 0) == 0 && AllocHandle(2, environment, out connection) == 0 && 99 == BrowseConnect(connection, request, requestLength, response, 1024, out responseLength))
+				if (AllocHandle(HandleEnvironment, environment, out environment) == Success && SetEnvAttr(environment, AttributeOdbcVersion, (IntPtr)OdbcVersion3, 0) == Success && AllocHandle(HandleConnection, environment, out connection) == Success && NeedData == BrowseConnect(connection, request, requestLength, response, BufferSize, out responseLength))
 				{
-					if (1024 <= responseLength)
+					if (BufferSize <= responseLength)
 					{
 						response.Capacity = responseLength + 1;
-						if (99 != BrowseConnect(connection, request, requestLength, response, (short)(responseLength + 1), out responseLength))
+						if (NeedData != BrowseConnect(connection, request, requestLength, response, (short)(responseLength + 1), out responseLength))
 						{
 							throw new ApplicationException("Possible error in odbc data retrieval.");
 						}
@@ -318,11 +318,11 @@ namespace Analysis
 			{
 				if (connection != IntPtr.Zero)
 				{
-					FreeHandle(2, connection);
+					FreeHandle(HandleConnection, connection);
 				}
 				if (environment != IntPtr.Zero)
 				{
-					FreeHandle(1, environment);
+					FreeHandle(HandleEnvironment, environment);
 				}
 			}
 			if (text.Length > 0)
@@ -560,7 +560,7 @@ namespace Analysis
 			return null;
 		}
 
-		protected override void LoadPrimaryKeys(string table, string schema)
+		protected override void LoadPrimaryKeys(string schemaName, string tableName)
 		{
 		}
 
@@ -596,7 +596,7 @@ namespace Analysis
 				}
 			}
 
-			public static string TrimFieldsKey
+			public static string UseHeadersKey
 			{
 				get
 				{
@@ -659,7 +659,7 @@ namespace Analysis
 
 		private int startRow;
 
-		private bool trimFields = true;
+		private bool useHeaders = true;
 
 		private char delimiter = DefaultDelimiter;
 
@@ -682,10 +682,10 @@ namespace Analysis
 			filePath = path;
 		}
 
-		public CsvDataSource(string path, bool trim, char fieldDelimiter, char qualifier, char escape, char comment)
+		public CsvDataSource(string path, bool useHeaders, char fieldDelimiter, char qualifier, char escape, char comment)
 		{
 			filePath = path;
-			trimFields = trim;
+			this.useHeaders = useHeaders;
 			delimiter = fieldDelimiter;
 			textQualifier = qualifier;
 			escapeChar = escape;
@@ -704,15 +704,15 @@ namespace Analysis
 			}
 		}
 
-		public bool TrimFields
+		public bool UseHeaders
 		{
 			get
 			{
-				return trimFields;
+				return useHeaders;
 			}
 			set
 			{
-				trimFields = value;
+				useHeaders = value;
 			}
 		}
 
@@ -781,7 +781,7 @@ namespace Analysis
 			ProjectDescriptor descriptor = new ProjectDescriptor();
 			ConnectionBuilder = new System.Data.Common.DbConnectionStringBuilder();
 			ConnectionBuilder[ConnectionKeys.FilePathKey] = FilePath;
-			ConnectionBuilder[ConnectionKeys.TrimFieldsKey] = TrimFields.ToString();
+			ConnectionBuilder[ConnectionKeys.UseHeadersKey] = UseHeaders.ToString();
 			ConnectionBuilder[ConnectionKeys.DelimiterKey] = Delimiter;
 			ConnectionBuilder[ConnectionKeys.TextQualifierKey] = TextQualifier;
 			ConnectionBuilder[ConnectionKeys.EscapeCharKey] = EscapeChar;
@@ -802,7 +802,7 @@ namespace Analysis
 		{
 			ConnectionBuilder = new System.Data.Common.DbConnectionStringBuilder() { ConnectionString = settings.ConnectionString };
 			FilePath = ConnectionBuilder[ConnectionKeys.FilePathKey].ToString();
-			TrimFields = Convert.ToBoolean(ConnectionBuilder[ConnectionKeys.TrimFieldsKey]);
+			UseHeaders = Convert.ToBoolean(ConnectionBuilder[ConnectionKeys.UseHeadersKey]);
 			Delimiter = ConnectionBuilder[ConnectionKeys.DelimiterKey].ToString()[0];
 			TextQualifier = ConnectionBuilder[ConnectionKeys.TextQualifierKey].ToString()[0];
 			EscapeChar = ConnectionBuilder[ConnectionKeys.EscapeCharKey].ToString()[0];
@@ -823,9 +823,9 @@ namespace Analysis
 				stream.Close();
 			}
 			stream = new StreamReader(path);
-			reader = new CsvReader(stream, TrimFields, Delimiter, TextQualifier, EscapeChar, CommentChar, false);
+			reader = new CsvReader(stream, UseHeaders, Delimiter, TextQualifier, EscapeChar, CommentChar, false);
 			fieldCount = reader.FieldCount;
-			if (TrimFields)
+			if (UseHeaders)
 			{
 				headers = reader.GetFieldHeaders();
 			}
@@ -840,8 +840,7 @@ namespace Analysis
 			if (rebuildMapping)
 			{
 				Mapping.ClearItems();
-				string[] names = headers;
-				foreach (string header in names)
+				foreach (string header in headers)
 				{
 					ItemState item = new ItemState();
 					item.Text(header);

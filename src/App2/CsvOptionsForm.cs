@@ -215,7 +215,7 @@ namespace App2
 			base.ResumeLayout(false);
 		}
 
-		public char GetTerminatorChar()
+		public char GetCommentChar()
 		{
 			return this.FirstCharOrDefault(this.commentEdit.Text, CsvDataSource.DefaultCommentChar);
 		}
