@@ -133,11 +133,9 @@ namespace Analysis
 
         private App.IValueSource[] CreateValueSources()
         {
-            App.IValueSource[] sources;
             App.IValueSource[] result = new App.IValueSource[1];
             result[0] = View();
-            sources = result;
-            return sources;
+            return result;
         }
 
         public void SaveSettings(DataRow row)
@@ -183,7 +181,7 @@ namespace Analysis
                 if (provider != null)
                 {
                     provider.ApplySettings(new App2.ProjectDescriptor(row));
-                    ((App.IDataSource)provider).Close();
+                    provider.Close();
                 }
             } 
 		}
@@ -205,7 +203,7 @@ namespace Analysis
                         {
                             try
                             {
-                                (this.Provider() as App.IDataSource).Open(dialog.MemoText, true);
+                                this.Provider().Open(dialog.MemoText, true);
                                 App2.ProjectDescriptor settings = this.Provider().ToSettings();
                                 settings.TableName(App.Resources2.GetString(""));
                                 this.Provider().ApplySettings(settings);

@@ -304,7 +304,7 @@ namespace App
             return bRet;
         }
         //checando BASE DE DATOS
-        private bool ChechValidDBCatalog()
+        private bool CheckValidDBCatalog()
         {
             bool bRet = true;
             if (GetDatabaseName() == "")
@@ -324,7 +324,7 @@ namespace App
         private void okBtn_Click(object sender, System.EventArgs e)
         {
             DialogResult = DialogResult.None;
-            if (CheckValidServer() && ChechValidDBCatalog() && TestConnection())
+            if (CheckValidServer() && CheckValidDBCatalog() && TestConnection())
             {
                 DialogResult = DialogResult.OK;
             }

@@ -54,20 +54,20 @@ namespace App2
         {
             DataSourceType t = DataSourceType.XML;
 
-            string name = System.IO.Path.GetExtension(path).ToLower().TrimStart('.');
-            if (name == "xls")
+            string extension = System.IO.Path.GetExtension(path).ToLower().TrimStart('.');
+            if (extension == "xls")
             {
                 t =  DataSourceType.Excel;
             }
-            else if (name == "mdb")
+            else if (extension == "mdb")
             {
                 t =  DataSourceType.Access;
             }
-            else if (name == "dbf")
+            else if (extension == "dbf")
             {
                 t =  DataSourceType.DBase;
             }
-            else if (name == "txt" || name == "csv")
+            else if (extension == "txt" || extension == "csv")
             {
                 t =  DataSourceType.CSV;
             }
@@ -80,32 +80,32 @@ namespace App2
         /// <returns></returns>
         public static IFileDataSource OpenFile(string path)
         {
-            IFileDataSource f = null;
-            DataSourceType t = DetectSourceType(path);
-            if (t == DataSourceType.Excel)
+            IFileDataSource source = null;
+            DataSourceType type = DetectSourceType(path);
+            if (type == DataSourceType.Excel)
             {
-                f = new ExcelSource(path);
+                source = new ExcelSource(path);
             }
-            else if (t == DataSourceType.Access)
+            else if (type == DataSourceType.Access)
             {
-                f = new OleDbConnectionInfo(path, "");
+                source = new OleDbConnectionInfo(path, "");
             }
-            else if (t == DataSourceType.DBase)
+            else if (type == DataSourceType.DBase)
             {
-                f = new Analysis.OleDbSource(path);
+                source = new Analysis.OleDbSource(path);
             }
-            else if (t == DataSourceType.CSV)
+            else if (type == DataSourceType.CSV)
             {
-                f = new CsvDataSource(path);
+                source = new CsvDataSource(path);
             }
 
-            if (f != null)
+            if (source != null)
             {
-                ProjectDescriptor e = f.ToSettings();
-                e.SetName(Path.GetFileNameWithoutExtension(path));
-                f.ApplySettings(e);
+                ProjectDescriptor settings = source.ToSettings();
+                settings.SetName(Path.GetFileNameWithoutExtension(path));
+                source.ApplySettings(settings);
             }
-            return f;
+            return source;
         }
         /// <summary>
         /// Create a Datasource using the given settings
@@ -114,7 +114,7 @@ namespace App2
         /// <returns></returns>
         public static IFileDataSource CreateFromSettings(ProjectDescriptor settings)
         {
-            IFileDataSource source = CreateForPath(settings.GetSourceType());
+            IFileDataSource source = CreateForTypeName(settings.GetSourceType());
             source.ApplySettings(settings);
             return source;
         }
@@ -124,10 +124,10 @@ namespace App2
         /// </summary>
         /// <param name="name"></param>
         /// <returns></returns>
-        public static IFileDataSource CreateForPath(string name)
+        public static IFileDataSource CreateForTypeName(string name)
         {
-            DataSourceType dT = DataSourceFactory.ParseSourceType(name);
-            return DataSourceFactory.CreateForSourceType(dT);
+            DataSourceType type = DataSourceFactory.ParseSourceType(name);
+            return DataSourceFactory.CreateForSourceType(type);
         }
         /// <summary>
         /// Create a datasource of the type specified by the argument
@@ -137,8 +137,7 @@ namespace App2
         public static IFileDataSource CreateForSourceType(DataSourceType type)
         {
             IFileDataSource source = null;
-            DataSourceType t = type;
-            switch (t)
+            switch (type)
             {
                 case DataSourceType.Excel:
                     source =  new ExcelSource();

@@ -17,26 +17,26 @@ namespace App2
             return Resources2.C("01X000") + GetFilterLabel() + ")|*" + GetFilterLabel();
         }
 
-        public static System.Data.DataTable BuildDataTable(string s, IValueSource source)
+        public static System.Data.DataTable BuildDataTable(string tableName, IValueSource source)
         {
-            DataTable Table = new DataTable(s);
+            DataTable table = new DataTable(tableName);
             DataColumn[] columns = new DataColumn[source.ColumnCount()];
             for (int i = 0; i < source.RowCount(); i++)
             {
-                bool b = true;
+                bool complete = true;
                 for (int j = 0; j < source.ColumnCount(); j++)
                 {
-                    object sa = source.ReadValue(i, j);
-                    if ((sa == System.DBNull.Value)||(sa==null))
+                    object value = source.ReadValue(i, j);
+                    if ((value == System.DBNull.Value)||(value==null))
                     {
-                        b = false;
+                        complete = false;
                     }
                     else if (columns[j] == null)
                     {
-                        columns[j] = new DataColumn(source.GetColumnName(j), sa.GetType(), "", MappingType.Element);                        
+                        columns[j] = new DataColumn(source.GetColumnName(j), value.GetType(), "", MappingType.Element);                        
                     }
                 }
-                if (b == true)
+                if (complete)
                 {
                     break;
                 }
@@ -47,13 +47,13 @@ namespace App2
                 {
                     columns[i] = new DataColumn(source.GetColumnName(i), typeof(string), "", MappingType.Element);
                 }
-                Table.Columns.Add(columns[i]);
+                table.Columns.Add(columns[i]);
             }           
 
-            return Table;
+            return table;
         }
 
-        public static bool ExportWithDialog(IValueSource source, string s, string v)
+        public static bool ExportWithDialog(IValueSource source, string tableName, string fileName)
         {
             bool done = false;
 
@@ -66,12 +66,12 @@ namespace App2
 
             saveFileDialog1.CheckFileExists = false;
 
-            saveFileDialog1.FileName = v;
+            saveFileDialog1.FileName = fileName;
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {                
-                v = saveFileDialog1.FileName;
-                ExportToXml(source, s, v);
+                fileName = saveFileDialog1.FileName;
+                ExportToXml(source, tableName, fileName);
                 done = true;
             }
             saveFileDialog1.Dispose();
@@ -79,38 +79,38 @@ namespace App2
         }
         
 
-        public static void ExportToXml(IValueSource source, string s, string x)
+        public static void ExportToXml(IValueSource source, string tableName, string fileName)
         {
-            DataTable Table = BuildDataTable(s, source);
-            CopyToTable(source, Table);
-            Table.WriteXml(x, XmlWriteMode.WriteSchema);
+            DataTable table = BuildDataTable(tableName, source);
+            CopyToTable(source, table);
+            table.WriteXml(fileName, XmlWriteMode.WriteSchema);
         }
 
-        public static void ImportFile(IRowProcessor processor, string y)
+        public static void ImportFile(IRowProcessor processor, string fileName)
         {
-            DataSourceType type = DataSourceFactory.DetectSourceType(y);            
+            DataSourceType type = DataSourceFactory.DetectSourceType(fileName);            
             if (type == DataSourceType.XML)
             {
-                DataTable Source = new DataTable();
-                Source.ReadXml(y);
-                ImportTable(processor, Source, ImportMode.Replace);
+                DataTable table = new DataTable();
+                table.ReadXml(fileName);
+                ImportTable(processor, table, ImportMode.Replace);
             }
             else
             {
-                IFileDataSource file = DataSourceFactory.OpenFile(y);
+                IFileDataSource file = DataSourceFactory.OpenFile(fileName);
                 processor.Run();
                 
                 ProjectDescriptor settings = file.ToSettings();
                 
                 file.OpenFile(settings.C(), settings.c(), false);
                 bool ignored;
-                int t = 0;
-                while (((IDataSource)file).MoveNext())
+                int row = 0;
+                while (file.MoveNext())
                 {
                     processor.ProcessSource(file, out ignored);
                     for (int i = 0; !ignored && i < processor.ColumnCount(); i++)
                     {
-                        object value = ((IDataSource)file).ReadField(i);
+                        object value = file.ReadField(i);
                         if (value is string)
                         {
                             if (string.IsNullOrEmpty((string)value) || ((string)value == Resources2.C("")))
@@ -118,11 +118,11 @@ namespace App2
                                 value = null;
                             }
                         }
-                        ((IValueSource)processor).WriteValue(value, t, i);
+                        processor.WriteValue(value, row, i);
                     }
-                    t++;
+                    row++;
                 }
-                ((IDataSource)file).Close();
+                file.Close();
             }
         }
 
@@ -158,7 +158,7 @@ namespace App2
                 {
                     for (int j = 0; j < processor.ColumnCount(); j++)
                     {
-                        ((IValueSource)processor).WriteValue(row[processor.GetColumnName(j)], i, j);
+                        processor.WriteValue(row[processor.GetColumnName(j)], i, j);
                     }
                 }
             }

@@ -99,8 +99,7 @@ namespace App2
 
         override public DataTable GetDataTable()
         {
-            DataTable table = QueryTable(Resources2.GetString(""));
-            return table;
+            return QueryTable(Resources2.GetString(""));
         }
                 
         override public string Format

@@ -38,13 +38,13 @@ namespace Import
 			ProjectDescriptor settings = this.provider.ToSettings();
 			if (!string.IsNullOrEmpty(settings.Query))
 			{
-				((IDataSource)this.provider).Open(settings.Query, false);
+				this.provider.Open(settings.Query, false);
 			}
 			else
 			{
 				this.provider.OpenFile(settings.C(), settings.c(), false);
 			}
-			IDataSource source = (IDataSource)this.provider;
+			IDataSource source = this.provider;
 			this.fieldCount = source.FieldCount;
 			this.rows.Clear();
 			while (source.MoveNext())
@@ -101,7 +101,7 @@ namespace Import
 
 		public void Close()
 		{
-			((IDataSource)this.provider).Close();
+			this.provider.Close();
 		}
 
 		public bool MoveNext()
@@ -125,9 +125,6 @@ namespace Import
 			return this.rows[this.position][index];
 		}
 
-		// cleaning rules (owner: clean)
-		// fields for clean: this.owner (the project), this.sourceRule (the source's rule, DataSourceManager.Mappings()[0]),
-		// ColumnCount()/GetColumnName(i) are valid after Load().
 		private NodeCollection fieldsCleaning;
 
 		/// <summary>
@@ -148,6 +145,5 @@ namespace Import
 			}
 			return this.fieldsCleaning;
 		}
-		// end of cleaning rules (owner: clean)
 	}
 }
