@@ -10,21 +10,21 @@ namespace App
     public class ColumnDescriptor : HashFieldSet
     {
         private FieldSet field;
-        private int direction;
+        private int index;
         private object data;
-        private string field_name;
-        private bool isNumberColumn;
-        public ColumnDescriptor(Analysis.NodeCollection reader, FieldSet field, int direction)
-            : base(reader)
+        private string fieldName;
+        private bool cached;
+        public ColumnDescriptor(Analysis.NodeCollection source, FieldSet field, int index)
+            : base(source)
         {
             this.field = field;
-            this.direction = direction;
+            this.index = index;
         }
         public override object GetValue(int columnIndex)
         {
             SetValue(null);
             field.GetValue(columnIndex);
-            return DocumentLength();
+            return CachedValue();
         }
         public override string Document()
         {
@@ -33,11 +33,11 @@ namespace App
         public override void Text(string value)
         {
             rawText = value;
-            if (rawText.StartsWith("" + '#' + ""))
+            if (rawText.StartsWith(HashFieldSet.Delimiter + ""))
             {
                 placement = HashFieldSet.MatchPlacement.Whole;
             }
-            else if (rawText.EndsWith("" + '#' + ""))
+            else if (rawText.EndsWith(HashFieldSet.Delimiter + ""))
             {
                 placement = HashFieldSet.MatchPlacement.After;
             } 
@@ -45,9 +45,9 @@ namespace App
             {
                 placement = HashFieldSet.MatchPlacement.Before;
             }
-            field_name = rawText.Replace("" + '#' + "", "");
+            fieldName = rawText.Replace(HashFieldSet.Delimiter + "", "");
         }
-        public object DocumentLength()
+        public object CachedValue()
         {
             return data;
         }
@@ -57,18 +57,18 @@ namespace App
             this.data = data;
         }
 
-        public string DocumentText()
+        public string FieldName()
         {
-            return field_name;
+            return fieldName;
         }
-        public bool IsVisible()
+        public bool IsCached()
         {
-            return isNumberColumn;
+            return cached;
         }
 
-        public void SetEnabled(bool isNumberColumn)
+        public void SetCached(bool cached)
         {
-            this.isNumberColumn = isNumberColumn;
+            this.cached = cached;
         }
         
     }

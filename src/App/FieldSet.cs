@@ -129,7 +129,7 @@ namespace App
         {
             foreach (ColumnDescriptor item in this.items)
             {
-                item.SetEnabled(false);
+                item.SetCached(false);
             }
         }   
 

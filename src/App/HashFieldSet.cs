@@ -280,7 +280,7 @@ namespace App
                 for (int i = 0; i < this.items.Count; i++)
                 {
                     ColumnDescriptor vs = this.items[i];
-                    vs.SetValue(this.ExtractValue(row, ((AliasTagEditor)this).DocumentLength(), i, dictionary, vs.DocumentText(), out flag));
+                    vs.SetValue(this.ExtractValue(row, ((AliasTagEditor)this).DocumentLength(), i, dictionary, vs.FieldName(), out flag));
                 }
             }
             else
@@ -292,14 +292,14 @@ namespace App
                     for (int j = 0; j < this.items.Count; j++)
                     {
                         ColumnDescriptor vs = this.items[j];
-                        if (((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsVisible())
+                        if (((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsCached())
                         {
-                            vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.DocumentText(), out flag));
+                            vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.FieldName(), out flag));
                             if (!flag)
                             {
                                 break;
                             }
-                            vs.SetEnabled(true);
+                            vs.SetCached(true);
                         }
                     }
                 }

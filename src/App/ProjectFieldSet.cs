@@ -59,13 +59,13 @@ namespace App
                 for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
                 {
                     ColumnDescriptor vs = this.items[0];
-                    if (((AliasTagEditor)vs).Document() != null && ((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsVisible())
+                    if (((AliasTagEditor)vs).Document() != null && ((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsCached())
                     {
                         object value = this.ExtractMatchingToken(row, i, out flag);
                         if (flag)
                         {
                             vs.SetValue(value);
-                            vs.SetEnabled(true);
+                            vs.SetCached(true);
                             break;
                         }
                     }

@@ -85,7 +85,7 @@ namespace App
 					{
 						ColumnDescriptor descriptor = field.GetItem(k);
 						this.fields.Add(descriptor);
-						this.fieldNames.Add(field.DocumentLength() > 1 ? name + " " + descriptor.DocumentText() : name);
+						this.fieldNames.Add(field.DocumentLength() > 1 ? name + " " + descriptor.FieldName() : name);
 					}
 				}
 			}
