@@ -27,7 +27,7 @@ namespace Analysis
 		{
 			inner = source;
 			whitespace = "";
-			for (int i = 0; i < 65535; i++)
+			for (int i = 0; i < char.MaxValue; i++)
 			{
 				char c = (char)i;
 				if (char.IsWhiteSpace(c))

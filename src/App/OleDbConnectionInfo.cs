@@ -11,19 +11,19 @@ namespace App
         public OleDbConnectionInfo()
             : this("", "") { }
 
-        public OleDbConnectionInfo(string sURL, string sPassword) : base(sURL)
+        public OleDbConnectionInfo(string dataSource, string password) : base(dataSource)
         {
             ((OleDbConnectionStringBuilder)(connectionStringBuilder)).Provider = Resources2.C("");
-            if (sPassword != string.Empty)
+            if (password != string.Empty)
             {
                 ((OleDbConnectionStringBuilder)(connectionStringBuilder)).PersistSecurityInfo = true;
-                connectionStringBuilder[Resources2.C("")] = sPassword;
+                connectionStringBuilder[Resources2.C("")] = password;
             }
         }
 
-        protected override bool IsTableIncluded(string cs)
+        protected override bool IsTableIncluded(string name)
         {
-            return !cs.StartsWith(Resources2.C(""));
+            return !name.StartsWith(Resources2.C(""));
         }
 
         public static void InstantiateEmptyDatabase(string FileName)
