@@ -13,7 +13,7 @@ namespace Analysis
 
 		private DataRow settingsRow;
 
-        private App.NodeCollection mappings;
+        private App.NodeCollection cleaningRules;
 
         private static bool overwritePrompt;
 
@@ -22,10 +22,10 @@ namespace Analysis
 		public DataSourceManager(App2.Project owner)
 		{
 			this.owner = owner;
-            mappings = new App.NodeCollection(this.Owner());
-            mappings.Add(new App.TreeNode());
-            mappings[0].Name = App.Resources2.GetString("");
-            mappings[0].CopyFrom(owner.CleaningCollection()[0]);
+            cleaningRules = new App.NodeCollection(this.Owner());
+            cleaningRules.Add(new App.TreeNode());
+            cleaningRules[0].Name = App.Resources2.GetString("");
+            cleaningRules[0].CopyFrom(owner.CleaningCollection()[0]);
             groups = new NodeGroup(owner, new NodeGroup.SourceProvider(CreateValueSources), owner.FormatTree());
             groups.AddCollection(new NodeCollection(this.owner, App2.Project.ProjectKeys.DataSourceKey(), true));
 		}
@@ -104,13 +104,13 @@ namespace Analysis
             this.formatter = formatter;
         }
 
-        public App.NodeCollection Mappings()
+        public App.NodeCollection CleaningRules()
         {
-            return mappings;
+            return cleaningRules;
         }
-        public void SetMappings(App.NodeCollection mappings)
+        public void SetCleaningRules(App.NodeCollection cleaningRules)
         {
-            this.mappings = mappings;
+            this.cleaningRules = cleaningRules;
         }
 
         private NodeGroup groups;
@@ -119,16 +119,16 @@ namespace Analysis
         {
             return groups;
         }
-        private bool visible = true;
+        private bool toMatch = true;
 
-        public bool IsVisible()
+        public bool ToMatch()
         {
-            return visible;
+            return toMatch;
         }
 
-        public void SetVisible(bool visible)
+        public void SetToMatch(bool toMatch)
         {
-            this.visible = visible;
+            this.toMatch = toMatch;
         }
 
         private App.IValueSource[] CreateValueSources()
@@ -147,9 +147,9 @@ namespace Analysis
                 row[App2.Project.DataSourceKeys.FormatSettingsKey()] = Groups().ToDataTable();
                 row[App2.Project.DataSourceKeys.BaseFieldsFormatKey()] = ExportOptions().Model.ToDataTable();
                 row[App2.Project.DataSourceKeys.OutputFieldsFormatKey()] = ExportOptions().OutputMapping().ToDataTable();
-                row[App2.Project.DataSourceKeys.CleaningSettingsKey()] = Mappings().ToDataTable();
+                row[App2.Project.DataSourceKeys.CleaningSettingsKey()] = CleaningRules().ToDataTable();
                 row[App2.Project.DataSourceKeys.FieldsCleaningKey()] = this.DataSet().FieldsCleaning().ToDataTable();
-				row[App2.Project.DataSourceKeys.ToMatchKey()] = IsVisible();
+				row[App2.Project.DataSourceKeys.ToMatchKey()] = ToMatch();
             }
         }
         public void LoadSettings(DataRow row)
@@ -401,7 +401,7 @@ namespace Analysis
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                dataSet = new Import.DataImport(this.Owner(), this.Provider(), Mappings()[0]);
+                dataSet = new Import.DataImport(this.Owner(), this.Provider(), CleaningRules()[0]);
                 dataSet.Load();
                 App2.ProjectDescriptor settings = provider.ToSettings();
                 displayName = settings.SchemaName();

@@ -397,7 +397,7 @@ namespace App
                         isChecked = (Boolean)e.Value;
                         sourceIndex = catalogView.GetDataSourceRowIndex(e.RowHandle);  // 記錄資料來源的索引
 
-                        Catalog.GetItem(sourceIndex).SetVisible(isChecked);
+                        Catalog.GetItem(sourceIndex).SetToMatch(isChecked);
                         if ((isChecked == false))
                         {
                             current[Project.DataSourceKeys.MasterDataSetKey()] = false;

@@ -54,7 +54,7 @@ namespace App2
 			for (int i = 0; i < this.project.ItemCount(); i++)
 			{
 				DataSourceManager item = this.project.GetItem(i);
-				if (item != this.masterSource && item.IsVisible())
+				if (item != this.masterSource && item.ToMatch())
 				{
 					this.sources.Add(item);
 				}

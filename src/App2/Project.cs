@@ -322,7 +322,7 @@ namespace App2
             int result = 0;
             for (int i = 0; i < this.ItemCount(); i++)
             {
-                if (this.GetItem(i).IsVisible())
+                if (this.GetItem(i).ToMatch())
                 {
                     result += this.GetItem(i).DataSet().RecordCount();
                 }
@@ -492,7 +492,7 @@ namespace App2
                 {
                     DataSourceManager source = new DataSourceManager(this);
                     source.LoadSettings(rowItem);
-					source.SetVisible((bool)rowItem[Project.DataSourceKeys.ToMatchKey()]);
+					source.SetToMatch((bool)rowItem[Project.DataSourceKeys.ToMatchKey()]);
                     this.items.Add(source);
                     if (!source.HasDataSet())
                     {
@@ -501,7 +501,7 @@ namespace App2
 					
                     source.ExportOptions().Model.FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.BaseFieldsFormatKey()]);
                     source.Groups().FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.FormatSettingsKey()]);
-                    source.Mappings().FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.CleaningSettingsKey()]);
+                    source.CleaningRules().FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.CleaningSettingsKey()]);
                     source.DataSet().FieldsCleaning().FromDataTable ((DataTable)rowItem[Project.DataSourceKeys.FieldsCleaningKey()]);
 				}
                 FormatTree().FromDataTable ((DataTable)this.GetProjectTable().Rows[0][Project.SettingKeys.FormatSettingsKey()]);
@@ -655,7 +655,7 @@ namespace App2
             this.SelectedIndex(0);
             for (int i = 0; i < this.ItemCount(); i++)
             {
-                if (this.GetItem(i).IsVisible())
+                if (this.GetItem(i).ToMatch())
                 {
                     this.SelectedIndex(i);
                     this.BeginSource(this.GetItem(i));
@@ -721,7 +721,7 @@ namespace App2
                 bool found = false;
                 for (int i = this.SelectedIndex() + 1; i < this.items.Count; i++)
                 {
-                    if (this.GetItem(i).IsVisible())
+                    if (this.GetItem(i).ToMatch())
                     {
                         this.SelectedIndex(i);
                         found = true;

@@ -27,7 +27,7 @@ namespace App2
             Dictionary<int, object[]> bySource = new Dictionary<int, object[]>();
             for (int i = 0; i < session.ItemCount(); i++)
             {
-                if (session.GetItem(i).IsVisible())
+                if (session.GetItem(i).ToMatch())
                 {
                     object[] row = new object[] { session.GetFieldName(i), 0, 0, 0 };
                     bySource.Add(i, row);

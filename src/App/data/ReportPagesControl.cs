@@ -38,8 +38,8 @@ namespace App
                 this.summaryGridControl.DataSource = new BindableRowList(this.CurrentPages.CleaningCollection());
                 this.summaryGridControl.SizeChanged -= new EventHandler(this.SummaryGridControl_SizeChanged);
                 this.summaryGridControl.SizeChanged += new EventHandler(this.SummaryGridControl_SizeChanged);
-                this.CurrentPages.GetItem(i).Mappings().IsSelected = true;
-                this.installGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).Mappings());
+                this.CurrentPages.GetItem(i).CleaningRules().IsSelected = true;
+                this.installGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).CleaningRules());
                 this.CurrentPages.GetItem(i).DataSet().FieldsCleaning().IsSelected = true;
                 this.removeGridControl.DataSource = new BindableRowList(this.CurrentPages.GetItem(i).DataSet().FieldsCleaning());
                 this.columnChanges();
@@ -236,7 +236,7 @@ namespace App
         //-------------------------------------------------------------------------------------------------
         private void InstallColumnView_CellValueChanging(object sender1, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).Mappings();
+            IValueSource values = this.CurrentPages.GetItem(this.SelectedIndex).CleaningRules();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
             this.onChanged(sender1, e.Column);
         }  // InstallColumnView_CellValueChanging()
