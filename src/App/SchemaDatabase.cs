@@ -350,35 +350,23 @@ namespace App
 					{
 						stringBuilder.Append(Resources2.C("fv"));
 					}
-					else
+					else if (item.ItemType == typeof(int) || item.ItemType == typeof(byte))
 					{
-						if (item.ItemType == typeof(int) || item.ItemType == typeof(byte))
-						{
-							stringBuilder.Append("int");
-						}
-						else
-						{
-							if (item.ItemType == typeof(bool))
-							{
-								stringBuilder.Append("bit");
-							}
-							else
-							{
-								if (item.ItemType == typeof(DateTime))
-								{
-									stringBuilder.Append(Resources2.C("0m f"));
-								}
-								else
-								{
-									if (item.ItemType == typeof(string) || item.ItemType == typeof(byte[]))
-									{
-										stringBuilder.Append(Resources2.C("xi "));
-										stringBuilder.Append(item.Priority().ToString());
-										stringBuilder.Append(")");
-									}
-								}
-							}
-						}
+						stringBuilder.Append("int");
+					}
+					else if (item.ItemType == typeof(bool))
+					{
+						stringBuilder.Append("bit");
+					}
+					else if (item.ItemType == typeof(DateTime))
+					{
+						stringBuilder.Append(Resources2.C("0m f"));
+					}
+					else if (item.ItemType == typeof(string) || item.ItemType == typeof(byte[]))
+					{
+						stringBuilder.Append(Resources2.C("xi "));
+						stringBuilder.Append(item.Priority().ToString());
+						stringBuilder.Append(")");
 					}
 					if (i < items.Count - 1)
 					{
@@ -426,45 +414,36 @@ namespace App
 							stringBuilder.Append(quote);
 						}
 					}
-					else
+					else if (item.ItemType == typeof(int) || item.ItemType == typeof(byte))
 					{
-						if (item.ItemType == typeof(int) || item.ItemType == typeof(byte))
+						if (SchemaDatabase.IsNumericLiteral(text))
 						{
-							if (SchemaDatabase.IsNumericLiteral(text))
-							{
-								stringBuilder.Append(text);
-							}
-							else
-							{
-								stringBuilder.Append(quote);
-								stringBuilder.Append(text);
-								stringBuilder.Append(quote);
-							}
+							stringBuilder.Append(text);
 						}
 						else
 						{
-							if (item.ItemType == typeof(bool))
-							{
-								stringBuilder.Append((bool)value ? "1" : "0");
-							}
-							else
-							{
-								if (value == DBNull.Value)
-								{
-									stringBuilder.Append(Resources2.C(""));
-								}
-								else
-								{
-									if (item.ItemType == typeof(DateTime))
-									{
-										text = this.FormatDate((DateTime)value);
-									}
-									stringBuilder.Append(quote);
-									stringBuilder.Append(text);
-									stringBuilder.Append(quote);
-								}
-							}
+							stringBuilder.Append(quote);
+							stringBuilder.Append(text);
+							stringBuilder.Append(quote);
 						}
+					}
+					else if (item.ItemType == typeof(bool))
+					{
+						stringBuilder.Append((bool)value ? "1" : "0");
+					}
+					else if (value == DBNull.Value)
+					{
+						stringBuilder.Append(Resources2.C(""));
+					}
+					else
+					{
+						if (item.ItemType == typeof(DateTime))
+						{
+							text = this.FormatDate((DateTime)value);
+						}
+						stringBuilder.Append(quote);
+						stringBuilder.Append(text);
+						stringBuilder.Append(quote);
 					}
 				}
 				if (i < items.Count - 1)
