@@ -38,8 +38,8 @@ namespace App
                 this.summaryGridControl.DataSource = new BindableRowList(this.CurrentProject.CleaningCollection());
                 this.summaryGridControl.SizeChanged -= new EventHandler(this.SummaryGridControl_SizeChanged);
                 this.summaryGridControl.SizeChanged += new EventHandler(this.SummaryGridControl_SizeChanged);
-                this.CurrentProject.GetItem(i).Mappings().IsSelected = true;
-                this.installGridControl.DataSource = new BindableRowList(this.CurrentProject.GetItem(i).Mappings());
+                this.CurrentProject.GetItem(i).CleaningRules().IsSelected = true;
+                this.installGridControl.DataSource = new BindableRowList(this.CurrentProject.GetItem(i).CleaningRules());
                 this.CurrentProject.GetItem(i).DataSet().FieldsCleaning().IsSelected = true;
                 this.removeGridControl.DataSource = new BindableRowList(this.CurrentProject.GetItem(i).DataSet().FieldsCleaning());
                 this.SetRuleTooltips();
@@ -236,7 +236,7 @@ namespace App
         //-------------------------------------------------------------------------------------------------
         private void InstallColumnView_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
-            IValueSource values = this.CurrentProject.GetItem(this.SelectedIndex).Mappings();
+            IValueSource values = this.CurrentProject.GetItem(this.SelectedIndex).CleaningRules();
             values.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
             this.onChanged(sender, e.Column);
         }  // InstallColumnView_CellValueChanging()
