@@ -193,28 +193,28 @@ namespace App
 		public ProjectDescriptor ToSettings()
 		{
 			ProjectDescriptor settings = new ProjectDescriptor();
-			settings.A(this.StartRow);
-			settings.C(this.connectionStringBuilder.ToString());
-			settings.A(this.Mapping.ToDataTable());
-			settings.b(this.Format);
-			settings.c(this.GetSchemaName());
-			settings.D(this.GetFilter());
-			settings.E(this.FilePath);
-			settings.d(this.GetTableName());
-			settings.A(this.GetIsDirty());
+			settings.StartRow = this.StartRow;
+			settings.ConnectionString = this.connectionStringBuilder.ToString();
+			settings.MappingTable = this.Mapping.ToDataTable();
+			settings.SourceType = this.Format;
+			settings.SetSchemaName(this.GetSchemaName());
+			settings.DisplayName = this.GetFilter();
+			settings.FilePath = this.FilePath;
+			settings.Query = this.GetTableName();
+			settings.HasHeaderRow = this.GetIsDirty();
 			return settings;
 		}
 
 		public void ApplySettings(ProjectDescriptor settings)
 		{
-			this.startRow = settings.a();
-			this.connectionStringBuilder.ConnectionString = settings.b();
-			this.Mapping.ReplaceFromTable(settings.e());
-			this.SetSchemaName(settings.C());
-			this.SetFilter(settings.c());
-			this.FilePath = settings.E();
-			this.SetTableName(settings.d());
-			this.SetIsDirty(settings.B());
+			this.startRow = settings.StartRow;
+			this.connectionStringBuilder.ConnectionString = settings.ConnectionString;
+			this.Mapping.ReplaceFromTable(settings.MappingTable);
+			this.SetSchemaName(settings.GetSchemaName());
+			this.SetFilter(settings.DisplayName);
+			this.FilePath = settings.FilePath;
+			this.SetTableName(settings.Query);
+			this.SetIsDirty(settings.HasHeaderRow);
 		}
 
 		public void Open(string commandText, bool buildMapping)

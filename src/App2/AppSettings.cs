@@ -86,7 +86,7 @@ namespace App
                 column.setWidth(255);
                 columns.Add(column);
             }
-            if (file.WriteHeader(target.C(), target.c(), columns, true))
+            if (file.WriteHeader(target.GetSchemaName(), target.DisplayName, columns, true))
             {
                 file.Flush();
                 for (int i = 0; i < grid.RowCount(); i++)
@@ -96,7 +96,7 @@ namespace App
                     {
                         values.Add(grid.ReadValue(i, j));
                     }
-                    file.WriteRows(target.c(), values, columns);
+                    file.WriteRows(target.DisplayName, values, columns);
                 }
                 file.Reset();
             }

@@ -102,7 +102,7 @@ namespace App2
                 
                 ProjectDescriptor settings = file.ToSettings();
                 
-                file.OpenFile(settings.C(), settings.c(), false);
+                file.OpenFile(settings.GetSchemaName(), settings.DisplayName, false);
                 bool ignored;
                 int t = 0;
                 while (((IDataSource)file).MoveNext())

@@ -4,18 +4,17 @@ using System.Data;
 namespace App2
 {
 	/// <summary>
-	/// The settings of one data source, as kept in a row of the project's data source table.
-	/// The same values are read and written under clear names and under one-letter names:
-	///   start row     StartRow, A(int) / a(), SetSelection(int)           (0 = master, -1 = not)  -> MasterDataSet
-	///   connection    ConnectionString, C(string) / b()                                            -> ConfigurationString
-	///   mapping       MappingTable, A(DataTable) / e()                                             -> ColumnsSettings
-	///   source type   SourceType, b(string) / GetSourceType()                                      -> DataSourceType
-	///   schema        TableName(string), c(string) / C()                                           -> SchemaName
-	///   name          DisplayName, SchemaName(string) / SchemaName(), SetName / GetName(),
-	///                 D(string) / c()          (the table of a database source, the file of a CSV) -> TableName
-	///   file path     FilePath, E(string) / E()                                                    -> FileName
-	///   query         Query, d(string) / d()   (the SQL text of a database source)                 -> SelectCmd
-	///   flag          HasHeaderRow, A(bool) / B()
+	/// The settings of one data source, as kept in a row of the project's data source table:
+	///   start row     StartRow, SetSelection(int)           (0 = master, -1 = not)  -> MasterDataSet
+	///   connection    ConnectionString                                              -> ConfigurationString
+	///   mapping       MappingTable                                                  -> ColumnsSettings
+	///   source type   SourceType, GetSourceType()                                   -> DataSourceType
+	///   schema        SetSchemaName(string) / GetSchemaName()                       -> SchemaName
+	///   name          DisplayName, SetName / GetName()
+	///                 (the table of a database source, the file of a CSV)           -> TableName
+	///   file path     FilePath                                                      -> FileName
+	///   query         Query   (the SQL text of a database source)                   -> SelectCmd
+	///   flag          HasHeaderRow
 	/// </summary>
 	public class ProjectDescriptor
 	{
@@ -81,30 +80,10 @@ namespace App2
 			set { this.startRow = value; }
 		}
 
-		public void A(int value)
-		{
-			this.startRow = value;
-		}
-
-		public int a()
-		{
-			return this.startRow;
-		}
-
 		public string ConnectionString
 		{
 			get { return this.connectionString; }
 			set { this.connectionString = value; }
-		}
-
-		public void C(string value)
-		{
-			this.connectionString = value;
-		}
-
-		public string b()
-		{
-			return this.connectionString;
 		}
 
 		public DataTable MappingTable
@@ -113,25 +92,10 @@ namespace App2
 			set { this.mappingTable = value; }
 		}
 
-		public void A(DataTable value)
-		{
-			this.mappingTable = value;
-		}
-
-		public DataTable e()
-		{
-			return this.mappingTable;
-		}
-
 		public string SourceType
 		{
 			get { return this.sourceType; }
 			set { this.sourceType = value; }
-		}
-
-		public void b(string value)
-		{
-			this.sourceType = value;
 		}
 
 		public string GetSourceType()
@@ -139,17 +103,12 @@ namespace App2
 			return this.sourceType;
 		}
 
-		public void TableName(string value)
+		public void SetSchemaName(string value)
 		{
 			this.schemaName = value;
 		}
 
-		public void c(string value)
-		{
-			this.schemaName = value;
-		}
-
-		public string C()
+		public string GetSchemaName()
 		{
 			return this.schemaName;
 		}
@@ -158,16 +117,6 @@ namespace App2
 		{
 			get { return this.displayName; }
 			set { this.displayName = value; }
-		}
-
-		public void SchemaName(string value)
-		{
-			this.displayName = value;
-		}
-
-		public string SchemaName()
-		{
-			return this.displayName;
 		}
 
 		public void SetName(string value)
@@ -180,30 +129,10 @@ namespace App2
 			return this.displayName;
 		}
 
-		public void D(string value)
-		{
-			this.displayName = value;
-		}
-
-		public string c()
-		{
-			return this.displayName;
-		}
-
 		public string FilePath
 		{
 			get { return this.filePath; }
 			set { this.filePath = value; }
-		}
-
-		public void E(string value)
-		{
-			this.filePath = value;
-		}
-
-		public string E()
-		{
-			return this.filePath;
 		}
 
 		public string Query
@@ -212,30 +141,10 @@ namespace App2
 			set { this.query = value; }
 		}
 
-		public void d(string value)
-		{
-			this.query = value;
-		}
-
-		public string d()
-		{
-			return this.query;
-		}
-
 		public bool HasHeaderRow
 		{
 			get { return this.hasHeaderRow; }
 			set { this.hasHeaderRow = value; }
-		}
-
-		public void A(bool value)
-		{
-			this.hasHeaderRow = value;
-		}
-
-		public bool B()
-		{
-			return this.hasHeaderRow;
 		}
 	}
 }

@@ -793,7 +793,7 @@ namespace Analysis
 			descriptor.SourceType = Format;
 			descriptor.FilePath = FilePath;
 			descriptor.DisplayName = FilePath;
-			descriptor.TableName("");
+			descriptor.SetSchemaName("");
 			descriptor.HasHeaderRow = HasHeaderRow;
 			return descriptor;
 		}

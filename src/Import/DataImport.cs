@@ -42,7 +42,7 @@ namespace Import
 			}
 			else
 			{
-				this.provider.OpenFile(settings.C(), settings.c(), false);
+				this.provider.OpenFile(settings.GetSchemaName(), settings.DisplayName, false);
 			}
 			IDataSource source = (IDataSource)this.provider;
 			this.fieldCount = source.FieldCount;

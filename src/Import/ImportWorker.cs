@@ -425,11 +425,11 @@ namespace Import
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
                 ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
-                string originalName = this.Options.HeaderColumn.c();
+                string originalName = this.Options.HeaderColumn.DisplayName;
                 ProjectDescriptor target = this.Options.HeaderColumn;
-                target.D(target.c() + " " + sourceDescriptor.c() + " Data");
+                target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Data";
                 AppSettings.A((IValueSource)source.View(), this.Options.HeaderColumn);
-                this.Options.HeaderColumn.D(originalName);
+                this.Options.HeaderColumn.DisplayName = originalName;
             }
             return;
         }
@@ -440,11 +440,11 @@ namespace Import
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
                 ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
-                string originalName = this.Options.HeaderColumn.c();
+                string originalName = this.Options.HeaderColumn.DisplayName;
                 ProjectDescriptor target = this.Options.HeaderColumn;
-                target.D(target.c() + " " + sourceDescriptor.c() + " Fields");
+                target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Fields";
                 AppSettings.A((IValueSource)source.ExportOptions(), this.Options.HeaderColumn);
-                this.Options.HeaderColumn.D(originalName);
+                this.Options.HeaderColumn.DisplayName = originalName;
             }
             return;
         }
@@ -455,11 +455,11 @@ namespace Import
             matcher.Prepare();
             matcher.StartMatch();
             matcher.FinishMatch();
-            string originalName = this.Options.HeaderColumn.c();
+            string originalName = this.Options.HeaderColumn.DisplayName;
             ProjectDescriptor target = this.Options.HeaderColumn;
-            target.D(target.c() + " Matches");
+            target.DisplayName = target.DisplayName + " Matches";
             AppSettings.A((IValueSource)matcher.MatchView, this.Options.HeaderColumn);
-            this.Options.HeaderColumn.D(originalName);
+            this.Options.HeaderColumn.DisplayName = originalName;
             return;
         }
 

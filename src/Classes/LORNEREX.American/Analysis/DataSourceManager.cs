@@ -207,7 +207,7 @@ namespace Analysis
                             {
                                 (this.Provider() as App.IDataSource).Open(dialog.MemoText, true);
                                 App2.ProjectDescriptor settings = this.Provider().ToSettings();
-                                settings.TableName(App.Resources2.GetString(""));
+                                settings.SetSchemaName(App.Resources2.GetString(""));
                                 this.Provider().ApplySettings(settings);
                             }
                             catch (Exception ex)
@@ -313,8 +313,8 @@ namespace Analysis
                     {
                         result = new App2.SqlDatabaseProvider(connectionForm.BuildConnectionString());
                         App2.ProjectDescriptor settings = result.ToSettings();
-                        settings.SchemaName("dbo");
-                        settings.TableName(name);
+                        settings.SetName("dbo");
+                        settings.SetSchemaName(name);
                         result.ApplySettings(settings);
                     }
                     connectionForm.Dispose();
@@ -406,7 +406,7 @@ namespace Analysis
                 dataSet = new Import.DataImport(this.Owner(), this.Provider(), Mappings()[0]);
                 dataSet.Load();
                 App2.ProjectDescriptor settings = provider.ToSettings();
-                displayName = settings.SchemaName();
+                displayName = settings.GetName();
                 SetView(new TransformingDataSource(dataSet));
                 SetExportOptions(new App.RecordPresenter(this.Owner(), View(), Groups()));
             }
