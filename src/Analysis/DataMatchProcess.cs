@@ -236,7 +236,7 @@ namespace Analysis
                 candidates[i] = new List<int>();
                 for (int j = i + 1; j < n; j++)
                 {
-                    if (IsComparable(records[i], records[j]) && K.B(keys[i], keys[j]) >= matchThreshold)
+                    if (IsComparable(records[i], records[j]) && StringSimilarity.JaroWinkler(keys[i], keys[j]) >= matchThreshold)
                     {
                         candidates[i].Add(j);
                         candidateCount++;

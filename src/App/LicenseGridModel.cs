@@ -8,7 +8,7 @@ namespace App
     {
         DataMatchProcess analysis;
 
-        List<I> dtCompare = new List<I>();
+        List<MatchedPair> dtCompare = new List<MatchedPair>();
 
         public LicenseGridModel(DataMatchProcess dg)
         {
@@ -46,7 +46,7 @@ namespace App
                             seen.Add(drB, true);
                         }
 
-                        dtCompare.Add(new I(drA, drB));
+                        dtCompare.Add(new MatchedPair(drA, drB));
                     }
                 }
             }
@@ -118,66 +118,66 @@ namespace App
             if (y == 0)
             {
                 
-                retVal = dtCompare[x].A()[0];
+                retVal = dtCompare[x].RowA()[0];
 
             }
             else if (y == 1)
             {
                 
-                retVal = dtCompare[x].A()[2];
+                retVal = dtCompare[x].RowA()[2];
             }
             else if (y == 2)
             {
-                retVal = dtCompare[x].A()[3];
+                retVal = dtCompare[x].RowA()[3];
             }
             else if (y == 3)
             {
-                retVal = dtCompare[x].A()[5];
+                retVal = dtCompare[x].RowA()[5];
             }
             else if (y == 4)
             {                
-                retVal = dtCompare[x].a()[2];
+                retVal = dtCompare[x].RowB()[2];
             }
             else if (y == 5)
             {
                 
-                retVal = dtCompare[x].a()[3];
+                retVal = dtCompare[x].RowB()[3];
             }
             else if (y == this.GetFirstColumnIndex())
             {
-                retVal = dtCompare[x].A()[7];
+                retVal = dtCompare[x].RowA()[7];
             }
             else if (y == GetLastColumnIndex())
             {
-                retVal = dtCompare[x].A()[6];
+                retVal = dtCompare[x].RowA()[6];
             }
             else if (y == this.GetTotalColumnCount())
             {
-                retVal = dtCompare[x].a()[7];
+                retVal = dtCompare[x].RowB()[7];
             }
             else if (y == GetPairedColumnStart())
             {
-                retVal = dtCompare[x].a()[6];
+                retVal = dtCompare[x].RowB()[6];
             }
             else if (y < this.GetSecondSectionEnd())
             {
                 int colInt = analysis.MatchColumnStart() + y - GetFirstSectionEnd();
-                retVal = dtCompare[x].A()[colInt];
+                retVal = dtCompare[x].RowA()[colInt];
             }
             else if (y < GetThirdSectionEnd())
             {
                 int colInt = analysis.OtherColumnStart() + y - GetSecondSectionEnd();
-                retVal = dtCompare[x].A()[colInt];
+                retVal = dtCompare[x].RowA()[colInt];
             }
             else if (y < GetFourthSectionEnd())
             {
                 int colInt = analysis.MatchColumnStart() + y - GetThirdSectionEnd();
-                retVal = dtCompare[x].a()[colInt];
+                retVal = dtCompare[x].RowB()[colInt];
             }
             else
             {
                 int colInt = analysis.OtherColumnStart() + y - GetFourthSectionEnd();
-                retVal = dtCompare[x].a()[colInt];
+                retVal = dtCompare[x].RowB()[colInt];
             }
             return retVal;            
         }
@@ -186,19 +186,19 @@ namespace App
         {
             if (y == this.GetFirstColumnIndex())
             {                
-                dtCompare[x].A()[7] = Convert.ToBoolean(value);
+                dtCompare[x].RowA()[7] = Convert.ToBoolean(value);
             }
             else if (y == GetLastColumnIndex())
             {                
-                dtCompare[x].A()[6] = Convert.ToBoolean(value);
+                dtCompare[x].RowA()[6] = Convert.ToBoolean(value);
             }
             else if (y == this.GetTotalColumnCount())
             {
-                dtCompare[x].a()[7] = Convert.ToBoolean(value);
+                dtCompare[x].RowB()[7] = Convert.ToBoolean(value);
             }
             else if (y == GetPairedColumnStart())
             {
-                dtCompare[x].a()[6] = Convert.ToBoolean(value);
+                dtCompare[x].RowB()[6] = Convert.ToBoolean(value);
             }
         }
 

@@ -5,23 +5,23 @@ namespace App
     /// <summary>
     /// A pair of matched records: record A and the record B it matched.
     /// </summary>
-    public class I
+    public class MatchedPair
     {
         DataRow rowA;
         DataRow rowB;
 
-        public I(DataRow rowA, DataRow rowB)
+        public MatchedPair(DataRow rowA, DataRow rowB)
         {
             this.rowA = rowA;
             this.rowB = rowB;
         }
 
-        public DataRow A()
+        public DataRow RowA()
         {
             return rowA;
         }
 
-        public DataRow a()
+        public DataRow RowB()
         {
             return rowB;
         }

@@ -5,9 +5,9 @@ namespace App
     /// <summary>
     /// Fuzzy string similarity used by the matcher (Jaro-Winkler, 0..1; 1 only for equal strings).
     /// </summary>
-    public static class K
+    public static class StringSimilarity
     {
-        public static double B(string a, string b)
+        public static double JaroWinkler(string a, string b)
         {
             if (a == b)
             {

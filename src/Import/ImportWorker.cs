@@ -307,7 +307,7 @@ namespace Analysis
                 }
                 else
                 {
-                    similarity = App.K.B(leftText, rightText);
+                    similarity = App.StringSimilarity.JaroWinkler(leftText, rightText);
                 }
                 scores[field] = (float)Math.Pow(similarity, 7);
                 if (scores[field] < context.AutoThreshold())
