@@ -324,11 +324,11 @@ namespace Analysis
             {
                 case ItemField.Name:
                     ((App.ItemState)field).Text((string)value);
-                    this.Owner().IsDirty(false);
+                    this.Owner().IsSaved(false);
                     break;
                 case ItemField.Value:
                     field.Text((string)value);
-                    this.Owner().IsDirty(false);
+                    this.Owner().IsSaved(false);
                     break;
             }
         }

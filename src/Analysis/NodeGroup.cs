@@ -138,7 +138,7 @@ namespace Analysis
             if ((GroupField)column == GroupField.RolledUp)
             {
                 this.collections[row].SetRolledUp(Convert.ToBoolean(value));
-                this.owner.IsDirty(false);
+                this.owner.IsSaved(false);
             }
         }
 

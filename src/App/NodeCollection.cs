@@ -166,7 +166,7 @@ namespace App {
 
             if (changed && IsSelected) this[row].Enabled = false;
 
-            Owner.IsDirty(false);
+            Owner.IsSaved(false);
         }
 
         public int RowCount() => Count;

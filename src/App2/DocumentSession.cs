@@ -54,14 +54,14 @@ namespace App2
 			{
 				this.equivalents[index] = equivalent;
 			}
-			this.owner.Owner().IsDirty(false);
+			this.owner.Owner().IsSaved(false);
 		}
 
 		public void RemoveAt(int row)
 		{
 			this.words.RemoveAt(row);
 			this.equivalents.RemoveAt(row);
-			this.owner.Owner().IsDirty(false);
+			this.owner.Owner().IsSaved(false);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace App2
 			{
 				this.equivalents[row] = text;
 			}
-			this.owner.Owner().IsDirty(false);
+			this.owner.Owner().IsSaved(false);
 		}
 
 		public int RowCount()

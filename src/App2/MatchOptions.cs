@@ -183,7 +183,7 @@ namespace App2
 					break;
 			}
 			this.Fields().Reclassify();
-			this.project.IsDirty(false);
+			this.project.IsSaved(false);
 		}
 
 		public object ReadValue(int row, int column)

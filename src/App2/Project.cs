@@ -249,7 +249,7 @@ namespace App2
             if (this.fuzzyLevel != value)
             {
                 this.fuzzyLevel = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
 
@@ -263,7 +263,7 @@ namespace App2
             if (this.fastCandidateLevel != value)
             {
                 this.fastCandidateLevel = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
         
@@ -277,7 +277,7 @@ namespace App2
             if (this.excludeZeroScores != value)
             {
                 this.excludeZeroScores = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
 
@@ -291,25 +291,25 @@ namespace App2
             if (this.findDuplicatesAcrossTables != value)
             {
                 this.findDuplicatesAcrossTables = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
 
         public delegate void FlagChangedHandler(bool value);
-        public FlagChangedHandler DirtyChanged;
+        public FlagChangedHandler SavedChanged;
 		
-        public bool IsDirty()
+        public bool IsSaved()
         {
-            return this.isDirty;
+            return this.isSaved;
         }
-        private bool isDirty = true;
+        private bool isSaved = true;
 
-        public void IsDirty(bool value)
+        public void IsSaved(bool value)
         {
-            this.isDirty = value;
-            if (this.DirtyChanged != null)
+            this.isSaved = value;
+            if (this.SavedChanged != null)
             {
-                DirtyChanged(this.isDirty);
+                SavedChanged(this.isSaved);
             }
         } 
         
@@ -467,7 +467,7 @@ namespace App2
             this.GetProjectTable().Rows[0][Project.SettingKeys.ExcludeZeroScoresKey()] = this.ExcludeZeroScores();
             this.GetProjectTable().Rows[0][Project.SettingKeys.FindDuplicatesKey()] = this.FindDuplicatesAcrossTables();
             this.GetProjectTable().WriteXml(fileName, XmlWriteMode.WriteSchema);
-            this.IsDirty(true);
+            this.IsSaved(true);
         }
 		
 		public bool LoadProject(string fileName)
@@ -514,7 +514,7 @@ namespace App2
                 }
                 this.CurrentOptions().Refresh();
                 this.SetNameFromPath(fileName);
-                this.IsDirty(true);
+                this.IsSaved(true);
                 bLoadOK = true;
             }
             catch (Exception er)
@@ -546,7 +546,7 @@ namespace App2
             this.items.Add(item);
             this.RebuildRows();
             this.CurrentOptions().Refresh();
-            this.IsDirty(false);
+            this.IsSaved(false);
         }
 
         public void RemoveItem(DataSourceManager item)
@@ -557,7 +557,7 @@ namespace App2
                 this.RebuildRows();
             }
             this.CurrentOptions().Refresh();
-            this.IsDirty(false);
+            this.IsSaved(false);
         }
 		
 		public void SyncRowSelections()

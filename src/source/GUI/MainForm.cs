@@ -859,8 +859,8 @@ namespace App2
                 Project v_Return = null;
                 if (this.c_ExportFilePage.Catalog != null)
                 {
-                    this.c_ExportFilePage.Catalog.DirtyChanged -= new Project.FlagChangedHandler(this.project_DirtyChanged);
-                    this.c_ExportFilePage.Catalog.DirtyChanged += new Project.FlagChangedHandler(this.project_DirtyChanged);
+                    this.c_ExportFilePage.Catalog.SavedChanged -= new Project.FlagChangedHandler(this.project_DirtyChanged);
+                    this.c_ExportFilePage.Catalog.SavedChanged += new Project.FlagChangedHandler(this.project_DirtyChanged);
                     v_Return = this.c_ExportFilePage.Catalog;
                 }
                 
@@ -899,7 +899,7 @@ namespace App2
             {
                 this.c_ExportFilePage.NewCatalog();
                 this.c_TabControl.SelectedTabPage = this.c_ExportFileTabPage;
-                this.ActiveDocument.IsDirty(true);
+                this.ActiveDocument.IsSaved(true);
             }
         }
 
@@ -1042,7 +1042,7 @@ namespace App2
                     }
                 }
 
-                if (v_Return && (this.ActiveDocument != null) && !this.ActiveDocument.IsDirty())
+                if (v_Return && (this.ActiveDocument != null) && !this.ActiveDocument.IsSaved())
                 {
                     DialogResult result = MessageBox.Show(Resources2.GetString(""), Resources2.GetString(""), MessageBoxButtons.YesNoCancel);
                     if (result == DialogResult.Yes)
