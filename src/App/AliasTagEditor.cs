@@ -84,7 +84,7 @@ namespace App
 					start = textIn.IndexOf(item, start, StringComparison.Ordinal);
 
 					// is is a substitute?
-					String sub = this.Document().GetCache().a(itemKey);
+					String sub = this.Document().GetCache().EquivalentOf(itemKey);
 
 					if (sub != null) {
 						int idx = start;

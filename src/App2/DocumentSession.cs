@@ -35,7 +35,7 @@ namespace App2
 		/// <summary>
 		/// The equivalent of a (lower case) word, null when it has none
 		/// </summary>
-		public string a(string word)
+		public string EquivalentOf(string word)
 		{
 			int index = this.words.IndexOf(word);
 			return index == -1 ? null : this.equivalents[index];

@@ -569,7 +569,7 @@ namespace App2
                     DataRow row = this.GetMasterDataSet().Rows[i];
                     DataSourceManager source = this.GetItem(i);
                     ProjectDescriptor settings = source.Provider().ToSettings();					
-					settings.SetSelection((bool)row[Project.DataSourceKeys.MasterDataSetKey()] ? 0 : -1);
+					settings.SetSelection((bool)row[Project.DataSourceKeys.MasterDataSetKey()] ? Project.SelectedValue : Project.UnselectedValue);
 					source.Provider().ApplySettings (settings);
                 }
             }
@@ -676,7 +676,7 @@ namespace App2
 		public bool MoveNext()
         {
             bool result;
-            if (this.SelectedIndex() == 2147483647)
+            if (this.SelectedIndex() == int.MaxValue)
             {
                 result = false;
             }
