@@ -26,7 +26,7 @@ namespace App
                 for (int i = 0; i < pair.Value.Count; i++)
                 {
                     System.Data.DataRow drA = pair.Value[i];
-                    System.Data.DataRow drB = analysis.Records()[(int)drA[4]].Row();
+                    System.Data.DataRow drB = analysis.Records()[(int)drA[(int)MatchField.MatchRec]].Row();
 
                     bool aQ = false;
                     seen.TryGetValue(drA, out aQ);
@@ -118,46 +118,46 @@ namespace App
             if (y == 0)
             {
                 
-                retVal = dtCompare[x].RowA()[0];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Group];
 
             }
             else if (y == 1)
             {
                 
-                retVal = dtCompare[x].RowA()[2];
+                retVal = dtCompare[x].RowA()[(int)MatchField.SourceName];
             }
             else if (y == 2)
             {
-                retVal = dtCompare[x].RowA()[3];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Record];
             }
             else if (y == 3)
             {
-                retVal = dtCompare[x].RowA()[5];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Score];
             }
             else if (y == 4)
             {                
-                retVal = dtCompare[x].RowB()[2];
+                retVal = dtCompare[x].RowB()[(int)MatchField.SourceName];
             }
             else if (y == 5)
             {
                 
-                retVal = dtCompare[x].RowB()[3];
+                retVal = dtCompare[x].RowB()[(int)MatchField.Record];
             }
             else if (y == this.GetFirstColumnIndex())
             {
-                retVal = dtCompare[x].RowA()[7];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Master];
             }
             else if (y == GetLastColumnIndex())
             {
-                retVal = dtCompare[x].RowA()[6];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Selected];
             }
             else if (y == this.GetTotalColumnCount())
             {
-                retVal = dtCompare[x].RowB()[7];
+                retVal = dtCompare[x].RowB()[(int)MatchField.Master];
             }
             else if (y == GetPairedColumnStart())
             {
-                retVal = dtCompare[x].RowB()[6];
+                retVal = dtCompare[x].RowB()[(int)MatchField.Selected];
             }
             else if (y < this.GetSecondSectionEnd())
             {
@@ -186,19 +186,19 @@ namespace App
         {
             if (y == this.GetFirstColumnIndex())
             {                
-                dtCompare[x].RowA()[7] = Convert.ToBoolean(value);
+                dtCompare[x].RowA()[(int)MatchField.Master] = Convert.ToBoolean(value);
             }
             else if (y == GetLastColumnIndex())
             {                
-                dtCompare[x].RowA()[6] = Convert.ToBoolean(value);
+                dtCompare[x].RowA()[(int)MatchField.Selected] = Convert.ToBoolean(value);
             }
             else if (y == this.GetTotalColumnCount())
             {
-                dtCompare[x].RowB()[7] = Convert.ToBoolean(value);
+                dtCompare[x].RowB()[(int)MatchField.Master] = Convert.ToBoolean(value);
             }
             else if (y == GetPairedColumnStart())
             {
-                dtCompare[x].RowB()[6] = Convert.ToBoolean(value);
+                dtCompare[x].RowB()[(int)MatchField.Selected] = Convert.ToBoolean(value);
             }
         }
 
