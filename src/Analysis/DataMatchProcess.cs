@@ -180,12 +180,12 @@ namespace Analysis
             int commonMatch = count - 1;
             foreach (ItemState item in session.GetSelectedItem().ExportOptions().OutputMapping().SelectedItems())
             {
-                fields.Add(new CompareField(item.HasItems(), session.CurrentOptions().IsExactMethod(item.HasItems())));
+                fields.Add(new CompareField(item.Name(), session.CurrentOptions().IsExactMethod(item.Name())));
             }
             for (int i = 0; i < count - 2; i++)
             {
                 otherColumns.Add(i);
-                otherNames.Add(source.Mapping[i].HasItems());
+                otherNames.Add(source.Mapping[i].Name());
             }
             Dictionary<int, int> rowNumbers = new Dictionary<int, int>();
             string[] values = null;

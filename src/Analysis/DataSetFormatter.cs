@@ -41,7 +41,7 @@ namespace Analysis
             switch (column)
             {
                 case 0:
-                    return counter.Source().HasItems();
+                    return counter.Source().Name();
                 case 1:
                     return counter.TotalCount() - counter.OtherCount();
                 case 2:

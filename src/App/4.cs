@@ -103,10 +103,10 @@ namespace App
 			for (int i = 0; i < this.reader.FieldCount; i++)
 			{
 				ItemState item = new ItemState();
-				item.Text(this.reader.GetName(i));
+				item.SetName(this.reader.GetName(i));
 				for (int j = 0; j < this.primaryKeys.Count; j++)
 				{
-					bool flag2 = this.primaryKeys[j] == item.HasItems();
+					bool flag2 = this.primaryKeys[j] == item.Name();
 					if (flag2)
 					{
 						item.SetEnabled(true);
@@ -356,7 +356,7 @@ namespace App
 				{
 					ItemState o = items[i];
 					stringBuilder.Append("  [");
-					string text2 = o.HasItems();
+					string text2 = o.Name();
 					bool flag5 = this is Analysis.OleDbSource;
 					if (flag5)
 					{

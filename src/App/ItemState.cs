@@ -21,35 +21,35 @@ namespace App
 		{
 		}
 
-		public String HasItems()
+		public String Name()
 		{
 			return this.name;
 		}
 
-		public void Text(String value)
+		public void SetName(String value)
 		{
 			this.name = value;
 		}
 
-		public int Document()
+		public int Column()
 		{
 			return this.column;
 		}
 
-		public void GetValue(int value)
+		public void SetColumn(int value)
 		{
 			this.column = value;
-			if (this.Source() == Unset) {
-				SetSource(value);
+			if (this.MappedOrdinal() == Unset) {
+				SetMappedOrdinal(value);
 			}
 		}
 
-		public int Source()
+		public int MappedOrdinal()
 		{
 			return this.indirElement;
 		}
 
-		public void SetSource(int value)
+		public void SetMappedOrdinal(int value)
 		{
 			this.indirElement = value;
 		}

@@ -80,7 +80,7 @@ namespace App
 					field.CopyFrom(rule);
 					field.SetDocument(column);
 					field.SetSource(source);
-					string name = (column.Title() + " " + ((ItemState)rule).HasItems()).Trim();
+					string name = (column.Title() + " " + ((ItemState)rule).Name()).Trim();
 					for (int k = 0; k < field.DocumentLength(); k++)
 					{
 						ColumnDescriptor descriptor = field.GetItem(k);
@@ -102,7 +102,7 @@ namespace App
 			for (int i = 0; i < this.ColumnCount(); i++)
 			{
 				ItemState item = i < this.view.ColumnCount() ? new ItemState() : this.fields[i - this.view.ColumnCount()];
-				item.Text(this.GetColumnName(i));
+				item.SetName(this.GetColumnName(i));
 				item.SetDataType(typeof(string));
 				this.outputMapping.AddItem(item);
 			}
@@ -137,7 +137,7 @@ namespace App
 
 		public string GetSourceFieldName(int ordinal)
 		{
-			return this.outputMapping[ordinal].HasItems();
+			return this.outputMapping[ordinal].Name();
 		}
 
 		public object ReadValue(int row, int column)

@@ -72,7 +72,7 @@ namespace App
             for (int j = 0; j < grid.ColumnCount(); j++)
             {
                 ItemState column = new ItemState();
-                column.Text(grid.GetColumnName(j));
+                column.SetName(grid.GetColumnName(j));
                 column.SetDataType(typeof(string));
                 for (int i = 0; i < grid.RowCount(); i++)
                 {

@@ -129,7 +129,7 @@ namespace App2
 			switch ((FirstColumnSet.FirstColumnKind)column)
 			{
 				case FirstColumnSet.FirstColumnKind.FieldName:
-					return field.HasItems();
+					return field.Name();
 				case FirstColumnSet.FirstColumnKind.FieldKey:
 					return field.DocumentLength();
 				case FirstColumnSet.FirstColumnKind.UseForMatch:
@@ -137,13 +137,13 @@ namespace App2
 				case FirstColumnSet.FirstColumnKind.UseForGroup:
 					return field.IsExpanded();
 				case FirstColumnSet.FirstColumnKind.Weight:
-					return this.GetWeight(field.HasItems());
+					return this.GetWeight(field.Name());
 				case FirstColumnSet.FirstColumnKind.Method:
-					return this.IsExactMethod(field.HasItems()) ? ExactMethod : FuzzyMethod;
+					return this.IsExactMethod(field.Name()) ? ExactMethod : FuzzyMethod;
 			}
 			MappingSet other = this.sources[column - FirstColumnSet.FixedColumnCount()].ExportOptions().OutputMapping();
-			ItemState partner = other.FindByOrdinal(field.Document());
-			return partner == null ? "" : partner.HasItems();
+			ItemState partner = other.FindByOrdinal(field.Column());
+			return partner == null ? "" : partner.Name();
 		}
 
 		public void SetValue(object value, int row, int column)
@@ -163,21 +163,21 @@ namespace App2
 					field.SetIsExpanded(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.Weight:
-					this.weights[field.HasItems()] = Convert.ToSingle(value);
+					this.weights[field.Name()] = Convert.ToSingle(value);
 					break;
 				case FirstColumnSet.FirstColumnKind.Method:
-					this.exactMethods[field.HasItems()] = string.Equals(Convert.ToString(value), ExactMethod, StringComparison.OrdinalIgnoreCase);
+					this.exactMethods[field.Name()] = string.Equals(Convert.ToString(value), ExactMethod, StringComparison.OrdinalIgnoreCase);
 					break;
 				default:
 					MappingSet other = this.sources[column - FirstColumnSet.FixedColumnCount()].ExportOptions().OutputMapping();
 					ItemState partner = other[Convert.ToString(value)];
 					if (partner != null)
 					{
-						other.AssignOrdinal(partner, field.Document());
+						other.AssignOrdinal(partner, field.Column());
 					}
-					else if (other.FindByOrdinal(field.Document()) != null)
+					else if (other.FindByOrdinal(field.Column()) != null)
 					{
-						other.FindByOrdinal(field.Document()).SetSource(ItemState.Unset);
+						other.FindByOrdinal(field.Column()).SetMappedOrdinal(ItemState.Unset);
 					}
 					other.Reclassify();
 					break;

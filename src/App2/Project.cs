@@ -632,18 +632,18 @@ namespace App2
                 for (int i = 0; i < master.ExportOptions().OutputMapping().SelectedItems().Count; i++)
                 {
                     ItemState item = master.ExportOptions().OutputMapping().SelectedItems()[i];
-                    selectedOrdinals[i] = item.Document();
+                    selectedOrdinals[i] = item.Column();
                 }
                 ItemState originalName = new ItemState();
-                originalName.Text("Original Field Name");
+                originalName.SetName("Original Field Name");
                 originalName.SetEnabled(false);
-                originalName.GetValue (mergedMapping.RowCount());
+                originalName.SetColumn (mergedMapping.RowCount());
                 originalName.SetDataType(typeof(string));
                 this.mergedMapping.AddItem (originalName);
                 ItemState commonMatch = new ItemState();
-                commonMatch.Text("Common Match");
+                commonMatch.SetName("Common Match");
                 commonMatch.SetEnabled(true);
-                commonMatch.GetValue (mergedMapping.RowCount());
+                commonMatch.SetColumn (mergedMapping.RowCount());
                 commonMatch.SetDataType(typeof(string));
                 this.mergedMapping.AddItem (commonMatch);
                 this.mergedMapping.Reclassify ();
@@ -750,7 +750,7 @@ namespace App2
                 if (index < this.mergedMapping.RowCount() - 2)
                 {
                     ItemState field = this.mergedMapping[index];
-                    int ordinal = field.Document();
+                    int ordinal = field.Column();
                     result = this.items[this.SelectedIndex()].ExportOptions().ReadField(this.fieldMap[ordinal]);
                 }
                 else if (index == this.mergedMapping.RowCount() - 2)

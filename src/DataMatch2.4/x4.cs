@@ -844,7 +844,7 @@ namespace Analysis
 				foreach (string header in names)
 				{
 					ItemState item = new ItemState();
-					item.Text(header);
+					item.SetName(header);
 					Mapping.AddItem(item);
 				}
 			}
@@ -898,7 +898,7 @@ namespace Analysis
 				for (int i = 0; i < columns.Count; i++)
 				{
 					writer.Write(quote);
-					writer.Write(columns[i].HasItems());
+					writer.Write(columns[i].Name());
 					writer.Write(quote);
 					if (i < columns.Count - 1)
 					{

@@ -87,7 +87,7 @@ namespace Import
 
 		public string GetColumnName(int index)
 		{
-			return this.provider.Mapping[index].HasItems();
+			return this.provider.Mapping[index].Name();
 		}
 
 		public void Open(string name, bool reload)

@@ -27,7 +27,7 @@ namespace Import
                 for (int i = 0; i < items.Count; i++)
                 {
                     ItemState candidate = items[i];
-                    if (candidate.HasItems().ToLower() == name.ToLower())
+                    if (candidate.Name().ToLower() == name.ToLower())
                     {
                         found = candidate;
                         break;
@@ -68,7 +68,7 @@ namespace Import
             int count = 0;
             foreach (ItemState item in items)
             {
-                if (item.Source() != -1)
+                if (item.MappedOrdinal() != -1)
                 {
                     count++;
                 }
@@ -85,9 +85,9 @@ namespace Import
             for (int index = 0; index < items.Count; index++)
             {
                 ItemState state = items[index];
-                if (state.Document() != index)
+                if (state.Column() != index)
                 {
-                    state.GetValue(index);
+                    state.SetColumn(index);
                 }
                 if (state.IsVisible())
                 {
@@ -111,7 +111,7 @@ namespace Import
         public void AddItem(ItemState item)
         {
             items.Add(item);
-            item.GetValue(items.Count - 1);
+            item.SetColumn(items.Count - 1);
         }
 
         public void ClearItems()
@@ -125,7 +125,7 @@ namespace Import
             for (int index = 0; index < items.Count; index++)
             {
                 ItemState candidate = items[index];
-                if (candidate.Source() == ordinal)
+                if (candidate.MappedOrdinal() == ordinal)
                 {
                     found = candidate;
                     break;
@@ -142,10 +142,10 @@ namespace Import
                 ItemState state = other[index];
                 if (state.HasAnyState())
                 {
-                    ItemState target = FindByOrdinal(state.Document());
+                    ItemState target = FindByOrdinal(state.Column());
                     if (target == null)
                     {
-                        target = this[state.HasItems()];
+                        target = this[state.Name()];
                         if (target == null)
                         {
                             throw new StoreException(Resources2.GetString(""));
@@ -155,7 +155,7 @@ namespace Import
                             throw new StoreException(Resources2.GetString(""));
                         }
                     }
-                    array[index] = target.Document();
+                    array[index] = target.Column();
                 }
                 else
                 {
@@ -171,7 +171,7 @@ namespace Import
             for (int index = 0; index < other.RowCount(); index++)
             {
                 ItemState state = other[index];
-                if (!(state is FieldSet) && state.HasAnyState() && FindByOrdinal(state.Document()) == null)
+                if (!(state is FieldSet) && state.HasAnyState() && FindByOrdinal(state.Column()) == null)
                 {
                     result = false;
                     break;
@@ -186,11 +186,11 @@ namespace Import
             {
                 if (item == state)
                 {
-                    item.SetSource(ordinal);
+                    item.SetMappedOrdinal(ordinal);
                 }
-                else if (item.Source() == ordinal)
+                else if (item.MappedOrdinal() == ordinal)
                 {
-                    item.SetSource(-1);
+                    item.SetMappedOrdinal(-1);
                 }
             }
         }
@@ -215,13 +215,13 @@ namespace Import
             {
                 ItemState state = items[index];
                 DataRow dataRow = dataTable.NewRow();
-                dataRow[0] = state.HasItems();
+                dataRow[0] = state.Name();
                 dataRow[1] = state.DocumentLength();
                 dataRow[2] = state.IsVisible();
                 dataRow[3] = state.IsExpanded();
                 dataRow[4] = state.IsChecked();
                 dataRow[5] = state.DocumentText();
-                dataRow[6] = state.Source();
+                dataRow[6] = state.MappedOrdinal();
                 dataTable.Rows.Add(dataRow);
             }
             return dataTable;
@@ -233,7 +233,7 @@ namespace Import
             for (int index = 0; index < items.Count; index++)
             {
                 ItemState candidate = items[index];
-                if (candidate.HasItems() == name)
+                if (candidate.Name() == name)
                 {
                     found = candidate;
                     break;
@@ -278,13 +278,13 @@ namespace Import
 
         private static void ApplyRow(DataRow row, ItemState state)
         {
-            state.SetSource((int)row[6]);
+            state.SetMappedOrdinal((int)row[6]);
             state.SetEnabled((bool)row[1]);
             state.SetIsVisible((bool)row[2]);
             state.SetIsExpanded((bool)row[3]);
             state.SetIsChecked((bool)row[4]);
             state.SetDocumentText((bool)row[5]);
-            state.Text((string)row[0]);
+            state.SetName((string)row[0]);
         }
 
         public object ReadValue(int row, int column)
@@ -294,7 +294,7 @@ namespace Import
             switch (column)
             {
                 case 0:
-                    result = state.HasItems();
+                    result = state.Name();
                     break;
                 case 1:
                     result = state.DocumentLength();
@@ -328,7 +328,7 @@ namespace Import
                 default:
                     return;
                 case 0:
-                    state.Text((string)value);
+                    state.SetName((string)value);
                     return;
                 case 1:
                     state.SetEnabled(result);

@@ -479,8 +479,8 @@ namespace App {
 				global::Analysis.DataSourceManager source = this.Model ( ).CurrentOptions ( ).Sources ( )[ i ];
 				for ( int j = 0; j < ( int ) source.ExportOptions ( ).OutputMapping ( ).RowCount ( ); j++ ) {
 					ItemState item = source.ExportOptions ( ).OutputMapping ( )[ j ];
-					if ( repositoryItemComboBox.Items.IndexOf ( item.HasItems ( ) ) == -1 ) {
-						repositoryItemComboBox.Items.Add ( item.HasItems ( ) );
+					if ( repositoryItemComboBox.Items.IndexOf ( item.Name ( ) ) == -1 ) {
+						repositoryItemComboBox.Items.Add ( item.Name ( ) );
 					}
 				}
 			}
