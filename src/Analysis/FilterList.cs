@@ -166,7 +166,7 @@ namespace Analysis
                     result = entry.DisplayName;
                     break;
                 case FilterColumn.Result:
-                    result = ((entry.Result == null) ? "" : ((ItemState)entry.Result).Name());
+                    result = ((entry.Result == null) ? "" : entry.Result.Name());
                     break;
                 case FilterColumn.Enabled:
                     result = entry.Enabled;

@@ -94,7 +94,7 @@ namespace Analysis
                     {
 						field = new App.ProjectFieldSet(this.Owner(), this);
                     }
-                    ((App.ItemState)field).SetName((string)fieldRow[App.FieldSet.ColumnNames.ValueColumn()]);
+                    field.SetName((string)fieldRow[App.FieldSet.ColumnNames.ValueColumn()]);
                     field.Text((string)fieldRow[App.FieldSet.ColumnNames.TextColumn()]);
 					if (field is App.ProjectFieldSet)
 					{
@@ -124,11 +124,11 @@ namespace Analysis
                 if (field is App.ProjectFieldSet)
                 {
 					App.ProjectFieldSet candidate = field as App.ProjectFieldSet;
-                    if (((App.ItemState)candidate).Name().ToLower() == name)
+                    if (candidate.Name().ToLower() == name)
                     {
                         match = candidate;
                     }
-                    if (((App.ItemState)candidate).Name().ToLower() == previousName)
+                    if (candidate.Name().ToLower() == previousName)
                     {
                         previous = candidate;
                     }
@@ -139,7 +139,7 @@ namespace Analysis
                 if (previous == null)
                 {
 					App.ProjectFieldSet created = new App.ProjectFieldSet(this.Owner(), this);
-                    ((App.ItemState)created).SetName(name);
+                    created.SetName(name);
                     created.Text(value);
                     created.DocumentText().Add(value);
                     this.AddItem(created);
@@ -159,7 +159,7 @@ namespace Analysis
                         }
                         else
                         {
-                            ((App.ItemState)previous).SetName(name);
+                            previous.SetName(name);
                             previous.DocumentText().Add(value);
                             result = ChangeKind.Updated;
                         }
@@ -305,7 +305,7 @@ namespace Analysis
             switch ((ItemField)column)
             {
                 case ItemField.Name:
-                    value = ((App.ItemState)field).Name();
+                    value = field.Name();
                     break;
                 case ItemField.Value:
                     value = field.Document();
@@ -323,7 +323,7 @@ namespace Analysis
             switch ((ItemField)column)
             {
                 case ItemField.Name:
-                    ((App.ItemState)field).SetName((string)value);
+                    field.SetName((string)value);
                     this.Owner().IsSaved(false);
                     break;
                 case ItemField.Value:

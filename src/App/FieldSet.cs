@@ -85,7 +85,7 @@ namespace App
             this.SetEnabled(((AliasTagEditor)other).HasItems());
             this.SetDocument(((AliasTagEditor)other).Document());
             base.SetSource(((AliasTagEditor)other).Source());
-            ((ItemState)this).SetName(((ItemState)other).Name());
+            this.SetName(other.Name());
         }
 
         private DataTable CreateTable()
@@ -117,7 +117,7 @@ namespace App
             }
             dataRow[ColumnNames.KindColumn()] = label;
             dataRow[ColumnNames.TextColumn()] = this.Document();
-            dataRow[ColumnNames.ValueColumn()] = ((ItemState)this).Name();
+            dataRow[ColumnNames.ValueColumn()] = this.Name();
             dataTable.Rows.Add(dataRow);
             return dataTable;
         }

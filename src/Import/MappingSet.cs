@@ -68,7 +68,7 @@ namespace Import
             int count = 0;
             foreach (ItemState item in items)
             {
-                if (item.MappedOrdinal() != -1)
+                if (item.MappedOrdinal() != ItemState.Unset)
                 {
                     count++;
                 }
@@ -190,7 +190,7 @@ namespace Import
                 }
                 else if (item.MappedOrdinal() == ordinal)
                 {
-                    item.SetMappedOrdinal(-1);
+                    item.SetMappedOrdinal(ItemState.Unset);
                 }
             }
         }
