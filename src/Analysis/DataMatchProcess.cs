@@ -511,7 +511,7 @@ namespace Analysis
             /// <summary>
             /// Number of compared values.
             /// </summary>
-            public int A()
+            public int ComparedCount()
             {
                 return compared;
             }
@@ -519,7 +519,7 @@ namespace Analysis
             /// <summary>
             /// A compared value.
             /// </summary>
-            public object A(int field)
+            public object ComparedValue(int field)
             {
                 return values[field];
             }

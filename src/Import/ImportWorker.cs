@@ -295,11 +295,11 @@ namespace Analysis
 
         public ScoreVector Compare(DataMatchProcess.MatchRecord left, DataMatchProcess.MatchRecord right, DataMatchProcess context)
         {
-            ScoreVector scores = new ScoreVector(left.A(), this.engine.UseKatakanaNameData);
-            for (int field = 0; field < left.A(); field++)
+            ScoreVector scores = new ScoreVector(left.ComparedCount(), this.engine.UseKatakanaNameData);
+            for (int field = 0; field < left.ComparedCount(); field++)
             {
-                string leftText = left.A(field).ToString().ToLower();
-                string rightText = right.A(field).ToString().ToLower();
+                string leftText = left.ComparedValue(field).ToString().ToLower();
+                string rightText = right.ComparedValue(field).ToString().ToLower();
                 double similarity;
                 if ((context.Fields()[field].IsExact()) || ((leftText.Length == 1) && (rightText.Length == 1)))
                 {
