@@ -524,11 +524,11 @@ namespace Analysis
 				ImportWorker worker = state as ImportWorker;
 				while (true)
 				{
-					if (worker.HasExpired && worker.Options.Parser == WorkerState.Idle)
+					if (worker.HasExpired && worker.Options.State == WorkerState.Idle)
 					{
-						worker.Options.Parser = WorkerState.Working;
+						worker.Options.State = WorkerState.Working;
 						worker.Run();
-						worker.Options.Parser = WorkerState.Completed;
+						worker.Options.State = WorkerState.Completed;
 						break;
 					}
 					Thread.Sleep(100);

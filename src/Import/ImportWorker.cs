@@ -397,21 +397,21 @@ namespace Import
 
         public void Run()
         {
-            if (this.Options.HeaderColumn != null)
+            if (this.Options.ExportTarget != null)
             {
                 this.Output = new Project();
                 this.Output.LoadProject(this.Options.FilePath);
                 this.Output.Open(string.Empty, true);
                 this.Output.Close();
-                if (this.Options.HasHeader)
+                if (this.Options.ExportData)
                 {
                     this.ExportViews();
                 }
-                if (this.Options.TrimValues)
+                if (this.Options.ExportFields)
                 {
                     this.ExportOptionViews();
                 }
-                if (this.Options.AutoDetect)
+                if (this.Options.ExportMatches)
                 {
                     this.ExportMatches();
                 }
@@ -425,11 +425,11 @@ namespace Import
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
                 ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
-                string originalName = this.Options.HeaderColumn.DisplayName;
-                ProjectDescriptor target = this.Options.HeaderColumn;
+                string originalName = this.Options.ExportTarget.DisplayName;
+                ProjectDescriptor target = this.Options.ExportTarget;
                 target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Data";
-                AppSettings.A((IValueSource)source.View(), this.Options.HeaderColumn);
-                this.Options.HeaderColumn.DisplayName = originalName;
+                AppSettings.A((IValueSource)source.View(), this.Options.ExportTarget);
+                this.Options.ExportTarget.DisplayName = originalName;
             }
             return;
         }
@@ -440,11 +440,11 @@ namespace Import
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
                 ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
-                string originalName = this.Options.HeaderColumn.DisplayName;
-                ProjectDescriptor target = this.Options.HeaderColumn;
+                string originalName = this.Options.ExportTarget.DisplayName;
+                ProjectDescriptor target = this.Options.ExportTarget;
                 target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Fields";
-                AppSettings.A((IValueSource)source.ExportOptions(), this.Options.HeaderColumn);
-                this.Options.HeaderColumn.DisplayName = originalName;
+                AppSettings.A((IValueSource)source.ExportOptions(), this.Options.ExportTarget);
+                this.Options.ExportTarget.DisplayName = originalName;
             }
             return;
         }
@@ -455,11 +455,11 @@ namespace Import
             matcher.Prepare();
             matcher.StartMatch();
             matcher.FinishMatch();
-            string originalName = this.Options.HeaderColumn.DisplayName;
-            ProjectDescriptor target = this.Options.HeaderColumn;
+            string originalName = this.Options.ExportTarget.DisplayName;
+            ProjectDescriptor target = this.Options.ExportTarget;
             target.DisplayName = target.DisplayName + " Matches";
-            AppSettings.A((IValueSource)matcher.MatchView, this.Options.HeaderColumn);
-            this.Options.HeaderColumn.DisplayName = originalName;
+            AppSettings.A((IValueSource)matcher.MatchView, this.Options.ExportTarget);
+            this.Options.ExportTarget.DisplayName = originalName;
             return;
         }
 
@@ -469,15 +469,15 @@ namespace Import
 
             private string filePath;
 
-            private bool hasHeader;
+            private bool exportData;
 
-            private bool trimValues;
+            private bool exportFields;
 
-            private bool autoDetect;
+            private bool exportMatches;
 
-            private ProjectDescriptor headerColumn;
+            private ProjectDescriptor exportTarget;
 
-            private WorkerState parser;
+            private WorkerState state;
 
             private ImportWorker worker;
 
@@ -511,66 +511,66 @@ namespace Import
                 }
             }
 
-            public bool HasHeader
+            public bool ExportData
             {
                 get
                 {
-                    return this.hasHeader;
+                    return this.exportData;
                 }
                 set
                 {
-                    this.hasHeader = value;
+                    this.exportData = value;
                 }
             }
 
-            public bool TrimValues
+            public bool ExportFields
             {
                 get
                 {
-                    return this.trimValues;
+                    return this.exportFields;
                 }
                 set
                 {
-                    this.trimValues = value;
+                    this.exportFields = value;
                 }
             }
 
-            public bool AutoDetect
+            public bool ExportMatches
             {
                 get
                 {
-                    return this.autoDetect;
+                    return this.exportMatches;
                 }
                 set
                 {
-                    this.autoDetect = value;
+                    this.exportMatches = value;
                 }
             }
 
-            public ProjectDescriptor HeaderColumn
+            public ProjectDescriptor ExportTarget
             {
                 get
                 {
-                    return this.headerColumn;
+                    return this.exportTarget;
                 }
                 set
                 {
-                    this.headerColumn = value;
+                    this.exportTarget = value;
                 }
             }
 
-            public WorkerState Parser
+            public WorkerState State
             {
                 get
                 {
-                    return this.parser;
+                    return this.state;
                 }
                 set
                 {
-                    this.parser = value;
+                    this.state = value;
                     if ((this.Worker != null) && (this.Worker.Log.Callback != null))
                     {
-                        this.Worker.Log.Callback(this.parser);
+                        this.Worker.Log.Callback(this.state);
                     }
                 }
             }

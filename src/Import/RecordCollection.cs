@@ -134,18 +134,18 @@ namespace Import
                 DataRow dataRow = dataTable.NewRow();
                 dataRow[ColumnNames.Title()] = worker.Options.FilePath;
                 dataRow[ColumnNames.Date()] = worker.Options.Deadline;
-                dataRow[ColumnNames.IsActive()] = worker.Options.HasHeader;
-                dataRow[ColumnNames.IsHidden()] = worker.Options.TrimValues;
-                dataRow[ColumnNames.IsLocked()] = worker.Options.AutoDetect;
+                dataRow[ColumnNames.IsActive()] = worker.Options.ExportData;
+                dataRow[ColumnNames.IsHidden()] = worker.Options.ExportFields;
+                dataRow[ColumnNames.IsLocked()] = worker.Options.ExportMatches;
                 DataTable detailTable = Project.BuildDatasetSchema();
                 DataRow detailRow = detailTable.NewRow();
-                if (worker.Options.HeaderColumn != null)
+                if (worker.Options.ExportTarget != null)
                 {
-                    worker.Options.HeaderColumn.WriteTo(detailRow);
+                    worker.Options.ExportTarget.WriteTo(detailRow);
                 }
                 detailTable.Rows.Add(detailRow);
                 dataRow[ColumnNames.Details()] = detailTable;
-                dataRow[ColumnNames.Order()] = (int)worker.Options.Parser;
+                dataRow[ColumnNames.Order()] = (int)worker.Options.State;
                 dataTable.Rows.Add(dataRow);
             }
             dataTable.WriteXml(fileName);
@@ -182,15 +182,15 @@ namespace Import
                     }
                     if (dataRow[ColumnNames.IsActive()] != DBNull.Value)
                     {
-                        worker.Options.HasHeader = (bool)dataRow[ColumnNames.IsActive()];
+                        worker.Options.ExportData = (bool)dataRow[ColumnNames.IsActive()];
                     }
                     if (dataRow[ColumnNames.IsHidden()] != DBNull.Value)
                     {
-                        worker.Options.TrimValues = (bool)dataRow[ColumnNames.IsHidden()];
+                        worker.Options.ExportFields = (bool)dataRow[ColumnNames.IsHidden()];
                     }
                     if (dataRow[ColumnNames.IsLocked()] != DBNull.Value)
                     {
-                        worker.Options.AutoDetect = (bool)dataRow[ColumnNames.IsLocked()];
+                        worker.Options.ExportMatches = (bool)dataRow[ColumnNames.IsLocked()];
                     }
                     if (dataRow[ColumnNames.Details()] != DBNull.Value)
                     {
@@ -198,12 +198,12 @@ namespace Import
                         DataRow detailRow = detailTable.Rows[0];
                         if (detailRow[Project.DataSourceKeys.DataSourceTypeKey()] != DBNull.Value)
                         {
-                            worker.Options.HeaderColumn = new ProjectDescriptor(detailRow);
+                            worker.Options.ExportTarget = new ProjectDescriptor(detailRow);
                         }
                     }
                     if (dataRow[ColumnNames.Order()] != DBNull.Value)
                     {
-                        worker.Options.Parser = (WorkerState)dataRow[ColumnNames.Order()];
+                        worker.Options.State = (WorkerState)dataRow[ColumnNames.Order()];
                     }
                 }
             }
@@ -237,19 +237,19 @@ namespace Import
                     break;
                 }
                 case ImportWorker.WorkerOptions.ImportStep.Loaded:
-                    result = this[row].Options.HasHeader;
+                    result = this[row].Options.ExportData;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Parsing:
-                    result = this[row].Options.TrimValues;
+                    result = this[row].Options.ExportFields;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Parsed:
-                    result = this[row].Options.AutoDetect;
+                    result = this[row].Options.ExportMatches;
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Saving:
-                    result = ((this[row].Options.HeaderColumn == null) ? "" : (this[row].Options.HeaderColumn.SourceType + ": " + this[row].Options.HeaderColumn.DisplayName));
+                    result = ((this[row].Options.ExportTarget == null) ? "" : (this[row].Options.ExportTarget.SourceType + ": " + this[row].Options.ExportTarget.DisplayName));
                     break;
                 case ImportWorker.WorkerOptions.ImportStep.Saved:
-                    result = this[row].Options.Parser.ToString();
+                    result = this[row].Options.State.ToString();
                     break;
             }
             return result;
@@ -279,18 +279,18 @@ namespace Import
                     return;
                 }
                 case ImportWorker.WorkerOptions.ImportStep.Loaded:
-                    this[row].Options.HasHeader = Convert.ToBoolean(value);
+                    this[row].Options.ExportData = Convert.ToBoolean(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Parsing:
-                    this[row].Options.TrimValues = Convert.ToBoolean(value);
+                    this[row].Options.ExportFields = Convert.ToBoolean(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Parsed:
-                    this[row].Options.AutoDetect = Convert.ToBoolean(value);
+                    this[row].Options.ExportMatches = Convert.ToBoolean(value);
                     return;
                 case ImportWorker.WorkerOptions.ImportStep.Saving:
-                    if (this[row].Options.HeaderColumn != null)
+                    if (this[row].Options.ExportTarget != null)
                     {
-                        this[row].Options.HeaderColumn.DisplayName = Convert.ToString(value);
+                        this[row].Options.ExportTarget.DisplayName = Convert.ToString(value);
                     }
                     return;
             }
