@@ -34,10 +34,10 @@ namespace DataMatch.Tests
         {
             MappingSet grid = new MappingSet();
             ItemState quoted = new ItemState();
-            quoted.Text("Say \"hi\", Bob");
+            quoted.SetName("Say \"hi\", Bob");
             grid.AddItem(quoted);
             ItemState key = new ItemState();
-            key.Text("Id");
+            key.SetName("Id");
             key.SetEnabled(true);
             grid.AddItem(key);
             string path = Path.Combine(Path.GetTempPath(), "dm-grid-" + Path.GetRandomFileName());

@@ -43,19 +43,19 @@ namespace DataMatch.Tests
         {
             MappingSet mapping = new MappingSet();
             ItemState name = new ItemState();
-            name.Text("Name");
+            name.SetName("Name");
             name.SetIsVisible(true);
             mapping.AddItem(name);
             mapping.Reclassify();
 
             MappingSet saved = new MappingSet();
             ItemState city = new ItemState();
-            city.Text("City");
+            city.SetName("City");
             city.SetIsVisible(true);
             saved.AddItem(city);
 
             mapping.ReplaceFromTable(saved.ToDataTable());
-            Assert.Equal(new[] { "City" }, mapping.SelectedItems().ConvertAll(item => item.HasItems()));
+            Assert.Equal(new[] { "City" }, mapping.SelectedItems().ConvertAll(item => item.Name()));
         }
 
         [Fact]
