@@ -428,7 +428,7 @@ namespace Import
                 string originalName = this.Options.ExportTarget.DisplayName;
                 ProjectDescriptor target = this.Options.ExportTarget;
                 target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Data";
-                AppSettings.A((IValueSource)source.View(), this.Options.ExportTarget);
+                AppSettings.A(source.View(), this.Options.ExportTarget);
                 this.Options.ExportTarget.DisplayName = originalName;
             }
             return;
@@ -443,7 +443,7 @@ namespace Import
                 string originalName = this.Options.ExportTarget.DisplayName;
                 ProjectDescriptor target = this.Options.ExportTarget;
                 target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Fields";
-                AppSettings.A((IValueSource)source.ExportOptions(), this.Options.ExportTarget);
+                AppSettings.A(source.ExportOptions(), this.Options.ExportTarget);
                 this.Options.ExportTarget.DisplayName = originalName;
             }
             return;
@@ -458,7 +458,7 @@ namespace Import
             string originalName = this.Options.ExportTarget.DisplayName;
             ProjectDescriptor target = this.Options.ExportTarget;
             target.DisplayName = target.DisplayName + " Matches";
-            AppSettings.A((IValueSource)matcher.MatchView, this.Options.ExportTarget);
+            AppSettings.A(matcher.MatchView, this.Options.ExportTarget);
             this.Options.ExportTarget.DisplayName = originalName;
             return;
         }
