@@ -14,37 +14,37 @@ namespace Import
 
         private class ColumnNames
         {
-            public static string Title()
+            public static string FilePath()
             {
                 return Resources2.GetString("");
             }
 
-            public static string Date()
+            public static string Deadline()
             {
                 return Resources2.GetString("");
             }
 
-            public static string IsActive()
+            public static string ExportData()
             {
                 return Resources2.GetString("");
             }
 
-            public static string IsHidden()
+            public static string ExportFields()
             {
                 return Resources2.GetString("");
             }
 
-            public static string IsLocked()
+            public static string ExportMatches()
             {
                 return Resources2.GetString("");
             }
 
-            public static string Details()
+            public static string ExportTarget()
             {
                 return Resources2.GetString("");
             }
 
-            public static string Order()
+            public static string State()
             {
                 return Resources2.GetString("");
             }
@@ -98,19 +98,19 @@ namespace Import
         private DataTable CreateSchema()
         {
             DataTable dataTable = new DataTable("Record");
-            DataColumn dataColumn = new DataColumn(ColumnNames.Title(), Type.GetType("System.String"), "", MappingType.Element);
+            DataColumn dataColumn = new DataColumn(ColumnNames.FilePath(), Type.GetType("System.String"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
-            dataColumn = new DataColumn(ColumnNames.Date(), Type.GetType("System.DateTime"), "", MappingType.Element);
+            dataColumn = new DataColumn(ColumnNames.Deadline(), Type.GetType("System.DateTime"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
-            dataColumn = new DataColumn(ColumnNames.IsActive(), Type.GetType("System.Boolean"), "", MappingType.Element);
+            dataColumn = new DataColumn(ColumnNames.ExportData(), Type.GetType("System.Boolean"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
-            dataColumn = new DataColumn(ColumnNames.IsHidden(), Type.GetType("System.Boolean"), "", MappingType.Element);
+            dataColumn = new DataColumn(ColumnNames.ExportFields(), Type.GetType("System.Boolean"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
-            dataColumn = new DataColumn(ColumnNames.IsLocked(), Type.GetType("System.Boolean"), "", MappingType.Element);
+            dataColumn = new DataColumn(ColumnNames.ExportMatches(), Type.GetType("System.Boolean"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
-            dataColumn = new DataColumn(ColumnNames.Details(), typeof(DataTable), "", MappingType.Element);
+            dataColumn = new DataColumn(ColumnNames.ExportTarget(), typeof(DataTable), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
-            dataColumn = new DataColumn(ColumnNames.Order(), Type.GetType("System.Int32"), "", MappingType.Element);
+            dataColumn = new DataColumn(ColumnNames.State(), Type.GetType("System.Int32"), "", MappingType.Element);
             dataTable.Columns.Add(dataColumn);
             return dataTable;
         }
@@ -132,11 +132,11 @@ namespace Import
             {
                 ImportWorker worker = this[index];
                 DataRow dataRow = dataTable.NewRow();
-                dataRow[ColumnNames.Title()] = worker.Options.FilePath;
-                dataRow[ColumnNames.Date()] = worker.Options.Deadline;
-                dataRow[ColumnNames.IsActive()] = worker.Options.ExportData;
-                dataRow[ColumnNames.IsHidden()] = worker.Options.ExportFields;
-                dataRow[ColumnNames.IsLocked()] = worker.Options.ExportMatches;
+                dataRow[ColumnNames.FilePath()] = worker.Options.FilePath;
+                dataRow[ColumnNames.Deadline()] = worker.Options.Deadline;
+                dataRow[ColumnNames.ExportData()] = worker.Options.ExportData;
+                dataRow[ColumnNames.ExportFields()] = worker.Options.ExportFields;
+                dataRow[ColumnNames.ExportMatches()] = worker.Options.ExportMatches;
                 DataTable detailTable = Project.BuildDatasetSchema();
                 DataRow detailRow = detailTable.NewRow();
                 if (worker.Options.ExportTarget != null)
@@ -144,8 +144,8 @@ namespace Import
                     worker.Options.ExportTarget.WriteTo(detailRow);
                 }
                 detailTable.Rows.Add(detailRow);
-                dataRow[ColumnNames.Details()] = detailTable;
-                dataRow[ColumnNames.Order()] = (int)worker.Options.State;
+                dataRow[ColumnNames.ExportTarget()] = detailTable;
+                dataRow[ColumnNames.State()] = (int)worker.Options.State;
                 dataTable.Rows.Add(dataRow);
             }
             dataTable.WriteXml(fileName);
@@ -172,38 +172,38 @@ namespace Import
                     ImportWorker.WorkerOptions options = new ImportWorker.WorkerOptions();
                     ImportWorker worker = new ImportWorker(options);
                     AddRecord(worker);
-                    if (dataRow[ColumnNames.Title()] != DBNull.Value)
+                    if (dataRow[ColumnNames.FilePath()] != DBNull.Value)
                     {
-                        worker.Options.FilePath = (string)dataRow[ColumnNames.Title()];
+                        worker.Options.FilePath = (string)dataRow[ColumnNames.FilePath()];
                     }
-                    if (dataRow[ColumnNames.Date()] != DBNull.Value)
+                    if (dataRow[ColumnNames.Deadline()] != DBNull.Value)
                     {
-                        worker.Options.Deadline = (DateTime)dataRow[ColumnNames.Date()];
+                        worker.Options.Deadline = (DateTime)dataRow[ColumnNames.Deadline()];
                     }
-                    if (dataRow[ColumnNames.IsActive()] != DBNull.Value)
+                    if (dataRow[ColumnNames.ExportData()] != DBNull.Value)
                     {
-                        worker.Options.ExportData = (bool)dataRow[ColumnNames.IsActive()];
+                        worker.Options.ExportData = (bool)dataRow[ColumnNames.ExportData()];
                     }
-                    if (dataRow[ColumnNames.IsHidden()] != DBNull.Value)
+                    if (dataRow[ColumnNames.ExportFields()] != DBNull.Value)
                     {
-                        worker.Options.ExportFields = (bool)dataRow[ColumnNames.IsHidden()];
+                        worker.Options.ExportFields = (bool)dataRow[ColumnNames.ExportFields()];
                     }
-                    if (dataRow[ColumnNames.IsLocked()] != DBNull.Value)
+                    if (dataRow[ColumnNames.ExportMatches()] != DBNull.Value)
                     {
-                        worker.Options.ExportMatches = (bool)dataRow[ColumnNames.IsLocked()];
+                        worker.Options.ExportMatches = (bool)dataRow[ColumnNames.ExportMatches()];
                     }
-                    if (dataRow[ColumnNames.Details()] != DBNull.Value)
+                    if (dataRow[ColumnNames.ExportTarget()] != DBNull.Value)
                     {
-                        DataTable detailTable = (DataTable)dataRow[ColumnNames.Details()];
+                        DataTable detailTable = (DataTable)dataRow[ColumnNames.ExportTarget()];
                         DataRow detailRow = detailTable.Rows[0];
                         if (detailRow[Project.DataSourceKeys.DataSourceTypeKey()] != DBNull.Value)
                         {
                             worker.Options.ExportTarget = new ProjectDescriptor(detailRow);
                         }
                     }
-                    if (dataRow[ColumnNames.Order()] != DBNull.Value)
+                    if (dataRow[ColumnNames.State()] != DBNull.Value)
                     {
-                        worker.Options.State = (WorkerState)dataRow[ColumnNames.Order()];
+                        worker.Options.State = (WorkerState)dataRow[ColumnNames.State()];
                     }
                 }
             }
@@ -313,21 +313,21 @@ namespace Import
                 default:
                     return null;
                 case ImportWorker.WorkerOptions.ImportStep.Pending:
-                    return ColumnNames.Title();
+                    return ColumnNames.FilePath();
                 case ImportWorker.WorkerOptions.ImportStep.Connecting:
                     return Resources2.GetString("");
                 case ImportWorker.WorkerOptions.ImportStep.Loading:
                     return Resources2.GetString("");
                 case ImportWorker.WorkerOptions.ImportStep.Loaded:
-                    return ColumnNames.IsActive();
+                    return ColumnNames.ExportData();
                 case ImportWorker.WorkerOptions.ImportStep.Parsing:
-                    return ColumnNames.IsHidden();
+                    return ColumnNames.ExportFields();
                 case ImportWorker.WorkerOptions.ImportStep.Parsed:
-                    return ColumnNames.IsLocked();
+                    return ColumnNames.ExportMatches();
                 case ImportWorker.WorkerOptions.ImportStep.Saving:
-                    return ColumnNames.Details();
+                    return ColumnNames.ExportTarget();
                 case ImportWorker.WorkerOptions.ImportStep.Saved:
-                    return ColumnNames.Order();
+                    return ColumnNames.State();
             }
         }
     }
