@@ -99,7 +99,7 @@ namespace Analysis
 					if (field is App.ProjectFieldSet)
 					{
 						App.ProjectFieldSet entry = field as App.ProjectFieldSet;
-						entry.DocumentText().SetFilePath((string)fieldRow[App.FieldSet.ColumnNames.DetailColumn()]);
+						entry.Words().SetFilePath((string)fieldRow[App.FieldSet.ColumnNames.DetailColumn()]);
 					}
                     this.AddItem(field);
                 }
@@ -141,14 +141,14 @@ namespace Analysis
 					App.ProjectFieldSet created = new App.ProjectFieldSet(this.Owner(), this);
                     created.SetName(name);
                     created.Text(value);
-                    created.DocumentText().Add(value);
+                    created.Words().Add(value);
                     this.AddItem(created);
                     entry = created;
                     result = ChangeKind.None;
                 }
                 else
                 {
-                    if (previous.DocumentText().RowCount() <= 1)
+                    if (previous.Words().RowCount() <= 1)
                     {
                         entry = previous;
                         if (string.IsNullOrEmpty(name))
@@ -160,13 +160,13 @@ namespace Analysis
                         else
                         {
                             previous.SetName(name);
-                            previous.DocumentText().Add(value);
+                            previous.Words().Add(value);
                             result = ChangeKind.Updated;
                         }
                     }
                     else
                     {
-						previous.DocumentText().Remove(value);
+						previous.Words().Remove(value);
                         if (!string.IsNullOrEmpty(name))
                         {
                             result = this.ResolveOrCreateEntry(name, null, value, out entry);
@@ -178,7 +178,7 @@ namespace Analysis
             {
                 if (previous != null && previous != match)
                 {
-                    if (previous.DocumentText().RowCount() <= 1)
+                    if (previous.Words().RowCount() <= 1)
                     {
                         this.RemoveItem(previous);
                         entry = null;
@@ -186,11 +186,11 @@ namespace Analysis
                     }
                     else
                     {
-                        previous.DocumentText().Remove(value);
+                        previous.Words().Remove(value);
                     }
                 }
                 entry = match;
-                entry.DocumentText().Add(value);
+                entry.Words().Add(value);
             }
             return result;
         }

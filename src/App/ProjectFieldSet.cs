@@ -15,7 +15,7 @@ namespace App
             : base(source)
         {
             this.project = project;
-            this.tags = new TagEditor(this.DocumentLength());
+            this.tags = new TagEditor(this.Owner());
             ColumnDescriptor vs = new ColumnDescriptor(((AliasTagEditor)this).Document(), this, 0);
             this.items.Add(vs);
         }
@@ -32,7 +32,7 @@ namespace App
                 string[] array = str.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < array.Length; i++)
                 {
-                    if (this.DocumentText().ContainsTag(array[i]))
+                    if (this.Words().ContainsTag(array[i]))
                     {
                         item = array[i];
                         found = true;
@@ -77,21 +77,21 @@ namespace App
         public override DataTable Source()
         {
             DataTable result = base.Source();
-            result.Rows[0][ColumnNames.DetailColumn()] = this.DocumentText().FilePath();
+            result.Rows[0][ColumnNames.DetailColumn()] = this.Words().FilePath();
             return result;
         }
 
-        public Project DocumentLength()
+        public Project Owner()
         {
             return this.project;
         }
 
-        public TagEditor DocumentText()
+        public TagEditor Words()
         {
             return this.tags;
         }
 
-        public void Matcher(TagEditor tags)
+        public void SetWords(TagEditor tags)
         {
             this.tags = tags;
         }

@@ -70,7 +70,7 @@ namespace App
 					if (rule is ProjectFieldSet)
 					{
 						ProjectFieldSet entry = new ProjectFieldSet(this.project, column);
-						entry.Matcher(((ProjectFieldSet)rule).DocumentText());
+						entry.SetWords(((ProjectFieldSet)rule).Words());
 						field = entry;
 					}
 					else

@@ -184,7 +184,7 @@ namespace App2
 				bool saved = true;
 				for (int i = 0; listFields != null && i < listFields.RowCount(); i++)
 				{
-					if (!((ProjectFieldSet)listFields[i]).DocumentText().IsSaved())
+					if (!((ProjectFieldSet)listFields[i]).Words().IsSaved())
 					{
 						saved = false;
 					}
@@ -206,8 +206,8 @@ namespace App2
 		private void ShowList()
 		{
 			ProjectFieldSet field = this.FocusedField();
-			listGrid.DataSource = field == null ? null : new BindableRowList(field.DocumentText());
-			listNameEdit.Text = field == null ? "" : field.DocumentText().FilePath();
+			listGrid.DataSource = field == null ? null : new BindableRowList(field.Words());
+			listNameEdit.Text = field == null ? "" : field.Words().FilePath();
 		}
 
 		private void Reload()
@@ -271,7 +271,7 @@ namespace App2
 			ProjectFieldSet field = listFields[e.RowHandle] as ProjectFieldSet;
 			if (e.Column.ColumnHandle == (int)NodeCollection.ItemField.Value && field.Document().Trim() != "")
 			{
-				field.DocumentText().Add(field.Document().Trim());
+				field.Words().Add(field.Document().Trim());
 			}
 			this.ShowList();
 			this.Rebuild();
@@ -285,7 +285,7 @@ namespace App2
 		private void OnListValueChanging(object sender, CellValueChangedEventArgs e)
 		{
 			ProjectFieldSet field = this.FocusedField();
-			field.DocumentText().WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
+			field.Words().WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
 			this.Reload();
 		}
 
@@ -294,7 +294,7 @@ namespace App2
 			ProjectFieldSet field = this.FocusedField();
 			if (field != null && listNameEdit.Text.Trim() != "")
 			{
-				field.DocumentText().SetFilePath(listNameEdit.Text.Trim());
+				field.Words().SetFilePath(listNameEdit.Text.Trim());
 				this.ShowList();
 				this.Rebuild();
 			}
@@ -303,9 +303,9 @@ namespace App2
 		private void OnSaveListClick(object sender, ItemClickEventArgs e)
 		{
 			ProjectFieldSet field = this.FocusedField();
-			if (field != null && field.DocumentText().FilePath() != "")
+			if (field != null && field.Words().FilePath() != "")
 			{
-				field.DocumentText().Save();
+				field.Words().Save();
 			}
 		}
 	}

@@ -70,8 +70,8 @@ namespace DataMatch.Tests
             column.ResolveOrCreateEntry("upper", "north", "nth", out entry);
             Assert.Equal(2, column.RowCount());
             Assert.Same(column[1], entry);
-            Assert.True(entry.DocumentText().ContainsTag("nth"));
-            Assert.False(((ProjectFieldSet)column[0]).DocumentText().ContainsTag("nth"));
+            Assert.True(entry.Words().ContainsTag("nth"));
+            Assert.False(((ProjectFieldSet)column[0]).Words().ContainsTag("nth"));
 
             // the name is kept as it was
             column.ResolveOrCreateEntry("upper", "upper", "nth", out entry);
