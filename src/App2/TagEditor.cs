@@ -179,8 +179,7 @@ namespace App2
 
 		public void ProcessSource(IFileDataSource source, out bool done)
 		{
-			DataRow row = null;
-			ProcessRow(row, out done);
+			ProcessRow(null, out done);
 		}
 		#endregion
 
