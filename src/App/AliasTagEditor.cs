@@ -29,22 +29,22 @@ namespace App
 			this.nodes = collection;
 		}
 
-		public bool HasItems()
+		public bool IsImmune()
 		{
 			return this.immune;
 		}
 
-		public void SetEnabled(bool value)
+		public void SetImmune(bool value)
 		{
 			this.immune = value;
 		}
 
-		public Analysis.NodeCollection Document()
+		public Analysis.NodeCollection Collection()
 		{
 			return this.nodes;
 		}
 
-		public void SetDocument(Analysis.NodeCollection collection)
+		public void SetCollection(Analysis.NodeCollection collection)
 		{
 			this.nodes = collection;
 		}
@@ -59,12 +59,12 @@ namespace App
 			this.source = value;
 		}
 
-		public int DocumentLength()
+		public int CollectionColumn()
 		{
 			return this.nodes.SortIndex();
 		}
 
-		public string DocumentText()
+		public string CollectionTitle()
 		{
 			return this.nodes.Title();
 		}
@@ -84,7 +84,7 @@ namespace App
 					start = textIn.IndexOf(item, start, StringComparison.Ordinal);
 
 					// is is a substitute?
-					String sub = this.Document().GetCache().EquivalentOf(itemKey);
+					String sub = this.Collection().GetCache().EquivalentOf(itemKey);
 
 					if (sub != null) {
 						int idx = start;
@@ -140,7 +140,7 @@ namespace App
 
 		public virtual object GetValue(int col)
 		{
-			return this.GetCellValue(col, this.DocumentLength());
+			return this.GetCellValue(col, this.CollectionColumn());
 		}
 	}
 }

@@ -82,8 +82,8 @@ namespace App
 
         public virtual void CopyFrom(FieldSet other)
         {
-            this.SetEnabled(((AliasTagEditor)other).HasItems());
-            this.SetDocument(((AliasTagEditor)other).Document());
+            this.SetImmune(((AliasTagEditor)other).IsImmune());
+            this.SetCollection(((AliasTagEditor)other).Collection());
             base.SetSource(((AliasTagEditor)other).Source());
             this.SetName(other.Name());
         }

@@ -47,7 +47,7 @@ namespace App
 				for (int i = 0; i < names.Count; i++)
 				{
 					string name = names[i];
-					ColumnDescriptor vs = new ColumnDescriptor (((AliasTagEditor)this).Document(), this, i);
+					ColumnDescriptor vs = new ColumnDescriptor (((AliasTagEditor)this).Collection(), this, i);
 					((FieldSet)vs).Text (name);
 					this.items.Add(vs);
 				}
@@ -275,12 +275,12 @@ namespace App
             object result = null;
             bool flag = false;
             Dictionary<string, int> dictionary = new Dictionary<string, int>();
-            if (!((AliasTagEditor)this).HasItems())
+            if (!((AliasTagEditor)this).IsImmune())
             {
                 for (int i = 0; i < this.items.Count; i++)
                 {
                     ColumnDescriptor vs = this.items[i];
-                    vs.SetValue(this.ExtractValue(row, ((AliasTagEditor)this).DocumentLength(), i, dictionary, vs.DocumentText(), out flag));
+                    vs.SetValue(this.ExtractValue(row, ((AliasTagEditor)this).CollectionColumn(), i, dictionary, vs.DocumentText(), out flag));
                 }
             }
             else
@@ -292,7 +292,7 @@ namespace App
                     for (int j = 0; j < this.items.Count; j++)
                     {
                         ColumnDescriptor vs = this.items[j];
-                        if (((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsVisible())
+                        if (((AliasTagEditor)vs).Collection().GetCache().IsIncluded(i) && !vs.IsVisible())
                         {
                             vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.DocumentText(), out flag));
                             if (!flag)

@@ -78,7 +78,7 @@ namespace App
 						field = new HashFieldSet(column);
 					}
 					field.CopyFrom(rule);
-					field.SetDocument(column);
+					field.SetCollection(column);
 					field.SetSource(source);
 					string name = (column.Title() + " " + ((ItemState)rule).Name()).Trim();
 					for (int k = 0; k < field.DocumentLength(); k++)
