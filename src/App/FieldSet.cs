@@ -82,8 +82,8 @@ namespace App
 
         public virtual void CopyFrom(FieldSet other)
         {
-            this.SetImmune(((AliasTagEditor)other).IsImmune());
-            this.SetCollection(((AliasTagEditor)other).Collection());
+            this.SetImmune(other.IsImmune());
+            this.SetCollection(other.Collection());
             base.SetSource(((AliasTagEditor)other).Source());
             this.SetName(other.Name());
         }

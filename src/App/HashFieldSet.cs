@@ -47,8 +47,8 @@ namespace App
 				for (int i = 0; i < names.Count; i++)
 				{
 					string name = names[i];
-					ColumnDescriptor vs = new ColumnDescriptor (((AliasTagEditor)this).Collection(), this, i);
-					((FieldSet)vs).Text (name);
+					ColumnDescriptor vs = new ColumnDescriptor (this.Collection(), this, i);
+					vs.Text (name);
 					this.items.Add(vs);
 				}
 			}
@@ -275,12 +275,12 @@ namespace App
             object result = null;
             bool flag = false;
             Dictionary<string, int> dictionary = new Dictionary<string, int>();
-            if (!((AliasTagEditor)this).IsImmune())
+            if (!this.IsImmune())
             {
                 for (int i = 0; i < this.items.Count; i++)
                 {
                     ColumnDescriptor vs = this.items[i];
-                    vs.SetValue(this.ExtractValue(row, ((AliasTagEditor)this).CollectionColumn(), i, dictionary, vs.DocumentText(), out flag));
+                    vs.SetValue(this.ExtractValue(row, this.CollectionColumn(), i, dictionary, vs.DocumentText(), out flag));
                 }
             }
             else
@@ -292,7 +292,7 @@ namespace App
                     for (int j = 0; j < this.items.Count; j++)
                     {
                         ColumnDescriptor vs = this.items[j];
-                        if (((AliasTagEditor)vs).Collection().GetCache().IsIncluded(i) && !vs.IsVisible())
+                        if (vs.Collection().GetCache().IsIncluded(i) && !vs.IsVisible())
                         {
                             vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.DocumentText(), out flag));
                             if (!flag)

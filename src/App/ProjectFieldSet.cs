@@ -16,7 +16,7 @@ namespace App
         {
             this.project = project;
             this.tags = new TagEditor(this.Owner());
-            ColumnDescriptor vs = new ColumnDescriptor(((AliasTagEditor)this).Collection(), this, 0);
+            ColumnDescriptor vs = new ColumnDescriptor(this.Collection(), this, 0);
             this.items.Add(vs);
         }
 
@@ -48,10 +48,10 @@ namespace App
         {
             object result = null;
             bool flag;
-            if (!((AliasTagEditor)this).IsImmune())
+            if (!this.IsImmune())
             {
                 ColumnDescriptor vs = items[0];
-                vs.SetValue(this.ExtractMatchingToken(row, ((AliasTagEditor)this).CollectionColumn(), out flag));
+                vs.SetValue(this.ExtractMatchingToken(row, this.CollectionColumn(), out flag));
             }
             else
             {
@@ -59,7 +59,7 @@ namespace App
                 for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
                 {
                     ColumnDescriptor vs = this.items[0];
-                    if (((AliasTagEditor)vs).Collection() != null && ((AliasTagEditor)vs).Collection().GetCache().IsIncluded(i) && !vs.IsVisible())
+                    if (vs.Collection() != null && vs.Collection().GetCache().IsIncluded(i) && !vs.IsVisible())
                     {
                         object value = this.ExtractMatchingToken(row, i, out flag);
                         if (flag)
