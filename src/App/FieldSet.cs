@@ -125,7 +125,7 @@ namespace App
         /// <summary>
         /// Reset all value source's cached values
         /// </summary>
-		public void IsVisible()
+		public void ResetValues()
         {
             foreach (ColumnDescriptor item in this.items)
             {

@@ -285,7 +285,7 @@ namespace App
             }
             else
             {
-                this.IsVisible();
+                this.ResetValues();
                 for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
                 {
                     dictionary = new Dictionary<string, int>();

@@ -55,7 +55,7 @@ namespace App
             }
             else
             {
-                this.IsVisible();
+                this.ResetValues();
                 for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
                 {
                     ColumnDescriptor vs = this.items[0];
