@@ -308,7 +308,7 @@ namespace Analysis
                     value = field.Name();
                     break;
                 case ItemField.Value:
-                    value = field.Document();
+                    value = field.Text();
                     break;
                 default:
                     value = null;

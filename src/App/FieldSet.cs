@@ -60,17 +60,17 @@ namespace App
             return this.items[index];
         }
 
-        public int DocumentLength()
+        public int ItemCount()
         {
             return this.items.Count;
         }
 
         public virtual bool HasItems()
         {
-            return this.DocumentLength() > 0;
+            return this.ItemCount() > 0;
         }
 
-        public virtual string Document()
+        public virtual string Text()
         {
             return this.rawText;
         }
@@ -116,7 +116,7 @@ namespace App
                 label = FieldSet.ValueLabels.SecondaryLabel();
             }
             dataRow[ColumnNames.KindColumn()] = label;
-            dataRow[ColumnNames.TextColumn()] = this.Document();
+            dataRow[ColumnNames.TextColumn()] = this.Text();
             dataRow[ColumnNames.ValueColumn()] = this.Name();
             dataTable.Rows.Add(dataRow);
             return dataTable;

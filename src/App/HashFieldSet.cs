@@ -29,7 +29,7 @@ namespace App
 			this.rawText = HashFieldSet.Delimiter + "";
 		}
 
-		public override string Document()
+		public override string Text()
 		{
 			return this.rawText;
 		}
@@ -122,7 +122,7 @@ namespace App
 		public override void CopyFrom(FieldSet other)
 		{
 			base.CopyFrom (other);
-			this.Text((other as HashFieldSet).Document());
+			this.Text((other as HashFieldSet).Text());
 		}
                 
         private string ReadDigitsForward(ref string text, ref int position)

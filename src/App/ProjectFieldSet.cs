@@ -98,7 +98,7 @@ namespace App
 
         public override bool HasItems()
         {
-            return this.Document().Trim() != "";
+            return this.Text().Trim() != "";
         }
 	}
 }

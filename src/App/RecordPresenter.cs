@@ -81,11 +81,11 @@ namespace App
 					field.SetCollection(column);
 					field.SetSource(source);
 					string name = (column.Title() + " " + ((ItemState)rule).Name()).Trim();
-					for (int k = 0; k < field.DocumentLength(); k++)
+					for (int k = 0; k < field.ItemCount(); k++)
 					{
 						ColumnDescriptor descriptor = field.GetItem(k);
 						this.fields.Add(descriptor);
-						this.fieldNames.Add(field.DocumentLength() > 1 ? name + " " + descriptor.DocumentText() : name);
+						this.fieldNames.Add(field.ItemCount() > 1 ? name + " " + descriptor.DocumentText() : name);
 					}
 				}
 			}

@@ -269,9 +269,9 @@ namespace App2
 		{
 			listFields.WriteValue(e.Value, e.RowHandle, e.Column.ColumnHandle);
 			ProjectFieldSet field = listFields[e.RowHandle] as ProjectFieldSet;
-			if (e.Column.ColumnHandle == (int)NodeCollection.ItemField.Value && field.Document().Trim() != "")
+			if (e.Column.ColumnHandle == (int)NodeCollection.ItemField.Value && field.Text().Trim() != "")
 			{
-				field.Words().Add(field.Document().Trim());
+				field.Words().Add(field.Text().Trim());
 			}
 			this.ShowList();
 			this.Rebuild();

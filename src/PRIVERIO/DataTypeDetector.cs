@@ -26,9 +26,9 @@ namespace App
             field.GetValue(columnIndex);
             return DocumentLength();
         }
-        public override string Document()
+        public override string Text()
         {
-            return base.Document();
+            return base.Text();
         }
         public override void Text(string value)
         {
