@@ -55,7 +55,7 @@ namespace App {
         /// <summary> 建立實體 DataTable。 </summary>
         public DataTable ToDataTable() {
             DataTable table = CreateTable();
-            global::App2.DataTransfer.CopyToTable((IValueSource) this, table);
+            global::App2.DataTransfer.CopyToTable(this, table);
             return table;
         }
 
@@ -211,8 +211,7 @@ namespace App {
         }
 
         public void ProcessSource(IFileDataSource source, out bool skip) {
-            DataRow row = null;
-            ProcessRow(row, out skip);
+            ProcessRow(null, out skip);
         }
 
         public void Run() {

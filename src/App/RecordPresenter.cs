@@ -80,7 +80,7 @@ namespace App
 					field.CopyFrom(rule);
 					field.SetCollection(column);
 					field.SetSource(source);
-					string name = (column.Title() + " " + ((ItemState)rule).Name()).Trim();
+					string name = (column.Title() + " " + rule.Name()).Trim();
 					for (int k = 0; k < field.ItemCount(); k++)
 					{
 						ColumnDescriptor descriptor = field.GetItem(k);
