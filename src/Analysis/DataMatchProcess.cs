@@ -26,8 +26,8 @@ namespace Analysis
         Project session;
         float autoThreshold;
         float matchThreshold;
-        bool useKatakanaNameData;
-        bool doCanonicalization;
+        bool excludeZeroScores;
+        bool findDuplicatesAcrossTables;
         bool abortMatching;
 
         List<CompareField> fields = new List<CompareField>();
@@ -46,8 +46,8 @@ namespace Analysis
             this.session = session;
             this.autoThreshold = percentAutoThreshold;
             this.matchThreshold = percentMatchThreshold;
-            this.useKatakanaNameData = session.ExcludeZeroScores();
-            this.doCanonicalization = session.FindDuplicatesAcrossTables();
+            this.excludeZeroScores = session.ExcludeZeroScores();
+            this.findDuplicatesAcrossTables = session.FindDuplicatesAcrossTables();
             withinEvaluationLimit = totalWeight <= LicenseManager.GetChecksumOffset();
             this.status.Columns.Add("Step", typeof(string));
             this.status.Columns.Add("Count", typeof(int));
@@ -58,19 +58,19 @@ namespace Analysis
         /// <summary>
         /// Exclude a record when any of its fields scores zero.
         /// </summary>
-        public bool UseKatakanaNameData
+        public bool ExcludeZeroScores
         {
-            get { return useKatakanaNameData; }
-            set { useKatakanaNameData = value; }
+            get { return excludeZeroScores; }
+            set { excludeZeroScores = value; }
         }
 
         /// <summary>
         /// Look for duplicates only across different tables.
         /// </summary>
-        public bool DoCanonicalization
+        public bool FindDuplicatesAcrossTables
         {
-            get { return doCanonicalization; }
-            set { doCanonicalization = value; }
+            get { return findDuplicatesAcrossTables; }
+            set { findDuplicatesAcrossTables = value; }
         }
 
         public bool AbortMatching
@@ -417,7 +417,7 @@ namespace Analysis
 
         private bool IsComparable(MatchRecord a, MatchRecord b)
         {
-            return !(doCanonicalization && a.Source() == b.Source());
+            return !(findDuplicatesAcrossTables && a.Source() == b.Source());
         }
 
         private int ReportPercent(PassProgressHandler handler, int position, int count, int lastPercent)

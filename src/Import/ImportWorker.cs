@@ -295,7 +295,7 @@ namespace Analysis
 
         public ScoreVector Compare(DataMatchProcess.MatchRecord left, DataMatchProcess.MatchRecord right, DataMatchProcess context)
         {
-            ScoreVector scores = new ScoreVector(left.ComparedCount(), this.engine.UseKatakanaNameData);
+            ScoreVector scores = new ScoreVector(left.ComparedCount(), this.engine.ExcludeZeroScores);
             for (int field = 0; field < left.ComparedCount(); field++)
             {
                 string leftText = left.ComparedValue(field).ToString().ToLower();

@@ -159,8 +159,8 @@ namespace Analysis
                                     Session.TotalWeight(),
                                     percentAutoThreshold, percentMatchThreshold);
 
-                    Matcher.UseKatakanaNameData = useKatakanaName;
-                    Matcher.DoCanonicalization = doCanonProcessing;
+                    Matcher.ExcludeZeroScores = useKatakanaName;
+                    Matcher.FindDuplicatesAcrossTables = doCanonProcessing;
                     Matcher.RecordProgress +=
                                     new DataMatchProcess.RecordProgressHandler(matcher_RecordProgress);
                     Matcher.RecordCount +=
