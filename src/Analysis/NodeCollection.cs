@@ -60,7 +60,7 @@ namespace Analysis
         {
             if (GetCache() == null)
             {
-                SetCache(new App2.DocumentSession(this, this.SortIndex()));
+                SetCache(new App2.DocumentSession(this, this.ColumnIndex()));
             }
         }
 
@@ -227,14 +227,14 @@ namespace Analysis
             return root;
         }
 
-		private int sortIndex;
-		public int SortIndex()
+		private int columnIndex;
+		public int ColumnIndex()
         {
-			return sortIndex;
+			return columnIndex;
 		}
-		public void SetSortIndex(int sortIndex)
+		public void SetColumnIndex(int columnIndex)
         {
-			this.sortIndex = sortIndex;
+			this.columnIndex = columnIndex;
 		}
 
 		private NodeGroup parentGroup;
@@ -279,7 +279,7 @@ namespace Analysis
             NodeCollection root = GetRootGroup();
             if (root.cache == null)
             {
-                root.cache = new App2.DocumentSession(root, this.SortIndex());
+                root.cache = new App2.DocumentSession(root, this.ColumnIndex());
             }
             return root.cache;
         }

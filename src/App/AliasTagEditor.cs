@@ -61,7 +61,7 @@ namespace App
 
 		public int CollectionColumn()
 		{
-			return this.nodes.SortIndex();
+			return this.nodes.ColumnIndex();
 		}
 
 		public string CollectionTitle()

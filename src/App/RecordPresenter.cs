@@ -31,7 +31,7 @@ namespace App
 			for (int i = 0; i < view.ColumnCount(); i++)
 			{
 				Analysis.NodeCollection column = new Analysis.NodeCollection(project, view.GetColumnName(i), false);
-				column.SetSortIndex(i);
+				column.SetColumnIndex(i);
 				column.SetRolledUp(false);
 				this.model.AddCollection(column);
 			}
