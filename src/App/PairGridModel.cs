@@ -4,13 +4,13 @@ using Analysis;
 
 namespace App
 {
-    public class LicenseGridModel : IValueSource
+    public class PairGridModel : IValueSource
     {
         DataMatchProcess analysis;
 
         List<MatchedPair> dtCompare = new List<MatchedPair>();
 
-        public LicenseGridModel(DataMatchProcess dg)
+        public PairGridModel(DataMatchProcess dg)
         {
             analysis = dg;
             Initialise();

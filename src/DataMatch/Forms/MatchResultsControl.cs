@@ -35,7 +35,7 @@ namespace Analysis
         BindableRowList m_gridStatusList = null;
 
         TabbedPanel m_panel = null;
-        LicenseGridModel m_gridStatus = null;
+        PairGridModel m_gridStatus = null;
 
         Project m_session = null;
         DataMatchProcess m_dataMatch = null;
@@ -373,7 +373,7 @@ namespace Analysis
         {
             m_gridView_Pairs.Columns.Clear();
 
-            m_gridStatus = new LicenseGridModel(Matcher);
+            m_gridStatus = new PairGridModel(Matcher);
             m_gridStatusList = new BindableRowList(m_gridStatus);
             m_gridControl_Pairs.DataSource = m_gridStatusList;
 
