@@ -109,7 +109,7 @@ namespace App
 					bool flag2 = this.primaryKeys[j] == item.Name();
 					if (flag2)
 					{
-						item.SetEnabled(true);
+						item.SetPrimaryKey(true);
 						item.SetIsVisible(false);
 					}
 				}

@@ -54,12 +54,12 @@ namespace App
 			this.indirElement = value;
 		}
 
-		public bool DocumentLength()
+		public bool IsPrimaryKey()
 		{
 			return this.visible;
 		}
 
-		public void SetEnabled(bool value)
+		public void SetPrimaryKey(bool value)
 		{
 			this.visible = value;
 			if (this.visible) {
@@ -68,14 +68,14 @@ namespace App
 			}
 		}
 
-		public bool DocumentText()
+		public bool IsTransfer()
 		{
 			return this.filterOn;
 		}
 
-		public void SetDocumentText(bool value)
+		public void SetTransfer(bool value)
 		{
-			this.filterOn = !this.IsVisible() && !this.DocumentLength() ?
+			this.filterOn = !this.IsVisible() && !this.IsPrimaryKey() ?
 				value : false;
 		}
 
@@ -121,7 +121,7 @@ namespace App
 
 		public bool HasAnyState()
 		{
-			return this.DocumentLength() || this.IsVisible() || this.DocumentText();
+			return this.IsPrimaryKey() || this.IsVisible() || this.IsTransfer();
 		}
 
 		public Type ItemType

@@ -131,7 +131,7 @@ namespace App2
 				case FirstColumnSet.FirstColumnKind.FieldName:
 					return field.Name();
 				case FirstColumnSet.FirstColumnKind.FieldKey:
-					return field.DocumentLength();
+					return field.IsPrimaryKey();
 				case FirstColumnSet.FirstColumnKind.UseForMatch:
 					return field.IsVisible();
 				case FirstColumnSet.FirstColumnKind.UseForGroup:
@@ -154,7 +154,7 @@ namespace App2
 				case FirstColumnSet.FirstColumnKind.FieldName:
 					return;
 				case FirstColumnSet.FirstColumnKind.FieldKey:
-					field.SetEnabled(Convert.ToBoolean(value));
+					field.SetPrimaryKey(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.UseForMatch:
 					field.SetIsVisible(Convert.ToBoolean(value));

@@ -636,13 +636,13 @@ namespace App2
                 }
                 ItemState originalName = new ItemState();
                 originalName.SetName("Original Field Name");
-                originalName.SetEnabled(false);
+                originalName.SetPrimaryKey(false);
                 originalName.SetColumn (mergedMapping.RowCount());
                 originalName.SetDataType(typeof(string));
                 this.mergedMapping.AddItem (originalName);
                 ItemState commonMatch = new ItemState();
                 commonMatch.SetName("Common Match");
-                commonMatch.SetEnabled(true);
+                commonMatch.SetPrimaryKey(true);
                 commonMatch.SetColumn (mergedMapping.RowCount());
                 commonMatch.SetDataType(typeof(string));
                 this.mergedMapping.AddItem (commonMatch);

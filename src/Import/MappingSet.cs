@@ -97,11 +97,11 @@ namespace Import
                         PrimaryKeyItems().Add(state);
                     }
                 }
-                else if (state.DocumentLength())
+                else if (state.IsPrimaryKey())
                 {
                     fuzzyItems.Add(state);
                 }
-                else if (state.DocumentText())
+                else if (state.IsTransfer())
                 {
                     crossColumnItems.Add(state);
                 }
@@ -216,11 +216,11 @@ namespace Import
                 ItemState state = items[index];
                 DataRow dataRow = dataTable.NewRow();
                 dataRow[0] = state.Name();
-                dataRow[1] = state.DocumentLength();
+                dataRow[1] = state.IsPrimaryKey();
                 dataRow[2] = state.IsVisible();
                 dataRow[3] = state.IsExpanded();
                 dataRow[4] = state.IsChecked();
-                dataRow[5] = state.DocumentText();
+                dataRow[5] = state.IsTransfer();
                 dataRow[6] = state.MappedOrdinal();
                 dataTable.Rows.Add(dataRow);
             }
@@ -279,11 +279,11 @@ namespace Import
         private static void ApplyRow(DataRow row, ItemState state)
         {
             state.SetMappedOrdinal((int)row[6]);
-            state.SetEnabled((bool)row[1]);
+            state.SetPrimaryKey((bool)row[1]);
             state.SetIsVisible((bool)row[2]);
             state.SetIsExpanded((bool)row[3]);
             state.SetIsChecked((bool)row[4]);
-            state.SetDocumentText((bool)row[5]);
+            state.SetTransfer((bool)row[5]);
             state.SetName((string)row[0]);
         }
 
@@ -297,10 +297,10 @@ namespace Import
                     result = state.Name();
                     break;
                 case 1:
-                    result = state.DocumentLength();
+                    result = state.IsPrimaryKey();
                     break;
                 case 5:
-                    result = state.DocumentText();
+                    result = state.IsTransfer();
                     break;
                 case 2:
                     result = state.IsVisible();
@@ -331,10 +331,10 @@ namespace Import
                     state.SetName((string)value);
                     return;
                 case 1:
-                    state.SetEnabled(result);
+                    state.SetPrimaryKey(result);
                     return;
                 case 5:
-                    state.SetDocumentText(result);
+                    state.SetTransfer(result);
                     return;
                 case 2:
                     state.SetIsVisible(result);

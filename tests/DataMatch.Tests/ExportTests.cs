@@ -38,7 +38,7 @@ namespace DataMatch.Tests
             grid.AddItem(quoted);
             ItemState key = new ItemState();
             key.SetName("Id");
-            key.SetEnabled(true);
+            key.SetPrimaryKey(true);
             grid.AddItem(key);
             string path = Path.Combine(Path.GetTempPath(), "dm-grid-" + Path.GetRandomFileName());
 
