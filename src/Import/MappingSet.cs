@@ -215,13 +215,13 @@ namespace Import
             {
                 ItemState state = items[index];
                 DataRow dataRow = dataTable.NewRow();
-                dataRow[0] = state.Name();
-                dataRow[1] = state.IsPrimaryKey();
-                dataRow[2] = state.IsVisible();
-                dataRow[3] = state.IsExpanded();
-                dataRow[4] = state.IsChecked();
-                dataRow[5] = state.IsTransfer();
-                dataRow[6] = state.MappedOrdinal();
+                dataRow[(int)MappingOption.Name] = state.Name();
+                dataRow[(int)MappingOption.PrimaryKey] = state.IsPrimaryKey();
+                dataRow[(int)MappingOption.Selected] = state.IsVisible();
+                dataRow[(int)MappingOption.Fuzzy] = state.IsExpanded();
+                dataRow[(int)MappingOption.CrossColumn] = state.IsChecked();
+                dataRow[(int)MappingOption.Transfer] = state.IsTransfer();
+                dataRow[(int)MappingOption.MappedOrdinal] = state.MappedOrdinal();
                 dataTable.Rows.Add(dataRow);
             }
             return dataTable;
@@ -254,7 +254,7 @@ namespace Import
         {
             foreach (DataRow row in table.Rows)
             {
-                string name = (string)row[0];
+                string name = (string)row[(int)MappingOption.Name];
                 ItemState state = FindByName(name);
                 if (state != null)
                 {
@@ -278,37 +278,37 @@ namespace Import
 
         private static void ApplyRow(DataRow row, ItemState state)
         {
-            state.SetMappedOrdinal((int)row[6]);
-            state.SetPrimaryKey((bool)row[1]);
-            state.SetIsVisible((bool)row[2]);
-            state.SetIsExpanded((bool)row[3]);
-            state.SetIsChecked((bool)row[4]);
-            state.SetTransfer((bool)row[5]);
-            state.SetName((string)row[0]);
+            state.SetMappedOrdinal((int)row[(int)MappingOption.MappedOrdinal]);
+            state.SetPrimaryKey((bool)row[(int)MappingOption.PrimaryKey]);
+            state.SetIsVisible((bool)row[(int)MappingOption.Selected]);
+            state.SetIsExpanded((bool)row[(int)MappingOption.Fuzzy]);
+            state.SetIsChecked((bool)row[(int)MappingOption.CrossColumn]);
+            state.SetTransfer((bool)row[(int)MappingOption.Transfer]);
+            state.SetName((string)row[(int)MappingOption.Name]);
         }
 
         public object ReadValue(int row, int column)
         {
             ItemState state = items[row];
             object result;
-            switch (column)
+            switch ((MappingOption)column)
             {
-                case 0:
+                case MappingOption.Name:
                     result = state.Name();
                     break;
-                case 1:
+                case MappingOption.PrimaryKey:
                     result = state.IsPrimaryKey();
                     break;
-                case 5:
+                case MappingOption.Transfer:
                     result = state.IsTransfer();
                     break;
-                case 2:
+                case MappingOption.Selected:
                     result = state.IsVisible();
                     break;
-                case 3:
+                case MappingOption.Fuzzy:
                     result = state.IsExpanded();
                     break;
-                case 4:
+                case MappingOption.CrossColumn:
                     result = state.IsChecked();
                     break;
                 default:
@@ -323,26 +323,26 @@ namespace Import
             ItemState state = items[row];
             bool result;
             bool.TryParse((string)value, out result);
-            switch (column)
+            switch ((MappingOption)column)
             {
                 default:
                     return;
-                case 0:
+                case MappingOption.Name:
                     state.SetName((string)value);
                     return;
-                case 1:
+                case MappingOption.PrimaryKey:
                     state.SetPrimaryKey(result);
                     return;
-                case 5:
+                case MappingOption.Transfer:
                     state.SetTransfer(result);
                     return;
-                case 2:
+                case MappingOption.Selected:
                     state.SetIsVisible(result);
                     return;
-                case 3:
+                case MappingOption.Fuzzy:
                     state.SetIsExpanded(result);
                     return;
-                case 4:
+                case MappingOption.CrossColumn:
                     state.SetIsChecked(result);
                     return;
             }
