@@ -11,7 +11,7 @@ namespace Analysis
         /// <summary>
         /// Asked for each row of the document: true lets the row into a list.
         /// </summary>
-        public delegate bool DocumentChangedHandler(RowData row);
+        public delegate bool RowFilter(RowData row);
 
         private DataMatchProcess engine;
         private float scale;

@@ -71,9 +71,9 @@ namespace App
 		{
 			InitializeComponent(); 
 			BarStyler.ConfigureBar(toolsBar);
-			mainPanel.Options += new global::Analysis.Document.DocumentChangedHandler(MainFilter);
-			matchPanel.Options += new global::Analysis.Document.DocumentChangedHandler(MatchFilter);
-			suspectPanel.Options += new global::Analysis.Document.DocumentChangedHandler(SuspectFilter);
+			mainPanel.Options += new global::Analysis.Document.RowFilter(MainFilter);
+			matchPanel.Options += new global::Analysis.Document.RowFilter(MatchFilter);
+			suspectPanel.Options += new global::Analysis.Document.RowFilter(SuspectFilter);
 		}
 		#endregion
 		#region Filters

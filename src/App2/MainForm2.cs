@@ -24,7 +24,7 @@ namespace App2
         /// <summary>
         /// Raised for each row of the document; the rows it accepts are listed.
         /// </summary>
-        public Document.DocumentChangedHandler Options;
+        public Document.RowFilter Options;
 
         public MainForm2()
         {
