@@ -172,7 +172,7 @@ namespace Analysis
                     result = entry.Enabled;
                     break;
                 case FilterColumn.Priority:
-                    result = Convert.ToInt32(entry.Priority);
+                    result = entry.Priority;
                     break;
             }
             return result;
@@ -276,17 +276,17 @@ namespace Analysis
 
         public void ProcessSource(IFileDataSource source, out bool handled)
         {
-            string text = (((IDataSource)source).ReadField(1) == DBNull.Value) ? "" : ((string)((IDataSource)source).ReadField(1));
-            string text2 = (((IDataSource)source).ReadField(2) == DBNull.Value) ? "" : ((string)((IDataSource)source).ReadField(2));
-            if (text.Trim() == Resources2.GetString(""))
+            string displayName = (source.ReadField(1) == DBNull.Value) ? "" : ((string)source.ReadField(1));
+            string path = (source.ReadField(2) == DBNull.Value) ? "" : ((string)source.ReadField(2));
+            if (displayName.Trim() == Resources2.GetString(""))
             {
-                text = null;
+                displayName = null;
             }
-            if (text2.Trim() == Resources2.GetString(""))
+            if (path.Trim() == Resources2.GetString(""))
             {
-                text2 = null;
+                path = null;
             }
-            AddEntry((string)((IDataSource)source).ReadField(0), text, text2, (bool)((IDataSource)source).ReadField(3), Convert.ToInt32(((IDataSource)source).ReadField(4)));
+            AddEntry((string)source.ReadField(0), displayName, path, (bool)source.ReadField(3), Convert.ToInt32(source.ReadField(4)));
             handled = true;
         }
 
