@@ -50,13 +50,13 @@ namespace Analysis
 				{
 					System.Object value;
 					value = this.GetSource().ReadValue(row, column);
-					if (value != null && (object)(value) != (object)System.DBNull.Value)
+					if (value != null && value != System.DBNull.Value)
 					{
 						type = value.GetType();
 						break;
 					}
 				}
-				if ((object)(type) != (object)(typeof(System.String)))
+				if (type != typeof(System.String))
 				{
 					System.Console.WriteLine("!");
 				}
