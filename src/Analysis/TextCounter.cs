@@ -171,8 +171,7 @@ namespace Analysis
 
         public int OtherCount()
         {
-            int count = total - NullEntries() - EmptyEntries();
-            return count;
+            return total - NullEntries() - EmptyEntries();
         }
 
         public int TotalCount()

@@ -209,8 +209,7 @@ namespace App
 
         public int ColumnCount()
         {
-            int count = this.GetColumnKindCount() + (2 * (GetRoleCount() + GetTableRowCount() + GetSourceColumnCount()));
-            return count;
+            return this.GetColumnKindCount() + (2 * (GetRoleCount() + GetTableRowCount() + GetSourceColumnCount()));
         }
 
       

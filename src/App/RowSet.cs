@@ -20,8 +20,7 @@ namespace App
         }
         public object ReadValue(int row, int column)
         {
-            object value = rows[row][column];
-            return value;
+            return rows[row][column];
         }
         public void WriteValue(object value, int row, int column)
         {
