@@ -28,20 +28,20 @@ namespace App
                     System.Data.DataRow drA = pair.Value[i];
                     System.Data.DataRow drB = analysis.Records()[(int)drA[(int)MatchField.MatchRec]].Row();
 
-                    bool aQ = false;
-                    seen.TryGetValue(drA, out aQ);
+                    bool seenA = false;
+                    seen.TryGetValue(drA, out seenA);
 
-                    bool bQ = false;
-                    seen.TryGetValue(drB, out bQ);
+                    bool seenB = false;
+                    seen.TryGetValue(drB, out seenB);
 
-                    if ((!aQ) || (!bQ))
+                    if ((!seenA) || (!seenB))
                     {
-                        if (!aQ)
+                        if (!seenA)
                         {
                             seen.Add(drA, true);                         
                         }
 
-                        if (!bQ)
+                        if (!seenB)
                         {
                             seen.Add(drB, true);
                         }

@@ -245,8 +245,8 @@ namespace Analysis
             this.engine = engine;
             this.groups = groups;
             this.record = record;
-            int fieldCount = engine.Records().Count;
-            FieldMatcher.CountOccurrences(groups, fieldCount);
+            int recordCount = engine.Records().Count;
+            FieldMatcher.CountOccurrences(groups, recordCount);
             return;
         }
 
@@ -270,15 +270,15 @@ namespace Analysis
             }
         }
 
-        private static void CountOccurrences(System.Collections.Generic.List<DataMatchProcess.MatchGroup> groups, int fieldCount)
+        private static void CountOccurrences(System.Collections.Generic.List<DataMatchProcess.MatchGroup> groups, int recordCount)
         {
             if (FieldMatcher.counts == null)
             {
-                FieldMatcher.counts = new int[fieldCount];
+                FieldMatcher.counts = new int[recordCount];
             }
-            else if (FieldMatcher.counts.Length != fieldCount)
+            else if (FieldMatcher.counts.Length != recordCount)
             {
-                FieldMatcher.counts = new int[fieldCount];
+                FieldMatcher.counts = new int[recordCount];
             }
             System.Array.Clear(FieldMatcher.counts, 0, FieldMatcher.counts.Length);
             for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++)
