@@ -402,7 +402,7 @@ namespace App
 									if (flag11)
 									{
 										stringBuilder.Append(Resources2.C("xi "));
-										stringBuilder.Append(o.Priority().ToString());
+										stringBuilder.Append(o.Width().ToString());
 										stringBuilder.Append(")");
 									}
 								}

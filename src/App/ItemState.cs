@@ -134,12 +134,12 @@ namespace App
 			this.type = value;
 		}
 
-		public int Priority()
+		public int Width()
 		{
 			return width;
 		}
 
-		public void setWidth(int value)
+		public void SetWidth(int value)
 		{
 			this.width = value;
 		}

@@ -83,7 +83,7 @@ namespace App
                         break;
                     }
                 }
-                column.setWidth(255);
+                column.SetWidth(255);
                 columns.Add(column);
             }
             if (file.WriteHeader(target.GetSchemaName(), target.DisplayName, columns, true))
