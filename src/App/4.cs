@@ -110,7 +110,7 @@ namespace App
 					if (flag2)
 					{
 						item.SetPrimaryKey(true);
-						item.SetIsVisible(false);
+						item.SetSelected(false);
 					}
 				}
 				this.mapping.AddItem(item);

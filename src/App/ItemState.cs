@@ -8,12 +8,12 @@ namespace App
 
 		private String name = Resources2.C("");
 		private int column;				// column in the origional file
-		private int indirElement = Unset;
-		private bool visible;
-		private bool filterOn;
-		private bool matchOn;
-		private bool scanOn;
-		private bool displayOn;
+		private int mappedOrdinal = Unset;
+		private bool primaryKey;
+		private bool transfer;
+		private bool selected;
+		private bool crossColumn;
+		private bool fuzzy;
 		private Type type;
 		private int width;
 
@@ -46,82 +46,82 @@ namespace App
 
 		public int MappedOrdinal()
 		{
-			return this.indirElement;
+			return this.mappedOrdinal;
 		}
 
 		public void SetMappedOrdinal(int value)
 		{
-			this.indirElement = value;
+			this.mappedOrdinal = value;
 		}
 
 		public bool IsPrimaryKey()
 		{
-			return this.visible;
+			return this.primaryKey;
 		}
 
 		public void SetPrimaryKey(bool value)
 		{
-			this.visible = value;
-			if (this.visible) {
-				this.filterOn = false;
-				this.matchOn = false;
+			this.primaryKey = value;
+			if (this.primaryKey) {
+				this.transfer = false;
+				this.selected = false;
 			}
 		}
 
 		public bool IsTransfer()
 		{
-			return this.filterOn;
+			return this.transfer;
 		}
 
 		public void SetTransfer(bool value)
 		{
-			this.filterOn = !this.IsVisible() && !this.IsPrimaryKey() ?
+			this.transfer = !this.IsSelected() && !this.IsPrimaryKey() ?
 				value : false;
 		}
 
-		public bool IsVisible()
+		public bool IsSelected()
 		{
-			return this.matchOn;
+			return this.selected;
 		}
 
-		public void SetIsVisible(bool value)
+		public void SetSelected(bool value)
 		{
-			if (!this.visible) {
-				this.matchOn = value;
-				if (!this.matchOn) {
-					this.displayOn = false;
-					this.scanOn = false;
+			if (!this.primaryKey) {
+				this.selected = value;
+				if (!this.selected) {
+					this.fuzzy = false;
+					this.crossColumn = false;
 				} else {
-					this.filterOn = false;
+					this.transfer = false;
 				}
 			}
 		}
 
-		public bool IsExpanded()
+		public bool IsFuzzy()
 		{
-			return this.displayOn;
+			return this.fuzzy;
 		}
 
-		public void SetIsExpanded(bool value)
+		public void SetFuzzy(bool value)
 		{
-			this.displayOn = this.IsVisible() ?
+			this.fuzzy = this.IsSelected() ?
 				value : false;
 		}
 
-		public bool IsChecked()
+		public bool IsCrossColumn()
 		{
-			return this.scanOn;
+			return this.crossColumn;
 		}
 
-		public void SetIsChecked(bool value)
+		public void SetCrossColumn(bool value)
 		{
-			this.scanOn = this.IsVisible() ?
+			this.crossColumn = this.IsSelected() ?
 				value : false;
 		}
 
 		public bool HasAnyState()
 		{
-			return this.IsPrimaryKey() || this.IsVisible() || this.IsTransfer();
+			return this.IsPrimaryKey() || this.IsSelected() || this.IsTransfer();
 		}
 
 		public Type ItemType

@@ -81,7 +81,7 @@ namespace App2
 			int count = 0;
 			for (int row = 0; row < this.RowCount(); row++)
 			{
-				if (this.Fields()[row].IsVisible())
+				if (this.Fields()[row].IsSelected())
 				{
 					count++;
 				}
@@ -109,7 +109,7 @@ namespace App2
 			}
 			for (int row = 0; row < this.RowCount(); row++)
 			{
-				if (this.Fields()[row].IsVisible() || this.Fields()[row].IsExpanded())
+				if (this.Fields()[row].IsSelected() || this.Fields()[row].IsFuzzy())
 				{
 					for (int column = FirstColumnSet.FixedColumnCount(); column < this.ColumnCount(); column++)
 					{
@@ -133,9 +133,9 @@ namespace App2
 				case FirstColumnSet.FirstColumnKind.FieldKey:
 					return field.IsPrimaryKey();
 				case FirstColumnSet.FirstColumnKind.UseForMatch:
-					return field.IsVisible();
+					return field.IsSelected();
 				case FirstColumnSet.FirstColumnKind.UseForGroup:
-					return field.IsExpanded();
+					return field.IsFuzzy();
 				case FirstColumnSet.FirstColumnKind.Weight:
 					return this.GetWeight(field.Name());
 				case FirstColumnSet.FirstColumnKind.Method:
@@ -157,10 +157,10 @@ namespace App2
 					field.SetPrimaryKey(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.UseForMatch:
-					field.SetIsVisible(Convert.ToBoolean(value));
+					field.SetSelected(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.UseForGroup:
-					field.SetIsExpanded(Convert.ToBoolean(value));
+					field.SetFuzzy(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.Weight:
 					this.weights[field.Name()] = Convert.ToSingle(value);

@@ -89,10 +89,10 @@ namespace Import
                 {
                     state.SetColumn(index);
                 }
-                if (state.IsVisible())
+                if (state.IsSelected())
                 {
                     selectedItems.Add(state);
-                    if (state.IsChecked())
+                    if (state.IsCrossColumn())
                     {
                         PrimaryKeyItems().Add(state);
                     }
@@ -217,9 +217,9 @@ namespace Import
                 DataRow dataRow = dataTable.NewRow();
                 dataRow[(int)MappingOption.Name] = state.Name();
                 dataRow[(int)MappingOption.PrimaryKey] = state.IsPrimaryKey();
-                dataRow[(int)MappingOption.Selected] = state.IsVisible();
-                dataRow[(int)MappingOption.Fuzzy] = state.IsExpanded();
-                dataRow[(int)MappingOption.CrossColumn] = state.IsChecked();
+                dataRow[(int)MappingOption.Selected] = state.IsSelected();
+                dataRow[(int)MappingOption.Fuzzy] = state.IsFuzzy();
+                dataRow[(int)MappingOption.CrossColumn] = state.IsCrossColumn();
                 dataRow[(int)MappingOption.Transfer] = state.IsTransfer();
                 dataRow[(int)MappingOption.MappedOrdinal] = state.MappedOrdinal();
                 dataTable.Rows.Add(dataRow);
@@ -280,9 +280,9 @@ namespace Import
         {
             state.SetMappedOrdinal((int)row[(int)MappingOption.MappedOrdinal]);
             state.SetPrimaryKey((bool)row[(int)MappingOption.PrimaryKey]);
-            state.SetIsVisible((bool)row[(int)MappingOption.Selected]);
-            state.SetIsExpanded((bool)row[(int)MappingOption.Fuzzy]);
-            state.SetIsChecked((bool)row[(int)MappingOption.CrossColumn]);
+            state.SetSelected((bool)row[(int)MappingOption.Selected]);
+            state.SetFuzzy((bool)row[(int)MappingOption.Fuzzy]);
+            state.SetCrossColumn((bool)row[(int)MappingOption.CrossColumn]);
             state.SetTransfer((bool)row[(int)MappingOption.Transfer]);
             state.SetName((string)row[(int)MappingOption.Name]);
         }
@@ -303,13 +303,13 @@ namespace Import
                     result = state.IsTransfer();
                     break;
                 case MappingOption.Selected:
-                    result = state.IsVisible();
+                    result = state.IsSelected();
                     break;
                 case MappingOption.Fuzzy:
-                    result = state.IsExpanded();
+                    result = state.IsFuzzy();
                     break;
                 case MappingOption.CrossColumn:
-                    result = state.IsChecked();
+                    result = state.IsCrossColumn();
                     break;
                 default:
                     result = null;
@@ -337,13 +337,13 @@ namespace Import
                     state.SetTransfer(result);
                     return;
                 case MappingOption.Selected:
-                    state.SetIsVisible(result);
+                    state.SetSelected(result);
                     return;
                 case MappingOption.Fuzzy:
-                    state.SetIsExpanded(result);
+                    state.SetFuzzy(result);
                     return;
                 case MappingOption.CrossColumn:
-                    state.SetIsChecked(result);
+                    state.SetCrossColumn(result);
                     return;
             }
         }

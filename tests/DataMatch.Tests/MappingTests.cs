@@ -44,14 +44,14 @@ namespace DataMatch.Tests
             MappingSet mapping = new MappingSet();
             ItemState name = new ItemState();
             name.SetName("Name");
-            name.SetIsVisible(true);
+            name.SetSelected(true);
             mapping.AddItem(name);
             mapping.Reclassify();
 
             MappingSet saved = new MappingSet();
             ItemState city = new ItemState();
             city.SetName("City");
-            city.SetIsVisible(true);
+            city.SetSelected(true);
             saved.AddItem(city);
 
             mapping.ReplaceFromTable(saved.ToDataTable());
