@@ -58,9 +58,9 @@ namespace Analysis
 
         public void EnsureDefaultGroup()
         {
-            if (GetCache() == null)
+            if (Equivalents() == null)
             {
-                SetCache(new App2.DocumentSession(this, this.ColumnIndex()));
+                SetEquivalents(new App2.WordEquivalents(this, this.ColumnIndex()));
             }
         }
 
@@ -272,20 +272,20 @@ namespace Analysis
             return found;
         }
 
-        private App2.DocumentSession cache;
+        private App2.WordEquivalents equivalents;
 
-        public App2.DocumentSession GetCache()
+        public App2.WordEquivalents Equivalents()
         {
             NodeCollection root = GetRootGroup();
-            if (root.cache == null)
+            if (root.equivalents == null)
             {
-                root.cache = new App2.DocumentSession(root, this.ColumnIndex());
+                root.equivalents = new App2.WordEquivalents(root, this.ColumnIndex());
             }
-            return root.cache;
+            return root.equivalents;
         }
-        public void SetCache(App2.DocumentSession cache)
+        public void SetEquivalents(App2.WordEquivalents equivalents)
         {
-            this.cache = cache;
+            this.equivalents = equivalents;
         }
 
         public bool IsDirty()

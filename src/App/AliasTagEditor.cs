@@ -84,7 +84,7 @@ namespace App
 					start = textIn.IndexOf(item, start, StringComparison.Ordinal);
 
 					// is is a substitute?
-					String sub = this.Collection().GetCache().EquivalentOf(itemKey);
+					String sub = this.Collection().Equivalents().EquivalentOf(itemKey);
 
 					if (sub != null) {
 						int idx = start;

@@ -292,7 +292,7 @@ namespace App
                     for (int j = 0; j < this.items.Count; j++)
                     {
                         ColumnDescriptor vs = this.items[j];
-                        if (vs.Collection().GetCache().IsIncluded(i) && !vs.IsVisible())
+                        if (vs.Collection().Equivalents().IsIncluded(i) && !vs.IsVisible())
                         {
                             vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.DocumentText(), out flag));
                             if (!flag)

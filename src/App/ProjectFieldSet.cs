@@ -59,7 +59,7 @@ namespace App
                 for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
                 {
                     ColumnDescriptor vs = this.items[0];
-                    if (vs.Collection() != null && vs.Collection().GetCache().IsIncluded(i) && !vs.IsVisible())
+                    if (vs.Collection() != null && vs.Collection().Equivalents().IsIncluded(i) && !vs.IsVisible())
                     {
                         object value = this.ExtractMatchingToken(row, i, out flag);
                         if (flag)

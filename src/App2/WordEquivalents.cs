@@ -8,7 +8,7 @@ namespace App2
 	/// Word equivalents of a field collection: a word found in a value is replaced by its equivalent
 	/// before the fields of the collection are built.
 	/// </summary>
-	public class DocumentSession : IValueSource
+	public class WordEquivalents : IValueSource
 	{
 		public enum SessionField
 		{
@@ -21,7 +21,7 @@ namespace App2
 		private List<string> words = new List<string>();
 		private List<string> equivalents = new List<string>();
 
-		public DocumentSession(Analysis.NodeCollection owner, int column)
+		public WordEquivalents(Analysis.NodeCollection owner, int column)
 		{
 			this.owner = owner;
 			this.column = column;

@@ -35,7 +35,7 @@ namespace App2
 		public DevExpress.XtraBars.BarManager barManager;
 
 		// word equivalents of the collection
-		private DocumentSession session;
+		private WordEquivalents session;
 		// the word list fields of the collection
 		private NodeCollection listFields;
 
@@ -157,7 +157,7 @@ namespace App2
 		}
 
 		// the word equivalents and word list fields of the focused collection
-		public void SetSession(DocumentSession session)
+		public void SetSession(WordEquivalents session)
 		{
 			this.session = session;
 			if (session != null && listFields != null)

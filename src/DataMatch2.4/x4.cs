@@ -387,9 +387,9 @@ namespace Analysis
 			set
 			{
 				recordForm.Records = value;
-				if (value != null && value.GetCache() != null)
+				if (value != null && value.Equivalents() != null)
 				{
-					documentEditor.SetSession(value.GetCache());
+					documentEditor.SetSession(value.Equivalents());
 				}
 				if (RecordChanged != null && value != null)
 				{

@@ -15,7 +15,7 @@ namespace DataMatch.Tests
             table.Columns.Add("Street");
             table.Rows.Add("st Stone st");
             Analysis.NodeCollection column = new Analysis.NodeCollection(new Project(), "Street", false);
-            column.GetCache().Add("st", "street");
+            column.Equivalents().Add("st", "street");
             AliasTagEditor field = new AliasTagEditor(column);
             field.SetSource(new RowSet(new List<DataRow>(table.Select())));
             Assert.StartsWith("street Stone street ", (string)field.GetValue(0));
