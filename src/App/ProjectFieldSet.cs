@@ -8,14 +8,14 @@ namespace App
 {	
 	public class ProjectFieldSet:FieldSet
 	{
-        private TagEditor tags;
+        private WordList tags;
         private Project project;
 
         public ProjectFieldSet(Project project, Analysis.NodeCollection source)
             : base(source)
         {
             this.project = project;
-            this.tags = new TagEditor(this.Owner());
+            this.tags = new WordList(this.Owner());
             ColumnDescriptor vs = new ColumnDescriptor(this.Collection(), this, 0);
             this.items.Add(vs);
         }
@@ -86,12 +86,12 @@ namespace App
             return this.project;
         }
 
-        public TagEditor Words()
+        public WordList Words()
         {
             return this.tags;
         }
 
-        public void SetWords(TagEditor tags)
+        public void SetWords(WordList tags)
         {
             this.tags = tags;
         }

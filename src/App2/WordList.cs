@@ -8,7 +8,7 @@ using App;
 namespace App2
 {
 #region Check Box Lists
-	public class TagEditor : IValueSource, IRowProcessor
+	public class WordList : IValueSource, IRowProcessor
 	{
 		Project context;
 		string filePath = "";
@@ -16,7 +16,7 @@ namespace App2
 		private Dictionary<string, bool> tagLookup = new Dictionary<string, bool>();
 		private bool saved = true;
 
-		public TagEditor(Project project)
+		public WordList(Project project)
 		{
 			this.context = project;
 		}

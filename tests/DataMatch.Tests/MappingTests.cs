@@ -14,7 +14,7 @@ namespace DataMatch.Tests
         {
             PathHelper.Initialize();
             string name = "mapping-test-" + Guid.NewGuid().ToString("N");
-            TagEditor list = new TagEditor(new Project());
+            WordList list = new WordList(new Project());
             list.SetFilePath(name);
             list.Add("North");
             list.Add("south");
@@ -25,7 +25,7 @@ namespace DataMatch.Tests
                 Assert.True(File.Exists(list.FullPath()));
                 Assert.StartsWith(PathHelper.B(), list.FullPath());
 
-                TagEditor again = new TagEditor(new Project());
+                WordList again = new WordList(new Project());
                 again.SetFilePath(name);
                 Assert.Equal(2, again.RowCount());
                 Assert.True(again.ContainsTag("north"));
