@@ -26,8 +26,8 @@ namespace Analysis
         Project session;
         float autoThreshold;
         float matchThreshold;
-        bool useKatakanaNameData;
-        bool doCanonicalization;
+        bool excludeZeroScores;
+        bool findDuplicatesAcrossTables;
         bool abortMatching;
 
         List<CompareField> fields = new List<CompareField>();
@@ -46,8 +46,8 @@ namespace Analysis
             this.session = session;
             this.autoThreshold = percentAutoThreshold;
             this.matchThreshold = percentMatchThreshold;
-            this.useKatakanaNameData = session.ExcludeZeroScores();
-            this.doCanonicalization = session.FindDuplicatesAcrossTables();
+            this.excludeZeroScores = session.ExcludeZeroScores();
+            this.findDuplicatesAcrossTables = session.FindDuplicatesAcrossTables();
             withinEvaluationLimit = totalWeight <= LicenseManager.GetChecksumOffset();
             this.status.Columns.Add("Step", typeof(string));
             this.status.Columns.Add("Count", typeof(int));
@@ -58,19 +58,19 @@ namespace Analysis
         /// <summary>
         /// Exclude a record when any of its fields scores zero.
         /// </summary>
-        public bool UseKatakanaNameData
+        public bool ExcludeZeroScores
         {
-            get { return useKatakanaNameData; }
-            set { useKatakanaNameData = value; }
+            get { return excludeZeroScores; }
+            set { excludeZeroScores = value; }
         }
 
         /// <summary>
         /// Look for duplicates only across different tables.
         /// </summary>
-        public bool DoCanonicalization
+        public bool FindDuplicatesAcrossTables
         {
-            get { return doCanonicalization; }
-            set { doCanonicalization = value; }
+            get { return findDuplicatesAcrossTables; }
+            set { findDuplicatesAcrossTables = value; }
         }
 
         public bool AbortMatching
@@ -180,12 +180,12 @@ namespace Analysis
             int commonMatch = count - 1;
             foreach (ItemState item in session.GetSelectedItem().ExportOptions().OutputMapping().SelectedItems())
             {
-                fields.Add(new CompareField(item.HasItems(), session.CurrentOptions().IsExactMethod(item.HasItems())));
+                fields.Add(new CompareField(item.Name(), session.CurrentOptions().IsExactMethod(item.Name())));
             }
             for (int i = 0; i < count - 2; i++)
             {
                 otherColumns.Add(i);
-                otherNames.Add(source.Mapping[i].HasItems());
+                otherNames.Add(source.Mapping[i].Name());
             }
             Dictionary<int, int> rowNumbers = new Dictionary<int, int>();
             string[] values = null;
@@ -236,7 +236,7 @@ namespace Analysis
                 candidates[i] = new List<int>();
                 for (int j = i + 1; j < n; j++)
                 {
-                    if (IsComparable(records[i], records[j]) && K.B(keys[i], keys[j]) >= matchThreshold)
+                    if (IsComparable(records[i], records[j]) && StringSimilarity.JaroWinkler(keys[i], keys[j]) >= matchThreshold)
                     {
                         candidates[i].Add(j);
                         candidateCount++;
@@ -417,7 +417,7 @@ namespace Analysis
 
         private bool IsComparable(MatchRecord a, MatchRecord b)
         {
-            return !(doCanonicalization && a.Source() == b.Source());
+            return !(findDuplicatesAcrossTables && a.Source() == b.Source());
         }
 
         private int ReportPercent(PassProgressHandler handler, int position, int count, int lastPercent)
@@ -511,7 +511,7 @@ namespace Analysis
             /// <summary>
             /// Number of compared values.
             /// </summary>
-            public int A()
+            public int ComparedCount()
             {
                 return compared;
             }
@@ -519,7 +519,7 @@ namespace Analysis
             /// <summary>
             /// A compared value.
             /// </summary>
-            public object A(int field)
+            public object ComparedValue(int field)
             {
                 return values[field];
             }

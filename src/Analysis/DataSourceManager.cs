@@ -205,7 +205,7 @@ namespace Analysis
                             {
                                 this.Provider().Open(dialog.MemoText, true);
                                 App2.ProjectDescriptor settings = this.Provider().ToSettings();
-                                settings.TableName(App.Resources2.GetString(""));
+                                settings.SetSchemaName(App.Resources2.GetString(""));
                                 this.Provider().ApplySettings(settings);
                             }
                             catch (Exception ex)
@@ -311,8 +311,8 @@ namespace Analysis
                     {
                         result = new App2.SqlDatabaseProvider(connectionForm.BuildConnectionString());
                         App2.ProjectDescriptor settings = result.ToSettings();
-                        settings.SchemaName("dbo");
-                        settings.TableName(name);
+                        settings.SetName("dbo");
+                        settings.SetSchemaName(name);
                         result.ApplySettings(settings);
                     }
                     connectionForm.Dispose();
@@ -404,7 +404,7 @@ namespace Analysis
                 dataSet = new Import.DataImport(this.Owner(), this.Provider(), CleaningRules()[0]);
                 dataSet.Load();
                 App2.ProjectDescriptor settings = provider.ToSettings();
-                displayName = settings.SchemaName();
+                displayName = settings.GetName();
                 SetView(new TransformingDataSource(dataSet));
                 SetExportOptions(new App.RecordPresenter(this.Owner(), View(), Groups()));
             }

@@ -387,9 +387,9 @@ namespace Analysis
 			set
 			{
 				recordForm.Records = value;
-				if (value != null && value.GetCache() != null)
+				if (value != null && value.Equivalents() != null)
 				{
-					documentEditor.SetSession(value.GetCache());
+					documentEditor.SetSession(value.Equivalents());
 				}
 				if (RecordChanged != null && value != null)
 				{
@@ -524,11 +524,11 @@ namespace Analysis
 				ImportWorker worker = state as ImportWorker;
 				while (true)
 				{
-					if (worker.HasExpired && worker.Options.Parser == WorkerState.Idle)
+					if (worker.HasExpired && worker.Options.State == WorkerState.Idle)
 					{
-						worker.Options.Parser = WorkerState.Working;
+						worker.Options.State = WorkerState.Working;
 						worker.Run();
-						worker.Options.Parser = WorkerState.Completed;
+						worker.Options.State = WorkerState.Completed;
 						break;
 					}
 					Thread.Sleep(100);
@@ -793,7 +793,7 @@ namespace Analysis
 			descriptor.SourceType = Format;
 			descriptor.FilePath = FilePath;
 			descriptor.DisplayName = FilePath;
-			descriptor.TableName("");
+			descriptor.SetSchemaName("");
 			descriptor.HasHeaderRow = HasHeaderRow;
 			return descriptor;
 		}
@@ -843,7 +843,7 @@ namespace Analysis
 				foreach (string header in headers)
 				{
 					ItemState item = new ItemState();
-					item.Text(header);
+					item.SetName(header);
 					Mapping.AddItem(item);
 				}
 			}
@@ -897,7 +897,7 @@ namespace Analysis
 				for (int i = 0; i < columns.Count; i++)
 				{
 					writer.Write(quote);
-					writer.Write(columns[i].HasItems());
+					writer.Write(columns[i].Name());
 					writer.Write(quote);
 					if (i < columns.Count - 1)
 					{

@@ -72,7 +72,7 @@ namespace App
             for (int j = 0; j < grid.ColumnCount(); j++)
             {
                 ItemState column = new ItemState();
-                column.Text(grid.GetColumnName(j));
+                column.SetName(grid.GetColumnName(j));
                 column.SetDataType(typeof(string));
                 for (int i = 0; i < grid.RowCount(); i++)
                 {
@@ -83,10 +83,10 @@ namespace App
                         break;
                     }
                 }
-                column.setWidth(255);
+                column.SetWidth(255);
                 columns.Add(column);
             }
-            if (file.WriteHeader(target.C(), target.c(), columns, true))
+            if (file.WriteHeader(target.GetSchemaName(), target.DisplayName, columns, true))
             {
                 file.Flush();
                 for (int i = 0; i < grid.RowCount(); i++)
@@ -96,7 +96,7 @@ namespace App
                     {
                         values.Add(grid.ReadValue(i, j));
                     }
-                    file.WriteRows(target.c(), values, columns);
+                    file.WriteRows(target.DisplayName, values, columns);
                 }
                 file.Reset();
             }

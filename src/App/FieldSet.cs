@@ -60,17 +60,17 @@ namespace App
             return this.items[index];
         }
 
-        public int DocumentLength()
+        public int ItemCount()
         {
             return this.items.Count;
         }
 
         public virtual bool HasItems()
         {
-            return this.DocumentLength() > 0;
+            return this.ItemCount() > 0;
         }
 
-        public virtual string Document()
+        public virtual string Text()
         {
             return this.rawText;
         }
@@ -82,10 +82,10 @@ namespace App
 
         public virtual void CopyFrom(FieldSet other)
         {
-            this.SetEnabled(((AliasTagEditor)other).HasItems());
-            this.SetDocument(((AliasTagEditor)other).Document());
+            this.SetImmune(other.IsImmune());
+            this.SetCollection(other.Collection());
             base.SetSource(((AliasTagEditor)other).Source());
-            ((ItemState)this).Text(((ItemState)other).HasItems());
+            this.SetName(other.Name());
         }
 
         private DataTable CreateTable()
@@ -116,8 +116,8 @@ namespace App
                 label = FieldSet.ValueLabels.SecondaryLabel();
             }
             dataRow[ColumnNames.KindColumn()] = label;
-            dataRow[ColumnNames.TextColumn()] = this.Document();
-            dataRow[ColumnNames.ValueColumn()] = ((ItemState)this).HasItems();
+            dataRow[ColumnNames.TextColumn()] = this.Text();
+            dataRow[ColumnNames.ValueColumn()] = this.Name();
             dataTable.Rows.Add(dataRow);
             return dataTable;
         }
@@ -125,7 +125,7 @@ namespace App
         /// <summary>
         /// Reset all value source's cached values
         /// </summary>
-		public void IsVisible()
+		public void ResetValues()
         {
             foreach (ColumnDescriptor item in this.items)
             {

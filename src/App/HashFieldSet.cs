@@ -29,7 +29,7 @@ namespace App
 			this.rawText = HashFieldSet.Delimiter + "";
 		}
 
-		public override string Document()
+		public override string Text()
 		{
 			return this.rawText;
 		}
@@ -47,8 +47,8 @@ namespace App
 				for (int i = 0; i < names.Count; i++)
 				{
 					string name = names[i];
-					ColumnDescriptor vs = new ColumnDescriptor (((AliasTagEditor)this).Document(), this, i);
-					((FieldSet)vs).Text (name);
+					ColumnDescriptor vs = new ColumnDescriptor (this.Collection(), this, i);
+					vs.Text (name);
 					this.items.Add(vs);
 				}
 			}
@@ -122,7 +122,7 @@ namespace App
 		public override void CopyFrom(FieldSet other)
 		{
 			base.CopyFrom (other);
-			this.Text((other as HashFieldSet).Document());
+			this.Text((other as HashFieldSet).Text());
 		}
                 
         private string ReadDigitsForward(ref string text, ref int position)
@@ -275,24 +275,24 @@ namespace App
             object result = null;
             bool flag = false;
             Dictionary<string, int> dictionary = new Dictionary<string, int>();
-            if (!((AliasTagEditor)this).HasItems())
+            if (!this.IsImmune())
             {
                 for (int i = 0; i < this.items.Count; i++)
                 {
                     ColumnDescriptor vs = this.items[i];
-                    vs.SetValue(this.ExtractValue(row, ((AliasTagEditor)this).DocumentLength(), i, dictionary, vs.FieldName(), out flag));
+                    vs.SetValue(this.ExtractValue(row, this.CollectionColumn(), i, dictionary, vs.FieldName(), out flag));
                 }
             }
             else
             {
-                this.IsVisible();
+                this.ResetValues();
                 for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
                 {
                     dictionary = new Dictionary<string, int>();
                     for (int j = 0; j < this.items.Count; j++)
                     {
                         ColumnDescriptor vs = this.items[j];
-                        if (((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsCached())
+                        if (vs.Collection().Equivalents().IsIncluded(i) && !vs.IsCached())
                         {
                             vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.FieldName(), out flag));
                             if (!flag)

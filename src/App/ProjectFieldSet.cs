@@ -8,15 +8,15 @@ namespace App
 {	
 	public class ProjectFieldSet:FieldSet
 	{
-        private TagEditor tags;
+        private WordList tags;
         private Project project;
 
         public ProjectFieldSet(Project project, Analysis.NodeCollection source)
             : base(source)
         {
             this.project = project;
-            this.tags = new TagEditor(this.DocumentLength());
-            ColumnDescriptor vs = new ColumnDescriptor(((AliasTagEditor)this).Document(), this, 0);
+            this.tags = new WordList(this.Owner());
+            ColumnDescriptor vs = new ColumnDescriptor(this.Collection(), this, 0);
             this.items.Add(vs);
         }
 
@@ -32,7 +32,7 @@ namespace App
                 string[] array = str.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < array.Length; i++)
                 {
-                    if (this.DocumentText().ContainsTag(array[i]))
+                    if (this.Words().ContainsTag(array[i]))
                     {
                         item = array[i];
                         found = true;
@@ -48,18 +48,18 @@ namespace App
         {
             object result = null;
             bool flag;
-            if (!((AliasTagEditor)this).HasItems())
+            if (!this.IsImmune())
             {
                 ColumnDescriptor vs = items[0];
-                vs.SetValue(this.ExtractMatchingToken(row, ((AliasTagEditor)this).DocumentLength(), out flag));
+                vs.SetValue(this.ExtractMatchingToken(row, this.CollectionColumn(), out flag));
             }
             else
             {
-                this.IsVisible();
+                this.ResetValues();
                 for (int i = 0; i < ((AliasTagEditor)this).Source().ColumnCount(); i++)
                 {
                     ColumnDescriptor vs = this.items[0];
-                    if (((AliasTagEditor)vs).Document() != null && ((AliasTagEditor)vs).Document().GetCache().IsIncluded(i) && !vs.IsCached())
+                    if (vs.Collection() != null && vs.Collection().Equivalents().IsIncluded(i) && !vs.IsCached())
                     {
                         object value = this.ExtractMatchingToken(row, i, out flag);
                         if (flag)
@@ -77,28 +77,28 @@ namespace App
         public override DataTable Source()
         {
             DataTable result = base.Source();
-            result.Rows[0][ColumnNames.DetailColumn()] = this.DocumentText().FilePath();
+            result.Rows[0][ColumnNames.DetailColumn()] = this.Words().FilePath();
             return result;
         }
 
-        public Project DocumentLength()
+        public Project Owner()
         {
             return this.project;
         }
 
-        public TagEditor DocumentText()
+        public WordList Words()
         {
             return this.tags;
         }
 
-        public void Matcher(TagEditor tags)
+        public void SetWords(WordList tags)
         {
             this.tags = tags;
         }
 
         public override bool HasItems()
         {
-            return this.Document().Trim() != "";
+            return this.Text().Trim() != "";
         }
 	}
 }

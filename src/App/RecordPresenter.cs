@@ -31,7 +31,7 @@ namespace App
 			for (int i = 0; i < view.ColumnCount(); i++)
 			{
 				Analysis.NodeCollection column = new Analysis.NodeCollection(project, view.GetColumnName(i), false);
-				column.SetSortIndex(i);
+				column.SetColumnIndex(i);
 				column.SetRolledUp(false);
 				this.model.AddCollection(column);
 			}
@@ -70,7 +70,7 @@ namespace App
 					if (rule is ProjectFieldSet)
 					{
 						ProjectFieldSet entry = new ProjectFieldSet(this.project, column);
-						entry.Matcher(((ProjectFieldSet)rule).DocumentText());
+						entry.SetWords(((ProjectFieldSet)rule).Words());
 						field = entry;
 					}
 					else
@@ -78,14 +78,14 @@ namespace App
 						field = new HashFieldSet(column);
 					}
 					field.CopyFrom(rule);
-					field.SetDocument(column);
+					field.SetCollection(column);
 					field.SetSource(source);
-					string name = (column.Title() + " " + ((ItemState)rule).HasItems()).Trim();
-					for (int k = 0; k < field.DocumentLength(); k++)
+					string name = (column.Title() + " " + rule.Name()).Trim();
+					for (int k = 0; k < field.ItemCount(); k++)
 					{
 						ColumnDescriptor descriptor = field.GetItem(k);
 						this.fields.Add(descriptor);
-						this.fieldNames.Add(field.DocumentLength() > 1 ? name + " " + descriptor.FieldName() : name);
+						this.fieldNames.Add(field.ItemCount() > 1 ? name + " " + descriptor.FieldName() : name);
 					}
 				}
 			}
@@ -102,7 +102,7 @@ namespace App
 			for (int i = 0; i < this.ColumnCount(); i++)
 			{
 				ItemState item = i < this.view.ColumnCount() ? new ItemState() : this.fields[i - this.view.ColumnCount()];
-				item.Text(this.GetColumnName(i));
+				item.SetName(this.GetColumnName(i));
 				item.SetDataType(typeof(string));
 				this.outputMapping.AddItem(item);
 			}
@@ -137,7 +137,7 @@ namespace App
 
 		public string GetSourceFieldName(int ordinal)
 		{
-			return this.outputMapping[ordinal].HasItems();
+			return this.outputMapping[ordinal].Name();
 		}
 
 		public object ReadValue(int row, int column)

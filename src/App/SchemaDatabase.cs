@@ -102,13 +102,13 @@ namespace App
 			for (int i = 0; i < this.reader.FieldCount; i++)
 			{
 				ItemState item = new ItemState();
-				item.Text(this.reader.GetName(i));
+				item.SetName(this.reader.GetName(i));
 				for (int j = 0; j < this.primaryKeys.Count; j++)
 				{
-					if (this.primaryKeys[j] == item.HasItems())
+					if (this.primaryKeys[j] == item.Name())
 					{
-						item.SetEnabled(true);
-						item.SetIsVisible(false);
+						item.SetPrimaryKey(true);
+						item.SetSelected(false);
 					}
 				}
 				this.mapping.AddItem(item);
@@ -182,28 +182,28 @@ namespace App
 		public ProjectDescriptor ToSettings()
 		{
 			ProjectDescriptor settings = new ProjectDescriptor();
-			settings.A(this.StartRow);
-			settings.C(this.connectionStringBuilder.ToString());
-			settings.A(this.Mapping.ToDataTable());
-			settings.b(this.Format);
-			settings.c(this.GetSchemaName());
-			settings.D(this.GetFilter());
-			settings.E(this.FilePath);
-			settings.d(this.GetTableName());
-			settings.A(this.GetIsDirty());
+			settings.StartRow = this.StartRow;
+			settings.ConnectionString = this.connectionStringBuilder.ToString();
+			settings.MappingTable = this.Mapping.ToDataTable();
+			settings.SourceType = this.Format;
+			settings.SetSchemaName(this.GetSchemaName());
+			settings.DisplayName = this.GetFilter();
+			settings.FilePath = this.FilePath;
+			settings.Query = this.GetTableName();
+			settings.HasHeaderRow = this.GetIsDirty();
 			return settings;
 		}
 
 		public void ApplySettings(ProjectDescriptor settings)
 		{
-			this.startRow = settings.a();
-			this.connectionStringBuilder.ConnectionString = settings.b();
-			this.Mapping.ReplaceFromTable(settings.e());
-			this.SetSchemaName(settings.C());
-			this.SetFilter(settings.c());
-			this.FilePath = settings.E();
-			this.SetTableName(settings.d());
-			this.SetIsDirty(settings.B());
+			this.startRow = settings.StartRow;
+			this.connectionStringBuilder.ConnectionString = settings.ConnectionString;
+			this.Mapping.ReplaceFromTable(settings.MappingTable);
+			this.SetSchemaName(settings.GetSchemaName());
+			this.SetFilter(settings.DisplayName);
+			this.FilePath = settings.FilePath;
+			this.SetTableName(settings.Query);
+			this.SetIsDirty(settings.HasHeaderRow);
 		}
 
 		public void Open(string commandText, bool buildMapping)
@@ -334,7 +334,7 @@ namespace App
 				{
 					ItemState item = items[i];
 					stringBuilder.Append("  [");
-					string columnName = item.HasItems();
+					string columnName = item.Name();
 					if (this is Analysis.OleDbSource)
 					{
 						columnName = columnName.Replace(' ', '_');
@@ -365,7 +365,7 @@ namespace App
 					else if (item.ItemType == typeof(string) || item.ItemType == typeof(byte[]))
 					{
 						stringBuilder.Append(Resources2.C("xi "));
-						stringBuilder.Append(item.Priority().ToString());
+						stringBuilder.Append(item.Width().ToString());
 						stringBuilder.Append(")");
 					}
 					if (i < items.Count - 1)

@@ -81,7 +81,7 @@ namespace App2
 			int count = 0;
 			for (int row = 0; row < this.RowCount(); row++)
 			{
-				if (this.Fields()[row].IsVisible())
+				if (this.Fields()[row].IsSelected())
 				{
 					count++;
 				}
@@ -109,7 +109,7 @@ namespace App2
 			}
 			for (int row = 0; row < this.RowCount(); row++)
 			{
-				if (this.Fields()[row].IsVisible() || this.Fields()[row].IsExpanded())
+				if (this.Fields()[row].IsSelected() || this.Fields()[row].IsFuzzy())
 				{
 					for (int column = FirstColumnSet.FixedColumnCount(); column < this.ColumnCount(); column++)
 					{
@@ -129,21 +129,21 @@ namespace App2
 			switch ((FirstColumnSet.FirstColumnKind)column)
 			{
 				case FirstColumnSet.FirstColumnKind.FieldName:
-					return field.HasItems();
+					return field.Name();
 				case FirstColumnSet.FirstColumnKind.FieldKey:
-					return field.DocumentLength();
+					return field.IsPrimaryKey();
 				case FirstColumnSet.FirstColumnKind.UseForMatch:
-					return field.IsVisible();
+					return field.IsSelected();
 				case FirstColumnSet.FirstColumnKind.UseForGroup:
-					return field.IsExpanded();
+					return field.IsFuzzy();
 				case FirstColumnSet.FirstColumnKind.Weight:
-					return this.GetWeight(field.HasItems());
+					return this.GetWeight(field.Name());
 				case FirstColumnSet.FirstColumnKind.Method:
-					return this.IsExactMethod(field.HasItems()) ? ExactMethod : FuzzyMethod;
+					return this.IsExactMethod(field.Name()) ? ExactMethod : FuzzyMethod;
 			}
 			MappingSet other = this.sources[column - FirstColumnSet.FixedColumnCount()].ExportOptions().OutputMapping();
-			ItemState partner = other.FindByOrdinal(field.Document());
-			return partner == null ? "" : partner.HasItems();
+			ItemState partner = other.FindByOrdinal(field.Column());
+			return partner == null ? "" : partner.Name();
 		}
 
 		public void SetValue(object value, int row, int column)
@@ -154,36 +154,36 @@ namespace App2
 				case FirstColumnSet.FirstColumnKind.FieldName:
 					return;
 				case FirstColumnSet.FirstColumnKind.FieldKey:
-					field.SetEnabled(Convert.ToBoolean(value));
+					field.SetPrimaryKey(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.UseForMatch:
-					field.SetIsVisible(Convert.ToBoolean(value));
+					field.SetSelected(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.UseForGroup:
-					field.SetIsExpanded(Convert.ToBoolean(value));
+					field.SetFuzzy(Convert.ToBoolean(value));
 					break;
 				case FirstColumnSet.FirstColumnKind.Weight:
-					this.weights[field.HasItems()] = Convert.ToSingle(value);
+					this.weights[field.Name()] = Convert.ToSingle(value);
 					break;
 				case FirstColumnSet.FirstColumnKind.Method:
-					this.exactMethods[field.HasItems()] = string.Equals(Convert.ToString(value), ExactMethod, StringComparison.OrdinalIgnoreCase);
+					this.exactMethods[field.Name()] = string.Equals(Convert.ToString(value), ExactMethod, StringComparison.OrdinalIgnoreCase);
 					break;
 				default:
 					MappingSet other = this.sources[column - FirstColumnSet.FixedColumnCount()].ExportOptions().OutputMapping();
 					ItemState partner = other[Convert.ToString(value)];
 					if (partner != null)
 					{
-						other.AssignOrdinal(partner, field.Document());
+						other.AssignOrdinal(partner, field.Column());
 					}
-					else if (other.FindByOrdinal(field.Document()) != null)
+					else if (other.FindByOrdinal(field.Column()) != null)
 					{
-						other.FindByOrdinal(field.Document()).SetSource(ItemState.Unset);
+						other.FindByOrdinal(field.Column()).SetMappedOrdinal(ItemState.Unset);
 					}
 					other.Reclassify();
 					break;
 			}
 			this.Fields().Reclassify();
-			this.project.IsDirty(false);
+			this.project.IsSaved(false);
 		}
 
 		public object ReadValue(int row, int column)

@@ -249,7 +249,7 @@ namespace App2
             if (this.fuzzyLevel != value)
             {
                 this.fuzzyLevel = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
 
@@ -263,7 +263,7 @@ namespace App2
             if (this.fastCandidateLevel != value)
             {
                 this.fastCandidateLevel = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
         
@@ -277,7 +277,7 @@ namespace App2
             if (this.excludeZeroScores != value)
             {
                 this.excludeZeroScores = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
 
@@ -291,25 +291,25 @@ namespace App2
             if (this.findDuplicatesAcrossTables != value)
             {
                 this.findDuplicatesAcrossTables = value;
-                this.IsDirty(false);
+                this.IsSaved(false);
             }
         }
 
         public delegate void FlagChangedHandler(bool value);
-        public FlagChangedHandler DirtyChanged;
+        public FlagChangedHandler SavedChanged;
 		
-        public bool IsDirty()
+        public bool IsSaved()
         {
-            return this.isDirty;
+            return this.isSaved;
         }
-        private bool isDirty = true;
+        private bool isSaved = true;
 
-        public void IsDirty(bool value)
+        public void IsSaved(bool value)
         {
-            this.isDirty = value;
-            if (this.DirtyChanged != null)
+            this.isSaved = value;
+            if (this.SavedChanged != null)
             {
-                DirtyChanged(this.isDirty);
+                SavedChanged(this.isSaved);
             }
         } 
         
@@ -467,7 +467,7 @@ namespace App2
             this.GetProjectTable().Rows[0][Project.SettingKeys.ExcludeZeroScoresKey()] = this.ExcludeZeroScores();
             this.GetProjectTable().Rows[0][Project.SettingKeys.FindDuplicatesKey()] = this.FindDuplicatesAcrossTables();
             this.GetProjectTable().WriteXml(fileName, XmlWriteMode.WriteSchema);
-            this.IsDirty(true);
+            this.IsSaved(true);
         }
 		
 		public bool LoadProject(string fileName)
@@ -514,7 +514,7 @@ namespace App2
                 }
                 this.CurrentOptions().Refresh();
                 this.SetNameFromPath(fileName);
-                this.IsDirty(true);
+                this.IsSaved(true);
                 bLoadOK = true;
             }
             catch (Exception er)
@@ -546,7 +546,7 @@ namespace App2
             this.items.Add(item);
             this.RebuildRows();
             this.CurrentOptions().Refresh();
-            this.IsDirty(false);
+            this.IsSaved(false);
         }
 
         public void RemoveItem(DataSourceManager item)
@@ -557,7 +557,7 @@ namespace App2
                 this.RebuildRows();
             }
             this.CurrentOptions().Refresh();
-            this.IsDirty(false);
+            this.IsSaved(false);
         }
 		
 		public void SyncRowSelections()
@@ -569,7 +569,7 @@ namespace App2
                     DataRow row = this.GetMasterDataSet().Rows[i];
                     DataSourceManager source = this.GetItem(i);
                     ProjectDescriptor settings = source.Provider().ToSettings();					
-					settings.SetSelection((bool)row[Project.DataSourceKeys.MasterDataSetKey()] ? 0 : -1);
+					settings.SetSelection((bool)row[Project.DataSourceKeys.MasterDataSetKey()] ? Project.SelectedValue : Project.UnselectedValue);
 					source.Provider().ApplySettings (settings);
                 }
             }
@@ -632,18 +632,18 @@ namespace App2
                 for (int i = 0; i < master.ExportOptions().OutputMapping().SelectedItems().Count; i++)
                 {
                     ItemState item = master.ExportOptions().OutputMapping().SelectedItems()[i];
-                    selectedOrdinals[i] = item.Document();
+                    selectedOrdinals[i] = item.Column();
                 }
                 ItemState originalName = new ItemState();
-                originalName.Text("Original Field Name");
-                originalName.SetEnabled(false);
-                originalName.GetValue (mergedMapping.RowCount());
+                originalName.SetName("Original Field Name");
+                originalName.SetPrimaryKey(false);
+                originalName.SetColumn (mergedMapping.RowCount());
                 originalName.SetDataType(typeof(string));
                 this.mergedMapping.AddItem (originalName);
                 ItemState commonMatch = new ItemState();
-                commonMatch.Text("Common Match");
-                commonMatch.SetEnabled(true);
-                commonMatch.GetValue (mergedMapping.RowCount());
+                commonMatch.SetName("Common Match");
+                commonMatch.SetPrimaryKey(true);
+                commonMatch.SetColumn (mergedMapping.RowCount());
                 commonMatch.SetDataType(typeof(string));
                 this.mergedMapping.AddItem (commonMatch);
                 this.mergedMapping.Reclassify ();
@@ -676,7 +676,7 @@ namespace App2
 		public bool MoveNext()
         {
             bool result;
-            if (this.SelectedIndex() == 2147483647)
+            if (this.SelectedIndex() == int.MaxValue)
             {
                 result = false;
             }
@@ -750,7 +750,7 @@ namespace App2
                 if (index < this.mergedMapping.RowCount() - 2)
                 {
                     ItemState field = this.mergedMapping[index];
-                    int ordinal = field.Document();
+                    int ordinal = field.Column();
                     result = this.items[this.SelectedIndex()].ExportOptions().ReadField(this.fieldMap[ordinal]);
                 }
                 else if (index == this.mergedMapping.RowCount() - 2)

@@ -42,7 +42,7 @@ namespace Import
 			}
 			else
 			{
-				this.provider.OpenFile(settings.C(), settings.c(), false);
+				this.provider.OpenFile(settings.GetSchemaName(), settings.DisplayName, false);
 			}
 			IDataSource source = this.provider;
 			this.fieldCount = source.FieldCount;
@@ -87,7 +87,7 @@ namespace Import
 
 		public string GetColumnName(int index)
 		{
-			return this.provider.Mapping[index].HasItems();
+			return this.provider.Mapping[index].Name();
 		}
 
 		public void Open(string name, bool reload)

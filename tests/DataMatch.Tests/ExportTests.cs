@@ -34,11 +34,11 @@ namespace DataMatch.Tests
         {
             MappingSet grid = new MappingSet();
             ItemState quoted = new ItemState();
-            quoted.Text("Say \"hi\", Bob");
+            quoted.SetName("Say \"hi\", Bob");
             grid.AddItem(quoted);
             ItemState key = new ItemState();
-            key.Text("Id");
-            key.SetEnabled(true);
+            key.SetName("Id");
+            key.SetPrimaryKey(true);
             grid.AddItem(key);
             string path = Path.Combine(Path.GetTempPath(), "dm-grid-" + Path.GetRandomFileName());
 

@@ -14,7 +14,7 @@ namespace DataMatch.Tests
         {
             PathHelper.Initialize();
             string name = "mapping-test-" + Guid.NewGuid().ToString("N");
-            TagEditor list = new TagEditor(new Project());
+            WordList list = new WordList(new Project());
             list.SetFilePath(name);
             list.Add("North");
             list.Add("south");
@@ -25,7 +25,7 @@ namespace DataMatch.Tests
                 Assert.True(File.Exists(list.FullPath()));
                 Assert.StartsWith(PathHelper.DataFolderWithSeparator(), list.FullPath());
 
-                TagEditor again = new TagEditor(new Project());
+                WordList again = new WordList(new Project());
                 again.SetFilePath(name);
                 Assert.Equal(2, again.RowCount());
                 Assert.True(again.ContainsTag("north"));
@@ -43,19 +43,19 @@ namespace DataMatch.Tests
         {
             MappingSet mapping = new MappingSet();
             ItemState name = new ItemState();
-            name.Text("Name");
-            name.SetIsVisible(true);
+            name.SetName("Name");
+            name.SetSelected(true);
             mapping.AddItem(name);
             mapping.Reclassify();
 
             MappingSet saved = new MappingSet();
             ItemState city = new ItemState();
-            city.Text("City");
-            city.SetIsVisible(true);
+            city.SetName("City");
+            city.SetSelected(true);
             saved.AddItem(city);
 
             mapping.ReplaceFromTable(saved.ToDataTable());
-            Assert.Equal(new[] { "City" }, mapping.SelectedItems().ConvertAll(item => item.HasItems()));
+            Assert.Equal(new[] { "City" }, mapping.SelectedItems().ConvertAll(item => item.Name()));
         }
 
         [Fact]
@@ -70,8 +70,8 @@ namespace DataMatch.Tests
             column.ResolveOrCreateEntry("upper", "north", "nth", out entry);
             Assert.Equal(2, column.RowCount());
             Assert.Same(column[1], entry);
-            Assert.True(entry.DocumentText().ContainsTag("nth"));
-            Assert.False(((ProjectFieldSet)column[0]).DocumentText().ContainsTag("nth"));
+            Assert.True(entry.Words().ContainsTag("nth"));
+            Assert.False(((ProjectFieldSet)column[0]).Words().ContainsTag("nth"));
 
             // the name is kept as it was
             column.ResolveOrCreateEntry("upper", "upper", "nth", out entry);

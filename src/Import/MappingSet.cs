@@ -27,7 +27,7 @@ namespace Import
                 for (int i = 0; i < items.Count; i++)
                 {
                     ItemState candidate = items[i];
-                    if (candidate.HasItems().ToLower() == name.ToLower())
+                    if (candidate.Name().ToLower() == name.ToLower())
                     {
                         found = candidate;
                         break;
@@ -68,7 +68,7 @@ namespace Import
             int count = 0;
             foreach (ItemState item in items)
             {
-                if (item.Source() != -1)
+                if (item.MappedOrdinal() != ItemState.Unset)
                 {
                     count++;
                 }
@@ -85,23 +85,23 @@ namespace Import
             for (int index = 0; index < items.Count; index++)
             {
                 ItemState state = items[index];
-                if (state.Document() != index)
+                if (state.Column() != index)
                 {
-                    state.GetValue(index);
+                    state.SetColumn(index);
                 }
-                if (state.IsVisible())
+                if (state.IsSelected())
                 {
                     selectedItems.Add(state);
-                    if (state.IsChecked())
+                    if (state.IsCrossColumn())
                     {
                         PrimaryKeyItems().Add(state);
                     }
                 }
-                else if (state.DocumentLength())
+                else if (state.IsPrimaryKey())
                 {
                     fuzzyItems.Add(state);
                 }
-                else if (state.DocumentText())
+                else if (state.IsTransfer())
                 {
                     crossColumnItems.Add(state);
                 }
@@ -111,7 +111,7 @@ namespace Import
         public void AddItem(ItemState item)
         {
             items.Add(item);
-            item.GetValue(items.Count - 1);
+            item.SetColumn(items.Count - 1);
         }
 
         public void ClearItems()
@@ -125,7 +125,7 @@ namespace Import
             for (int index = 0; index < items.Count; index++)
             {
                 ItemState candidate = items[index];
-                if (candidate.Source() == ordinal)
+                if (candidate.MappedOrdinal() == ordinal)
                 {
                     found = candidate;
                     break;
@@ -142,10 +142,10 @@ namespace Import
                 ItemState state = other[index];
                 if (state.HasAnyState())
                 {
-                    ItemState target = FindByOrdinal(state.Document());
+                    ItemState target = FindByOrdinal(state.Column());
                     if (target == null)
                     {
-                        target = this[state.HasItems()];
+                        target = this[state.Name()];
                         if (target == null)
                         {
                             throw new StoreException(Resources2.GetString(""));
@@ -155,7 +155,7 @@ namespace Import
                             throw new StoreException(Resources2.GetString(""));
                         }
                     }
-                    array[index] = target.Document();
+                    array[index] = target.Column();
                 }
                 else
                 {
@@ -171,7 +171,7 @@ namespace Import
             for (int index = 0; index < other.RowCount(); index++)
             {
                 ItemState state = other[index];
-                if (!(state is FieldSet) && state.HasAnyState() && FindByOrdinal(state.Document()) == null)
+                if (!(state is FieldSet) && state.HasAnyState() && FindByOrdinal(state.Column()) == null)
                 {
                     result = false;
                     break;
@@ -186,11 +186,11 @@ namespace Import
             {
                 if (item == state)
                 {
-                    item.SetSource(ordinal);
+                    item.SetMappedOrdinal(ordinal);
                 }
-                else if (item.Source() == ordinal)
+                else if (item.MappedOrdinal() == ordinal)
                 {
-                    item.SetSource(-1);
+                    item.SetMappedOrdinal(ItemState.Unset);
                 }
             }
         }
@@ -215,13 +215,13 @@ namespace Import
             {
                 ItemState state = items[index];
                 DataRow dataRow = dataTable.NewRow();
-                dataRow[0] = state.HasItems();
-                dataRow[1] = state.DocumentLength();
-                dataRow[2] = state.IsVisible();
-                dataRow[3] = state.IsExpanded();
-                dataRow[4] = state.IsChecked();
-                dataRow[5] = state.DocumentText();
-                dataRow[6] = state.Source();
+                dataRow[(int)MappingOption.Name] = state.Name();
+                dataRow[(int)MappingOption.PrimaryKey] = state.IsPrimaryKey();
+                dataRow[(int)MappingOption.Selected] = state.IsSelected();
+                dataRow[(int)MappingOption.Fuzzy] = state.IsFuzzy();
+                dataRow[(int)MappingOption.CrossColumn] = state.IsCrossColumn();
+                dataRow[(int)MappingOption.Transfer] = state.IsTransfer();
+                dataRow[(int)MappingOption.MappedOrdinal] = state.MappedOrdinal();
                 dataTable.Rows.Add(dataRow);
             }
             return dataTable;
@@ -233,7 +233,7 @@ namespace Import
             for (int index = 0; index < items.Count; index++)
             {
                 ItemState candidate = items[index];
-                if (candidate.HasItems() == name)
+                if (candidate.Name() == name)
                 {
                     found = candidate;
                     break;
@@ -254,7 +254,7 @@ namespace Import
         {
             foreach (DataRow row in table.Rows)
             {
-                string name = (string)row[0];
+                string name = (string)row[(int)MappingOption.Name];
                 ItemState state = FindByName(name);
                 if (state != null)
                 {
@@ -278,38 +278,38 @@ namespace Import
 
         private static void ApplyRow(DataRow row, ItemState state)
         {
-            state.SetSource((int)row[6]);
-            state.SetEnabled((bool)row[1]);
-            state.SetIsVisible((bool)row[2]);
-            state.SetIsExpanded((bool)row[3]);
-            state.SetIsChecked((bool)row[4]);
-            state.SetDocumentText((bool)row[5]);
-            state.Text((string)row[0]);
+            state.SetMappedOrdinal((int)row[(int)MappingOption.MappedOrdinal]);
+            state.SetPrimaryKey((bool)row[(int)MappingOption.PrimaryKey]);
+            state.SetSelected((bool)row[(int)MappingOption.Selected]);
+            state.SetFuzzy((bool)row[(int)MappingOption.Fuzzy]);
+            state.SetCrossColumn((bool)row[(int)MappingOption.CrossColumn]);
+            state.SetTransfer((bool)row[(int)MappingOption.Transfer]);
+            state.SetName((string)row[(int)MappingOption.Name]);
         }
 
         public object ReadValue(int row, int column)
         {
             ItemState state = items[row];
             object result;
-            switch (column)
+            switch ((MappingOption)column)
             {
-                case 0:
-                    result = state.HasItems();
+                case MappingOption.Name:
+                    result = state.Name();
                     break;
-                case 1:
-                    result = state.DocumentLength();
+                case MappingOption.PrimaryKey:
+                    result = state.IsPrimaryKey();
                     break;
-                case 5:
-                    result = state.DocumentText();
+                case MappingOption.Transfer:
+                    result = state.IsTransfer();
                     break;
-                case 2:
-                    result = state.IsVisible();
+                case MappingOption.Selected:
+                    result = state.IsSelected();
                     break;
-                case 3:
-                    result = state.IsExpanded();
+                case MappingOption.Fuzzy:
+                    result = state.IsFuzzy();
                     break;
-                case 4:
-                    result = state.IsChecked();
+                case MappingOption.CrossColumn:
+                    result = state.IsCrossColumn();
                     break;
                 default:
                     result = null;
@@ -323,27 +323,27 @@ namespace Import
             ItemState state = items[row];
             bool result;
             bool.TryParse((string)value, out result);
-            switch (column)
+            switch ((MappingOption)column)
             {
                 default:
                     return;
-                case 0:
-                    state.Text((string)value);
+                case MappingOption.Name:
+                    state.SetName((string)value);
                     return;
-                case 1:
-                    state.SetEnabled(result);
+                case MappingOption.PrimaryKey:
+                    state.SetPrimaryKey(result);
                     return;
-                case 5:
-                    state.SetDocumentText(result);
+                case MappingOption.Transfer:
+                    state.SetTransfer(result);
                     return;
-                case 2:
-                    state.SetIsVisible(result);
+                case MappingOption.Selected:
+                    state.SetSelected(result);
                     return;
-                case 3:
-                    state.SetIsExpanded(result);
+                case MappingOption.Fuzzy:
+                    state.SetFuzzy(result);
                     return;
-                case 4:
-                    state.SetIsChecked(result);
+                case MappingOption.CrossColumn:
+                    state.SetCrossColumn(result);
                     return;
             }
         }

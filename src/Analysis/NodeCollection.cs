@@ -58,9 +58,9 @@ namespace Analysis
 
         public void EnsureDefaultGroup()
         {
-            if (GetCache() == null)
+            if (Equivalents() == null)
             {
-                SetCache(new App2.DocumentSession(this, this.SortIndex()));
+                SetEquivalents(new App2.WordEquivalents(this, this.ColumnIndex()));
             }
         }
 
@@ -94,12 +94,12 @@ namespace Analysis
                     {
 						field = new App.ProjectFieldSet(this.Owner(), this);
                     }
-                    ((App.ItemState)field).Text((string)fieldRow[App.FieldSet.ColumnNames.ValueColumn()]);
+                    field.SetName((string)fieldRow[App.FieldSet.ColumnNames.ValueColumn()]);
                     field.Text((string)fieldRow[App.FieldSet.ColumnNames.TextColumn()]);
 					if (field is App.ProjectFieldSet)
 					{
 						App.ProjectFieldSet entry = field as App.ProjectFieldSet;
-						entry.DocumentText().SetFilePath((string)fieldRow[App.FieldSet.ColumnNames.DetailColumn()]);
+						entry.Words().SetFilePath((string)fieldRow[App.FieldSet.ColumnNames.DetailColumn()]);
 					}
                     this.AddItem(field);
                 }
@@ -124,11 +124,11 @@ namespace Analysis
                 if (field is App.ProjectFieldSet)
                 {
 					App.ProjectFieldSet candidate = field as App.ProjectFieldSet;
-                    if (((App.ItemState)candidate).HasItems().ToLower() == name)
+                    if (candidate.Name().ToLower() == name)
                     {
                         match = candidate;
                     }
-                    if (((App.ItemState)candidate).HasItems().ToLower() == previousName)
+                    if (candidate.Name().ToLower() == previousName)
                     {
                         previous = candidate;
                     }
@@ -139,16 +139,16 @@ namespace Analysis
                 if (previous == null)
                 {
 					App.ProjectFieldSet created = new App.ProjectFieldSet(this.Owner(), this);
-                    ((App.ItemState)created).Text(name);
+                    created.SetName(name);
                     created.Text(value);
-                    created.DocumentText().Add(value);
+                    created.Words().Add(value);
                     this.AddItem(created);
                     entry = created;
                     result = ChangeKind.None;
                 }
                 else
                 {
-                    if (previous.DocumentText().RowCount() <= 1)
+                    if (previous.Words().RowCount() <= 1)
                     {
                         entry = previous;
                         if (string.IsNullOrEmpty(name))
@@ -159,14 +159,14 @@ namespace Analysis
                         }
                         else
                         {
-                            ((App.ItemState)previous).Text(name);
-                            previous.DocumentText().Add(value);
+                            previous.SetName(name);
+                            previous.Words().Add(value);
                             result = ChangeKind.Updated;
                         }
                     }
                     else
                     {
-						previous.DocumentText().Remove(value);
+						previous.Words().Remove(value);
                         if (!string.IsNullOrEmpty(name))
                         {
                             result = this.ResolveOrCreateEntry(name, null, value, out entry);
@@ -178,7 +178,7 @@ namespace Analysis
             {
                 if (previous != null && previous != match)
                 {
-                    if (previous.DocumentText().RowCount() <= 1)
+                    if (previous.Words().RowCount() <= 1)
                     {
                         this.RemoveItem(previous);
                         entry = null;
@@ -186,11 +186,11 @@ namespace Analysis
                     }
                     else
                     {
-                        previous.DocumentText().Remove(value);
+                        previous.Words().Remove(value);
                     }
                 }
                 entry = match;
-                entry.DocumentText().Add(value);
+                entry.Words().Add(value);
             }
             return result;
         }
@@ -227,14 +227,14 @@ namespace Analysis
             return root;
         }
 
-		private int sortIndex;
-		public int SortIndex()
+		private int columnIndex;
+		public int ColumnIndex()
         {
-			return sortIndex;
+			return columnIndex;
 		}
-		public void SetSortIndex(int sortIndex)
+		public void SetColumnIndex(int columnIndex)
         {
-			this.sortIndex = sortIndex;
+			this.columnIndex = columnIndex;
 		}
 
 		private NodeGroup parentGroup;
@@ -272,20 +272,20 @@ namespace Analysis
             return found;
         }
 
-        private App2.DocumentSession cache;
+        private App2.WordEquivalents equivalents;
 
-        public App2.DocumentSession GetCache()
+        public App2.WordEquivalents Equivalents()
         {
             NodeCollection root = GetRootGroup();
-            if (root.cache == null)
+            if (root.equivalents == null)
             {
-                root.cache = new App2.DocumentSession(root, this.SortIndex());
+                root.equivalents = new App2.WordEquivalents(root, this.ColumnIndex());
             }
-            return root.cache;
+            return root.equivalents;
         }
-        public void SetCache(App2.DocumentSession cache)
+        public void SetEquivalents(App2.WordEquivalents equivalents)
         {
-            this.cache = cache;
+            this.equivalents = equivalents;
         }
 
         public bool IsDirty()
@@ -305,10 +305,10 @@ namespace Analysis
             switch ((ItemField)column)
             {
                 case ItemField.Name:
-                    value = ((App.ItemState)field).HasItems();
+                    value = field.Name();
                     break;
                 case ItemField.Value:
-                    value = field.Document();
+                    value = field.Text();
                     break;
                 default:
                     value = null;
@@ -323,12 +323,12 @@ namespace Analysis
             switch ((ItemField)column)
             {
                 case ItemField.Name:
-                    ((App.ItemState)field).Text((string)value);
-                    this.Owner().IsDirty(false);
+                    field.SetName((string)value);
+                    this.Owner().IsSaved(false);
                     break;
                 case ItemField.Value:
                     field.Text((string)value);
-                    this.Owner().IsDirty(false);
+                    this.Owner().IsSaved(false);
                     break;
             }
         }

@@ -4,13 +4,13 @@ using Analysis;
 
 namespace App
 {
-    public class LicenseGridModel : IValueSource
+    public class PairGridModel : IValueSource
     {
         DataMatchProcess analysis;
 
-        List<I> dtCompare = new List<I>();
+        List<MatchedPair> dtCompare = new List<MatchedPair>();
 
-        public LicenseGridModel(DataMatchProcess dg)
+        public PairGridModel(DataMatchProcess dg)
         {
             analysis = dg;
             Initialise();
@@ -26,27 +26,27 @@ namespace App
                 for (int i = 0; i < pair.Value.Count; i++)
                 {
                     System.Data.DataRow drA = pair.Value[i];
-                    System.Data.DataRow drB = analysis.Records()[(int)drA[4]].Row();
+                    System.Data.DataRow drB = analysis.Records()[(int)drA[(int)MatchField.MatchRec]].Row();
 
-                    bool aQ = false;
-                    seen.TryGetValue(drA, out aQ);
+                    bool seenA = false;
+                    seen.TryGetValue(drA, out seenA);
 
-                    bool bQ = false;
-                    seen.TryGetValue(drB, out bQ);
+                    bool seenB = false;
+                    seen.TryGetValue(drB, out seenB);
 
-                    if ((!aQ) || (!bQ))
+                    if ((!seenA) || (!seenB))
                     {
-                        if (!aQ)
+                        if (!seenA)
                         {
                             seen.Add(drA, true);                         
                         }
 
-                        if (!bQ)
+                        if (!seenB)
                         {
                             seen.Add(drB, true);
                         }
 
-                        dtCompare.Add(new I(drA, drB));
+                        dtCompare.Add(new MatchedPair(drA, drB));
                     }
                 }
             }
@@ -118,66 +118,66 @@ namespace App
             if (y == 0)
             {
                 
-                retVal = dtCompare[x].A()[0];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Group];
 
             }
             else if (y == 1)
             {
                 
-                retVal = dtCompare[x].A()[2];
+                retVal = dtCompare[x].RowA()[(int)MatchField.SourceName];
             }
             else if (y == 2)
             {
-                retVal = dtCompare[x].A()[3];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Record];
             }
             else if (y == 3)
             {
-                retVal = dtCompare[x].A()[5];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Score];
             }
             else if (y == 4)
             {                
-                retVal = dtCompare[x].a()[2];
+                retVal = dtCompare[x].RowB()[(int)MatchField.SourceName];
             }
             else if (y == 5)
             {
                 
-                retVal = dtCompare[x].a()[3];
+                retVal = dtCompare[x].RowB()[(int)MatchField.Record];
             }
             else if (y == this.GetFirstColumnIndex())
             {
-                retVal = dtCompare[x].A()[7];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Master];
             }
             else if (y == GetLastColumnIndex())
             {
-                retVal = dtCompare[x].A()[6];
+                retVal = dtCompare[x].RowA()[(int)MatchField.Selected];
             }
             else if (y == this.GetTotalColumnCount())
             {
-                retVal = dtCompare[x].a()[7];
+                retVal = dtCompare[x].RowB()[(int)MatchField.Master];
             }
             else if (y == GetPairedColumnStart())
             {
-                retVal = dtCompare[x].a()[6];
+                retVal = dtCompare[x].RowB()[(int)MatchField.Selected];
             }
             else if (y < this.GetSecondSectionEnd())
             {
                 int colInt = analysis.MatchColumnStart() + y - GetFirstSectionEnd();
-                retVal = dtCompare[x].A()[colInt];
+                retVal = dtCompare[x].RowA()[colInt];
             }
             else if (y < GetThirdSectionEnd())
             {
                 int colInt = analysis.OtherColumnStart() + y - GetSecondSectionEnd();
-                retVal = dtCompare[x].A()[colInt];
+                retVal = dtCompare[x].RowA()[colInt];
             }
             else if (y < GetFourthSectionEnd())
             {
                 int colInt = analysis.MatchColumnStart() + y - GetThirdSectionEnd();
-                retVal = dtCompare[x].a()[colInt];
+                retVal = dtCompare[x].RowB()[colInt];
             }
             else
             {
                 int colInt = analysis.OtherColumnStart() + y - GetFourthSectionEnd();
-                retVal = dtCompare[x].a()[colInt];
+                retVal = dtCompare[x].RowB()[colInt];
             }
             return retVal;            
         }
@@ -186,19 +186,19 @@ namespace App
         {
             if (y == this.GetFirstColumnIndex())
             {                
-                dtCompare[x].A()[7] = Convert.ToBoolean(value);
+                dtCompare[x].RowA()[(int)MatchField.Master] = Convert.ToBoolean(value);
             }
             else if (y == GetLastColumnIndex())
             {                
-                dtCompare[x].A()[6] = Convert.ToBoolean(value);
+                dtCompare[x].RowA()[(int)MatchField.Selected] = Convert.ToBoolean(value);
             }
             else if (y == this.GetTotalColumnCount())
             {
-                dtCompare[x].a()[7] = Convert.ToBoolean(value);
+                dtCompare[x].RowB()[(int)MatchField.Master] = Convert.ToBoolean(value);
             }
             else if (y == GetPairedColumnStart())
             {
-                dtCompare[x].a()[6] = Convert.ToBoolean(value);
+                dtCompare[x].RowB()[(int)MatchField.Selected] = Convert.ToBoolean(value);
             }
         }
 
@@ -209,8 +209,7 @@ namespace App
 
         public int ColumnCount()
         {
-            int count = this.GetColumnKindCount() + (2 * (GetRoleCount() + GetTableRowCount() + GetSourceColumnCount()));
-            return count;
+            return this.GetColumnKindCount() + (2 * (GetRoleCount() + GetTableRowCount() + GetSourceColumnCount()));
         }
 
       

@@ -8,7 +8,7 @@ namespace App2
 	/// Word equivalents of a field collection: a word found in a value is replaced by its equivalent
 	/// before the fields of the collection are built.
 	/// </summary>
-	public class DocumentSession : IValueSource
+	public class WordEquivalents : IValueSource
 	{
 		public enum SessionField
 		{
@@ -21,7 +21,7 @@ namespace App2
 		private List<string> words = new List<string>();
 		private List<string> equivalents = new List<string>();
 
-		public DocumentSession(Analysis.NodeCollection owner, int column)
+		public WordEquivalents(Analysis.NodeCollection owner, int column)
 		{
 			this.owner = owner;
 			this.column = column;
@@ -35,7 +35,7 @@ namespace App2
 		/// <summary>
 		/// The equivalent of a (lower case) word, null when it has none
 		/// </summary>
-		public string a(string word)
+		public string EquivalentOf(string word)
 		{
 			int index = this.words.IndexOf(word);
 			return index == -1 ? null : this.equivalents[index];
@@ -54,14 +54,14 @@ namespace App2
 			{
 				this.equivalents[index] = equivalent;
 			}
-			this.owner.Owner().IsDirty(false);
+			this.owner.Owner().IsSaved(false);
 		}
 
 		public void RemoveAt(int row)
 		{
 			this.words.RemoveAt(row);
 			this.equivalents.RemoveAt(row);
-			this.owner.Owner().IsDirty(false);
+			this.owner.Owner().IsSaved(false);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace App2
 			{
 				this.equivalents[row] = text;
 			}
-			this.owner.Owner().IsDirty(false);
+			this.owner.Owner().IsSaved(false);
 		}
 
 		public int RowCount()

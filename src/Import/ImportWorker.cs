@@ -245,8 +245,8 @@ namespace Analysis
             this.engine = engine;
             this.groups = groups;
             this.record = record;
-            int fieldCount = engine.Records().Count;
-            FieldMatcher.CountOccurrences(groups, fieldCount);
+            int recordCount = engine.Records().Count;
+            FieldMatcher.CountOccurrences(groups, recordCount);
             return;
         }
 
@@ -270,15 +270,15 @@ namespace Analysis
             }
         }
 
-        private static void CountOccurrences(System.Collections.Generic.List<DataMatchProcess.MatchGroup> groups, int fieldCount)
+        private static void CountOccurrences(System.Collections.Generic.List<DataMatchProcess.MatchGroup> groups, int recordCount)
         {
             if (FieldMatcher.counts == null)
             {
-                FieldMatcher.counts = new int[fieldCount];
+                FieldMatcher.counts = new int[recordCount];
             }
-            else if (FieldMatcher.counts.Length != fieldCount)
+            else if (FieldMatcher.counts.Length != recordCount)
             {
-                FieldMatcher.counts = new int[fieldCount];
+                FieldMatcher.counts = new int[recordCount];
             }
             System.Array.Clear(FieldMatcher.counts, 0, FieldMatcher.counts.Length);
             for (int groupIndex = 0; groupIndex < groups.Count; groupIndex++)
@@ -295,11 +295,11 @@ namespace Analysis
 
         public ScoreVector Compare(DataMatchProcess.MatchRecord left, DataMatchProcess.MatchRecord right, DataMatchProcess context)
         {
-            ScoreVector scores = new ScoreVector(left.A(), this.engine.UseKatakanaNameData);
-            for (int field = 0; field < left.A(); field++)
+            ScoreVector scores = new ScoreVector(left.ComparedCount(), this.engine.ExcludeZeroScores);
+            for (int field = 0; field < left.ComparedCount(); field++)
             {
-                string leftText = left.A(field).ToString().ToLower();
-                string rightText = right.A(field).ToString().ToLower();
+                string leftText = left.ComparedValue(field).ToString().ToLower();
+                string rightText = right.ComparedValue(field).ToString().ToLower();
                 double similarity;
                 if ((context.Fields()[field].IsExact()) || ((leftText.Length == 1) && (rightText.Length == 1)))
                 {
@@ -307,7 +307,7 @@ namespace Analysis
                 }
                 else
                 {
-                    similarity = App.K.B(leftText, rightText);
+                    similarity = App.StringSimilarity.JaroWinkler(leftText, rightText);
                 }
                 scores[field] = (float)Math.Pow(similarity, 7);
                 if (scores[field] < context.AutoThreshold())
@@ -397,21 +397,21 @@ namespace Import
 
         public void Run()
         {
-            if (this.Options.HeaderColumn != null)
+            if (this.Options.ExportTarget != null)
             {
                 this.Output = new Project();
                 this.Output.LoadProject(this.Options.FilePath);
                 this.Output.Open(string.Empty, true);
                 this.Output.Close();
-                if (this.Options.HasHeader)
+                if (this.Options.ExportData)
                 {
                     this.ExportViews();
                 }
-                if (this.Options.TrimValues)
+                if (this.Options.ExportFields)
                 {
                     this.ExportOptionViews();
                 }
-                if (this.Options.AutoDetect)
+                if (this.Options.ExportMatches)
                 {
                     this.ExportMatches();
                 }
@@ -425,11 +425,11 @@ namespace Import
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
                 ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
-                string originalName = this.Options.HeaderColumn.c();
-                ProjectDescriptor target = this.Options.HeaderColumn;
-                target.D(target.c() + " " + sourceDescriptor.c() + " Data");
-                AppSettings.WriteGrid((IValueSource)source.View(), this.Options.HeaderColumn);
-                this.Options.HeaderColumn.D(originalName);
+                string originalName = this.Options.ExportTarget.DisplayName;
+                ProjectDescriptor target = this.Options.ExportTarget;
+                target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Data";
+                AppSettings.WriteGrid(source.View(), this.Options.ExportTarget);
+                this.Options.ExportTarget.DisplayName = originalName;
             }
             return;
         }
@@ -440,11 +440,11 @@ namespace Import
             {
                 Analysis.DataSourceManager source = this.Output.GetItem(index);
                 ProjectDescriptor sourceDescriptor = source.Provider().ToSettings();
-                string originalName = this.Options.HeaderColumn.c();
-                ProjectDescriptor target = this.Options.HeaderColumn;
-                target.D(target.c() + " " + sourceDescriptor.c() + " Fields");
-                AppSettings.WriteGrid((IValueSource)source.ExportOptions(), this.Options.HeaderColumn);
-                this.Options.HeaderColumn.D(originalName);
+                string originalName = this.Options.ExportTarget.DisplayName;
+                ProjectDescriptor target = this.Options.ExportTarget;
+                target.DisplayName = target.DisplayName + " " + sourceDescriptor.DisplayName + " Fields";
+                AppSettings.WriteGrid(source.ExportOptions(), this.Options.ExportTarget);
+                this.Options.ExportTarget.DisplayName = originalName;
             }
             return;
         }
@@ -455,11 +455,11 @@ namespace Import
             matcher.Prepare();
             matcher.StartMatch();
             matcher.FinishMatch();
-            string originalName = this.Options.HeaderColumn.c();
-            ProjectDescriptor target = this.Options.HeaderColumn;
-            target.D(target.c() + " Matches");
-            AppSettings.WriteGrid((IValueSource)matcher.MatchView, this.Options.HeaderColumn);
-            this.Options.HeaderColumn.D(originalName);
+            string originalName = this.Options.ExportTarget.DisplayName;
+            ProjectDescriptor target = this.Options.ExportTarget;
+            target.DisplayName = target.DisplayName + " Matches";
+            AppSettings.WriteGrid(matcher.MatchView, this.Options.ExportTarget);
+            this.Options.ExportTarget.DisplayName = originalName;
             return;
         }
 
@@ -469,15 +469,15 @@ namespace Import
 
             private string filePath;
 
-            private bool hasHeader;
+            private bool exportData;
 
-            private bool trimValues;
+            private bool exportFields;
 
-            private bool autoDetect;
+            private bool exportMatches;
 
-            private ProjectDescriptor headerColumn;
+            private ProjectDescriptor exportTarget;
 
-            private WorkerState parser;
+            private WorkerState state;
 
             private ImportWorker worker;
 
@@ -511,66 +511,66 @@ namespace Import
                 }
             }
 
-            public bool HasHeader
+            public bool ExportData
             {
                 get
                 {
-                    return this.hasHeader;
+                    return this.exportData;
                 }
                 set
                 {
-                    this.hasHeader = value;
+                    this.exportData = value;
                 }
             }
 
-            public bool TrimValues
+            public bool ExportFields
             {
                 get
                 {
-                    return this.trimValues;
+                    return this.exportFields;
                 }
                 set
                 {
-                    this.trimValues = value;
+                    this.exportFields = value;
                 }
             }
 
-            public bool AutoDetect
+            public bool ExportMatches
             {
                 get
                 {
-                    return this.autoDetect;
+                    return this.exportMatches;
                 }
                 set
                 {
-                    this.autoDetect = value;
+                    this.exportMatches = value;
                 }
             }
 
-            public ProjectDescriptor HeaderColumn
+            public ProjectDescriptor ExportTarget
             {
                 get
                 {
-                    return this.headerColumn;
+                    return this.exportTarget;
                 }
                 set
                 {
-                    this.headerColumn = value;
+                    this.exportTarget = value;
                 }
             }
 
-            public WorkerState Parser
+            public WorkerState State
             {
                 get
                 {
-                    return this.parser;
+                    return this.state;
                 }
                 set
                 {
-                    this.parser = value;
+                    this.state = value;
                     if ((this.Worker != null) && (this.Worker.Log.Callback != null))
                     {
-                        this.Worker.Log.Callback(this.parser);
+                        this.Worker.Log.Callback(this.state);
                     }
                 }
             }
