@@ -97,12 +97,12 @@ namespace Analysis
 
 		private object ReadNormalizedValue(int row, int column)
 		{
-			object obj = inner.ReadValue(row, column);
-			if (obj != null)
+			object value = inner.ReadValue(row, column);
+			if (value != null)
 			{
-				obj = Normalize(column, obj);
+				value = Normalize(column, value);
 			}
-			return obj;
+			return value;
 		}
 
 		private object Normalize(int column, object value)

@@ -206,10 +206,10 @@ namespace App
                 }
                 if (isWord)
                 {
-                    int num = result + word.Length;
-                    if (num < text.Length)
+                    int end = result + word.Length;
+                    if (end < text.Length)
                     {
-                        char c2 = text[num];
+                        char c2 = text[end];
                         if (char.IsLetter(c2))
                         {
                             isWord = false;
@@ -273,14 +273,14 @@ namespace App
 		public override object GetValue(int row)
         {
             object result = null;
-            bool flag = false;
+            bool found = false;
             Dictionary<string, int> dictionary = new Dictionary<string, int>();
             if (!this.IsImmune())
             {
                 for (int i = 0; i < this.items.Count; i++)
                 {
                     ColumnDescriptor vs = this.items[i];
-                    vs.SetValue(this.ExtractValue(row, this.CollectionColumn(), i, dictionary, vs.FieldName(), out flag));
+                    vs.SetValue(this.ExtractValue(row, this.CollectionColumn(), i, dictionary, vs.FieldName(), out found));
                 }
             }
             else
@@ -294,8 +294,8 @@ namespace App
                         ColumnDescriptor vs = this.items[j];
                         if (vs.Collection().Equivalents().IsIncluded(i) && !vs.IsCached())
                         {
-                            vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.FieldName(), out flag));
-                            if (!flag)
+                            vs.SetValue(this.ExtractValue(row, i, j, dictionary, vs.FieldName(), out found));
+                            if (!found)
                             {
                                 break;
                             }

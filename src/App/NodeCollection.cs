@@ -110,36 +110,36 @@ namespace App {
         }
 
         public void WriteValue(object value, int row, int column) {
-            bool flag = false;
+            bool state = false;
             if (value is bool)
-                flag = (bool) value;
+                state = (bool) value;
             else if (value is string)
-                bool.TryParse((string) value, out flag);
+                bool.TryParse((string) value, out state);
 
             bool changed = false;
 
             switch ((FieldKey) column) {
                 case FieldKey.Enabled:
-                    this[row].Enabled = flag;
+                    this[row].Enabled = state;
                     break;
                 case FieldKey.Selected:
-                    this[row].Selected = flag;
+                    this[row].Selected = state;
                     changed = true;
                     break;
                 case FieldKey.Focused:
-                    this[row].Focused = flag;
+                    this[row].Focused = state;
                     changed = true;
                     break;
                 case FieldKey.Expanded:
-                    this[row].Expanded = flag;
+                    this[row].Expanded = state;
                     changed = true;
                     break;
                 case FieldKey.Checked:
-                    this[row].Checked = flag;
+                    this[row].Checked = state;
                     changed = true;
                     break;
                 case FieldKey.Pinned:
-                    this[row].Pinned = flag;
+                    this[row].Pinned = state;
                     changed = true;
                     break;
                 case FieldKey.Label:
@@ -147,11 +147,11 @@ namespace App {
                     changed = true;
                     break;
                 case FieldKey.Locked:
-                    this[row].Locked = flag;
+                    this[row].Locked = state;
                     changed = true;
                     break;
                 case FieldKey.Marked:
-                    this[row].Marked = flag;
+                    this[row].Marked = state;
                     changed = true;
                     break;
                 case FieldKey.Caption:
@@ -159,7 +159,7 @@ namespace App {
                     changed = true;
                     break;
                 case FieldKey.Visible:
-                    this[row].Visible = flag;
+                    this[row].Visible = state;
                     changed = true;
                     break;
             }

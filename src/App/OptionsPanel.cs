@@ -388,9 +388,9 @@ namespace App {
 		}
 		
 		private void SetFieldToolTips ( ) {
-			for ( int num = 0; num < this.viewFields.Columns.Count; num++ ) {
+			for ( int column = 0; column < this.viewFields.Columns.Count; column++ ) {
 				string toolTip = "";
-				switch ( ( global::App2.FirstColumnSet.FirstColumnKind ) num ) {
+				switch ( ( global::App2.FirstColumnSet.FirstColumnKind ) column ) {
 					case global::App2.FirstColumnSet.FirstColumnKind.FieldName:
 						toolTip = "";
 						break;
@@ -413,14 +413,14 @@ namespace App {
 						toolTip = Localizer.Get("");
 						break;
 				}
-				this.viewFields.Columns[ num ].ToolTip = toolTip;
+				this.viewFields.Columns[ column ].ToolTip = toolTip;
 			}
 		}
 		
 		private void SetResultToolTips ( ) {
-			for ( int num = 0; num < this.viewResults.Columns.Count; num++ ) {
+			for ( int column = 0; column < this.viewResults.Columns.Count; column++ ) {
 				string toolTip = "";
-				switch ( ( global::App2.RunCompletedArgs.SecondColumnKind ) num ) {
+				switch ( ( global::App2.RunCompletedArgs.SecondColumnKind ) column ) {
 					case global::App2.RunCompletedArgs.SecondColumnKind.Name:
 						toolTip = "";
 						break;
@@ -434,7 +434,7 @@ namespace App {
 						toolTip = Localizer.Get("");
 						break;
 				}
-				this.viewResults.Columns[ num ].ToolTip = toolTip;
+				this.viewResults.Columns[ column ].ToolTip = toolTip;
 			}
 		}
 		
@@ -451,8 +451,8 @@ namespace App {
 				this.FillComboEditors ( );
 				this.viewFields.BestFitColumns ( );
 				for ( int i = 0; i < this.Model ( ).CurrentOptions ( ).Sources ( ).Count; i++ ) {
-					int num = i + global::App2.FirstColumnSet.FixedColumnCount ( );
-					this.viewFields.Columns[ num ].Width = 135;
+					int column = i + global::App2.FirstColumnSet.FixedColumnCount ( );
+					this.viewFields.Columns[ column ].Width = 135;
 				}
 				((System.ComponentModel.ISupportInitialize)(this.viewFields)).EndInit ( );
 				this.checkExcludeZero.Checked = this.Model ( ).ExcludeZeroScores ( );
@@ -587,8 +587,8 @@ namespace App {
 		
 		private void groupMatching_Resize ( object sender, System.EventArgs e ) {
 			if ( this.panelFast.Visible ) {
-				int num = this.panelFuzzy.Width + this.panelFast.Width;
-				this.panelFuzzy.Width = num / 2;
+				int totalWidth = this.panelFuzzy.Width + this.panelFast.Width;
+				this.panelFuzzy.Width = totalWidth / 2;
 				return;
 			}
 			this.panelFuzzy.Width = this.panelLevels.Width;

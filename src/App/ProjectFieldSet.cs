@@ -29,12 +29,12 @@ namespace App
             {
                 string str = (string)cell;
                 string item = "";
-                string[] array = str.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-                for (int i = 0; i < array.Length; i++)
+                string[] words = str.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                for (int i = 0; i < words.Length; i++)
                 {
-                    if (this.Words().ContainsTag(array[i]))
+                    if (this.Words().ContainsTag(words[i]))
                     {
-                        item = array[i];
+                        item = words[i];
                         found = true;
                         break;
                     }
@@ -47,11 +47,11 @@ namespace App
         public override object GetValue(int row)
         {
             object result = null;
-            bool flag;
+            bool found;
             if (!this.IsImmune())
             {
                 ColumnDescriptor vs = items[0];
-                vs.SetValue(this.ExtractMatchingToken(row, this.CollectionColumn(), out flag));
+                vs.SetValue(this.ExtractMatchingToken(row, this.CollectionColumn(), out found));
             }
             else
             {
@@ -61,8 +61,8 @@ namespace App
                     ColumnDescriptor vs = this.items[0];
                     if (vs.Collection() != null && vs.Collection().Equivalents().IsIncluded(i) && !vs.IsCached())
                     {
-                        object value = this.ExtractMatchingToken(row, i, out flag);
-                        if (flag)
+                        object value = this.ExtractMatchingToken(row, i, out found);
+                        if (found)
                         {
                             vs.SetValue(value);
                             vs.SetCached(true);

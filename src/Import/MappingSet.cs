@@ -136,7 +136,7 @@ namespace Import
 
         public int[] MapOrdinals(MappingSet other)
         {
-            int[] array = new int[other.RowCount()];
+            int[] ordinals = new int[other.RowCount()];
             for (int index = 0; index < other.RowCount(); index++)
             {
                 ItemState state = other[index];
@@ -155,14 +155,14 @@ namespace Import
                             throw new StoreException(Resources2.GetString(""));
                         }
                     }
-                    array[index] = target.Column();
+                    ordinals[index] = target.Column();
                 }
                 else
                 {
-                    array[index] = -1;
+                    ordinals[index] = -1;
                 }
             }
-            return array;
+            return ordinals;
         }
 
         public bool CanResolveAll(MappingSet other)
