@@ -290,7 +290,7 @@ namespace App2
             this.c_RibbonControl.ApplicationButtonKeyTip = "";
             this.c_RibbonControl.ApplicationIcon = ((System.Drawing.Bitmap)(resources.GetObject(global::App.Resources2.GetString(""))));
             this.c_RibbonControl.AutoSizeItems = true;
-            this.c_RibbonControl.Controller                             = this.c_BarAndDockingController;
+            this.c_RibbonControl.Controller = this.c_BarAndDockingController;
             this.c_HelpProvider.SetHelpKeyword(this.c_RibbonControl, global::App.Resources2.GetString(""));
             this.c_HelpProvider.SetHelpNavigator(this.c_RibbonControl, System.Windows.Forms.HelpNavigator.Topic);
             this.c_RibbonControl.Images = this.c_SmallImageCollection;
